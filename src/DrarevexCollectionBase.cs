@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+
+namespace Drarevex
+{   
+    [Serializable()]
+    public class DrarevexCollectionBase<T> : List<T>    
+    {
+    }  
+}
