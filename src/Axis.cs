@@ -186,7 +186,7 @@ namespace Drarevex
 		#region public property
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[EditorAttribute(typeof(PropertyEditorCore), typeof(UITypeEditor))]
+		[EditorAttribute(typeof(WindowsForm4.PropertyEditor), typeof(UITypeEditor))]
 		public ColorMap ColorMaps
 		{
 			get{return _colorMaps;}
@@ -240,7 +240,7 @@ namespace Drarevex
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[EditorAttribute(typeof(PropertyEditorCore), typeof(UITypeEditor))]
+		[EditorAttribute(typeof(WindowsForm4.PropertyEditor), typeof(UITypeEditor))]
 		public Label StackedSumLabel
 		{
 			get{return _StackedSumLabel;}
@@ -573,7 +573,7 @@ namespace Drarevex
 		/// </summary>
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[EditorAttribute(typeof(PropertyEditorCore), typeof(UITypeEditor))]
+		[EditorAttribute(typeof(WindowsForm4.PropertyEditor), typeof(UITypeEditor))]
 		public Label TitleLabel
 		{
 			get{return _TitleLabel;}
@@ -658,7 +658,7 @@ namespace Drarevex
 		/// </summary>
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[EditorAttribute(typeof(PropertyEditorCore), typeof(UITypeEditor))]
+		[EditorAttribute(typeof(WindowsForm4.PropertyEditor), typeof(UITypeEditor))]
 		public Line Line
 		{
 			get{return _Line;}

@@ -1496,7 +1496,7 @@ namespace Drarevex
                     //실제 레이블값들을 구해서 추가한다.
                     axisValue = returnFactor.XAxis.MinUnitValue + returnFactor.XAxis.Interval * i;
                     // The first label sits at MinUnitValue. Each later one is Interval further on.
-                    label.Text = axisValue.ToString(figureStr, new CultureInfo(returnFactor.XAxis.CultureInfo.Name));
+                    label.Text = axisValue.ToString(figureStr, new System.Globalization.CultureInfo(returnFactor.XAxis.CultureInfo.Name));
 
                     returnFactor.XAxis.LabelItems.Add(label);
                 }
@@ -1513,14 +1513,14 @@ namespace Drarevex
                         if (returnFactor.XAxis.DateType == DateType.Day)
                         {
                             dateTimeValue = returnFactor.XAxis.MinUnitDateTimeValue.AddDays(returnFactor.XAxis.Interval * i);
-                            label.Text = dateTimeValue.ToString(returnFactor.XAxis.DateTimeFormat, new CultureInfo(returnFactor.XAxis.CultureInfo.Name));
+                            label.Text = dateTimeValue.ToString(returnFactor.XAxis.DateTimeFormat, new System.Globalization.CultureInfo(returnFactor.XAxis.CultureInfo.Name));
 
                             returnFactor.XAxis.LabelItems.Add(label);
                         }
                         else
                         {
                             dateTimeValue = returnFactor.XAxis.MinUnitDateTimeValue.AddMinutes(returnFactor.XAxis.Interval * i);
-                            label.Text = dateTimeValue.ToString(returnFactor.XAxis.DateTimeFormat, new CultureInfo(returnFactor.XAxis.CultureInfo.Name));
+                            label.Text = dateTimeValue.ToString(returnFactor.XAxis.DateTimeFormat, new System.Globalization.CultureInfo(returnFactor.XAxis.CultureInfo.Name));
 
                             returnFactor.XAxis.LabelItems.Add(label);
                         }
@@ -1613,7 +1613,7 @@ namespace Drarevex
                             {
                                 Label label = new Label();
                                 label.Font = returnFactor.XAxis.Font;
-                                label.Text = tempDate.ToString(returnFactor.XAxis.DateTimeFormat + returnFactor.XAxis.AxisUnitText, new CultureInfo(returnFactor.XAxis.CultureInfo.Name));
+                                label.Text = tempDate.ToString(returnFactor.XAxis.DateTimeFormat + returnFactor.XAxis.AxisUnitText, new System.Globalization.CultureInfo(returnFactor.XAxis.CultureInfo.Name));
                                 returnFactor.XAxis.LabelItems.Add(label);
                                 date = tempDate;
                                 if (tempDate >= maxDate) break;
@@ -1644,7 +1644,7 @@ namespace Drarevex
                             {
                                 Label label = new Label();
                                 label.Font = returnFactor.XAxis.Font;
-                                CultureInfo ci = new CultureInfo(returnFactor.XAxis.CultureInfo.Name);
+                                System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(returnFactor.XAxis.CultureInfo.Name);
                                 // Week numbers follow the axis culture's CalendarWeekRule and
                                 // FirstDayOfWeek.
                                 label.Text = ci.Calendar.GetWeekOfYear(tempDate, ci.DateTimeFormat.CalendarWeekRule, ci.DateTimeFormat.FirstDayOfWeek).ToString() + returnFactor.XAxis.AxisUnitText;
@@ -1666,7 +1666,7 @@ namespace Drarevex
                             {
                                 Label label = new Label();
                                 label.Font = returnFactor.XAxis.Font;
-                                label.Text = tempDate.ToString(returnFactor.XAxis.DateTimeFormat + returnFactor.XAxis.AxisUnitText, new CultureInfo(returnFactor.XAxis.CultureInfo.Name));
+                                label.Text = tempDate.ToString(returnFactor.XAxis.DateTimeFormat + returnFactor.XAxis.AxisUnitText, new System.Globalization.CultureInfo(returnFactor.XAxis.CultureInfo.Name));
                                 returnFactor.XAxis.LabelItems.Add(label);
                             }
                             returnFactor.XAxis.MaxUnitDateTimeValue = lastDate;
@@ -1743,7 +1743,7 @@ namespace Drarevex
                             {
                                 Label label = new Label();
                                 label.Font = returnFactor.XAxis.Font;
-                                label.Text = tempDate.ToString(returnFactor.XAxis.DateTimeFormat + returnFactor.XAxis.AxisUnitText, new CultureInfo(returnFactor.XAxis.CultureInfo.Name));
+                                label.Text = tempDate.ToString(returnFactor.XAxis.DateTimeFormat + returnFactor.XAxis.AxisUnitText, new System.Globalization.CultureInfo(returnFactor.XAxis.CultureInfo.Name));
                                 returnFactor.XAxis.LabelItems.Add(label);
                             }
                             returnFactor.XAxis.MaxUnitDateTimeValue = lastDate;
@@ -1754,7 +1754,7 @@ namespace Drarevex
                             {
                                 Label label = new Label();
                                 label.Font = returnFactor.XAxis.Font;
-                                label.Text = tempDate.DayOfWeek.ToString("", new CultureInfo(returnFactor.XAxis.CultureInfo.Name)) + returnFactor.XAxis.AxisUnitText;
+                                label.Text = tempDate.DayOfWeek.ToString("", new System.Globalization.CultureInfo(returnFactor.XAxis.CultureInfo.Name)) + returnFactor.XAxis.AxisUnitText;
                                 returnFactor.XAxis.LabelItems.Add(label);
                                 date = tempDate;
                                 if (tempDate >= endboundaryDate) break;
@@ -1884,12 +1884,12 @@ namespace Drarevex
                                 }
                                 else
                                 {
-                                    label.Text = axisValue.ToString(figureStr, new CultureInfo(axis2.CultureInfo.Name));
+                                    label.Text = axisValue.ToString(figureStr, new System.Globalization.CultureInfo(axis2.CultureInfo.Name));
                                 }
                             }
                             else
                             {
-                                label.Text = axisValue.ToString(figureStr, new CultureInfo(axis2.CultureInfo.Name));
+                                label.Text = axisValue.ToString(figureStr, new System.Globalization.CultureInfo(axis2.CultureInfo.Name));
                             }
 
                             axis2.LabelItems.Add(label);
@@ -1911,12 +1911,12 @@ namespace Drarevex
                             }
                             else
                             {
-                                label.Text = axisValue.ToString(figureStr, new CultureInfo(axis2.CultureInfo.Name));
+                                label.Text = axisValue.ToString(figureStr, new System.Globalization.CultureInfo(axis2.CultureInfo.Name));
                             }
                         }
                         else
                         {
-                            label.Text = axisValue.ToString(figureStr, new CultureInfo(axis2.CultureInfo.Name));
+                            label.Text = axisValue.ToString(figureStr, new System.Globalization.CultureInfo(axis2.CultureInfo.Name));
                         }
                         axis2.LabelItems.Add(label);
                     }
@@ -1929,14 +1929,14 @@ namespace Drarevex
                         {
                             dateTimeValue = axis2.MinUnitDateTimeValue.AddDays(axis2.Interval * i);
 
-                            label.Text = dateTimeValue.ToString(axis2.DateTimeFormat, new CultureInfo(axis2.CultureInfo.Name));
+                            label.Text = dateTimeValue.ToString(axis2.DateTimeFormat, new System.Globalization.CultureInfo(axis2.CultureInfo.Name));
                             axis2.LabelItems.Add(label);
                         }
                         else
                         {
                             dateTimeValue = axis2.MinUnitDateTimeValue.AddMinutes(axis2.Interval * i);
 
-                            label.Text = dateTimeValue.ToString(axis2.DateTimeFormat, new CultureInfo(axis2.CultureInfo.Name));
+                            label.Text = dateTimeValue.ToString(axis2.DateTimeFormat, new System.Globalization.CultureInfo(axis2.CultureInfo.Name));
                             axis2.LabelItems.Add(label);
                         }
                     }
@@ -2022,7 +2022,7 @@ namespace Drarevex
                         {
                             Label label = new Label();
                             label.Font = axis2.Font;
-                            label.Text = tempDate.ToString(axis2.DateTimeFormat + axis2.AxisUnitText, new CultureInfo(axis2.CultureInfo.Name));
+                            label.Text = tempDate.ToString(axis2.DateTimeFormat + axis2.AxisUnitText, new System.Globalization.CultureInfo(axis2.CultureInfo.Name));
                             axis2.LabelItems.Add(label);
                             date = tempDate;
                             if (tempDate >= maxDate) break;
@@ -2051,7 +2051,7 @@ namespace Drarevex
                         {
                             Label label = new Label();
                             label.Font = axis2.Font;
-                            CultureInfo ci = new CultureInfo(axis2.CultureInfo.Name);
+                            System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(axis2.CultureInfo.Name);
                             label.Text = ci.Calendar.GetWeekOfYear(tempDate, ci.DateTimeFormat.CalendarWeekRule, ci.DateTimeFormat.FirstDayOfWeek).ToString() + axis2.AxisUnitText;
                             axis2.LabelItems.Add(label);
                             date = tempDate;
@@ -2067,7 +2067,7 @@ namespace Drarevex
                         {
                             Label label = new Label();
                             label.Font = axis2.Font;
-                            label.Text = tempDate.ToString(axis2.DateTimeFormat + axis2.AxisUnitText, new CultureInfo(axis2.CultureInfo.Name));
+                            label.Text = tempDate.ToString(axis2.DateTimeFormat + axis2.AxisUnitText, new System.Globalization.CultureInfo(axis2.CultureInfo.Name));
                             axis2.LabelItems.Add(label);
                         }
                         axis2.MaxUnitDateTimeValue = lastDate;
@@ -2140,7 +2140,7 @@ namespace Drarevex
                         {
                             Label label = new Label();
                             label.Font = axis2.Font;
-                            label.Text = tempDate.ToString(axis2.DateTimeFormat + axis2.AxisUnitText, new CultureInfo(axis2.CultureInfo.Name));
+                            label.Text = tempDate.ToString(axis2.DateTimeFormat + axis2.AxisUnitText, new System.Globalization.CultureInfo(axis2.CultureInfo.Name));
                             axis2.LabelItems.Add(label);
                         }
                         axis2.MaxUnitDateTimeValue = lastDate;
@@ -2151,7 +2151,7 @@ namespace Drarevex
                         {
                             Label label = new Label();
                             label.Font = axis2.Font;
-                            label.Text = tempDate.DayOfWeek.ToString("", new CultureInfo(axis2.CultureInfo.Name)) + axis2.AxisUnitText;
+                            label.Text = tempDate.DayOfWeek.ToString("", new System.Globalization.CultureInfo(axis2.CultureInfo.Name)) + axis2.AxisUnitText;
                             axis2.LabelItems.Add(label);
                             date = tempDate;
                             if (tempDate >= endboundaryDate) break;

@@ -1391,7 +1391,7 @@ namespace Drarevex
                 if (axis.LabelFormat.FormatFlags == System.Drawing.StringFormatFlags.DirectionVertical)
                     radioWidth = this.chartgraphic.MeasureString(labelcontext, axis.LabelItems[i].Font).Height / 2;
 
-                if (!(factor.XAxis.DataType == AxisDataType.DateTime && (chartTypes == ChartType.Scatter || chartTypes == ChartType.Bar || chartTypes == ChartType.Column || chartTypes == ChartType.StackBar || chartTypes == ChartType.StackColumn || chartTypes == ChartType.PercentStackBar || chartTypes == ChartType.PercentStackColumn || chartTypes == ChartType.Spline)))
+                if (!(factor.XAxis.DataType == AxisDataType.DateTime && (chartTypes == ChartType.Scatter || chartTypes == ChartType.Bar || chartTypes == ChartType.Column || chartTypes == ChartType.StackedBar || chartTypes == ChartType.StackedColumn || chartTypes == ChartType.StackedBar || chartTypes == ChartType.StackedColumn || chartTypes == ChartType.Spline)))
                 {
                     if (InIntervalValue ==1)
                     {
@@ -3510,7 +3510,7 @@ namespace Drarevex
                     // the culture named by the axis.
                     markerSt = ChartUtility.GetFigureFormatString(axis.FigureFormat) + (axis.FigureFormat == FigureFormat.None ? "0" : item.Decimalpoint.ToString());
                     //格式化输出
-                    CultureInfo cultureinfo = new CultureInfo(axis.CultureInfo.Name);
+                    System.Globalization.CultureInfo cultureinfo = new System.Globalization.CultureInfo(axis.CultureInfo.Name);
                     
                     string markerPrint = item.Value.ToString(markerSt, cultureinfo);
                     float thirdx = this.chartgraphic.MeasureString(item.Label.Text, item.Label.Font).Height;
@@ -3596,7 +3596,7 @@ namespace Drarevex
             {
                 if (item.Visible)
                 {
-                    CultureInfo cultureinfo = new CultureInfo(axis.CultureInfo.Name);
+                    System.Globalization.CultureInfo cultureinfo = new System.Globalization.CultureInfo(axis.CultureInfo.Name);
 
                     string markerSt = ChartUtility.GetFigureFormatString(axis.FigureFormat) + 
                                       (axis.FigureFormat == FigureFormat.None ? "0" : item.Decimalpoint.ToString());
@@ -4058,7 +4058,7 @@ namespace Drarevex
             {
                 stdiv = ChartUtility.GetFigureFormatString(axis.FigureFormat) + axis.Decimalpoint.ToString();
             }
-            CultureInfo cultureinfo = new CultureInfo(axis.CultureInfo.Name);
+            System.Globalization.CultureInfo cultureinfo = new System.Globalization.CultureInfo(axis.CultureInfo.Name);
             float tmpyheight = 0f;
             foreach (Label ul in axis.LabelItems)
             {

@@ -126,5 +126,38 @@ namespace Drarevex {
 			}
 			return returnvalue;
 		}
+		/// <summary>
+		/// Colour scale from min to max in steps of one unit of the last decimal place, e.g. min 0,
+		/// max 1 and 1 decimal place give the keys 0, 0.1 ... 1. The colours run blue, cyan, green,
+		/// yellow, red.
+		/// </summary>
+		public static System.Collections.Generic.SortedList<double, System.Drawing.Color> GetColorByFigues(int max, int min, int decimalPoint) {
+			System.Collections.Generic.SortedList<double, System.Drawing.Color> colors = new System.Collections.Generic.SortedList<double, System.Drawing.Color>();
+			double step = Math.Pow(10, -decimalPoint);
+			int count = (int)Math.Round((max - min) / step);
+			for(int i = 0; i <= count; i++) {
+				colors[Math.Round(min + i * step, decimalPoint)] = GetScaleColor(count == 0 ? 0 : (double)i / count);
+			}
+			return colors;
+		}
+		/// <summary>
+		/// The same colour scale with one key for each whole number from min to max.
+		/// </summary>
+		public static System.Collections.Generic.SortedList<int, System.Drawing.Color> GetColorByFigues2(int max, int min) {
+			System.Collections.Generic.SortedList<int, System.Drawing.Color> colors = new System.Collections.Generic.SortedList<int, System.Drawing.Color>();
+			for(int i = min; i <= max; i++) {
+				colors[i] = GetScaleColor(max == min ? 0 : (double)(i - min) / (max - min));
+			}
+			return colors;
+		}
+		/// <summary>
+		/// Colour at the share rate (0 to 1) of the scale.
+		/// </summary>
+		private static System.Drawing.Color GetScaleColor(double rate) {
+			int r = (int)(255 * Math.Min(Math.Max(Math.Min(4 * rate - 1.5, -4 * rate + 4.5), 0), 1));
+			int g = (int)(255 * Math.Min(Math.Max(Math.Min(4 * rate - 0.5, -4 * rate + 3.5), 0), 1));
+			int b = (int)(255 * Math.Min(Math.Max(Math.Min(4 * rate + 0.5, -4 * rate + 2.5), 0), 1));
+			return System.Drawing.Color.FromArgb(r, g, b);
+		}
 	}
 }

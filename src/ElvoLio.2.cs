@@ -2069,7 +2069,7 @@ namespace Drarevex
 
                                                                 // The figure uses the number format and culture of
                                                                 // the series' axis.
-                                                                text = IE2.Current.YValue.ToString(valueFormatString, new CultureInfo(cultureName));
+                                                                text = IE2.Current.YValue.ToString(valueFormatString, new System.Globalization.CultureInfo(cultureName));
 
                                                                 // NaN marks a missing value and shows no text.
                                                                 if (double.IsNaN(IE2.Current.YValue))
@@ -2981,7 +2981,7 @@ namespace Drarevex
                                      // of 120 gives 25.
                                      itempercentd = 100 * (tempy1 / sumdata);
                                     lgr.Item.Percent = itempercentd.ToString(
-                                         Format, new CultureInfo(cultureinfo));
+                                         Format, new System.Globalization.CultureInfo(cultureinfo));
 
 
                                     // Value shows the sum or the average of the visible, non-NaN
@@ -3445,7 +3445,7 @@ namespace Drarevex
                                                         lgr.Item.IsUse3D = SeriesListItem.IsShow3D;
                                                         lgr.Item.Value = sitem.YValue.ToString();
                                                         lgr.Item.Percent = tempy4.ToString(
-                                                            Format, new CultureInfo(cultureinfo));
+                                                            Format, new System.Globalization.CultureInfo(cultureinfo));
 
                                                         lbi.Rows.Add(lgr);
                                                         lbiLT.Rows.Add(lgr);

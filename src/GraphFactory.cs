@@ -95,7 +95,7 @@ namespace Drarevex {
                     graph = new ErrorBarGraph();
                     break;
                 case ChartType.Surface:
-                    graph = new SurfaceGraph();
+                    graph = new ColorMapGraph();
                     break;
                 case ChartType.Funnel:
                     graph = new FunnelGraph();

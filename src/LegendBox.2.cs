@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Web.UI;
 
-using Drarevex.Basic;
 
 namespace Drarevex
 {

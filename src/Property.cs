@@ -478,6 +478,10 @@ namespace Drarevex
 		/// 없슴
 		/// </summary>
 		None = 30,
+
+		Contour = 31,
+
+		Organization = 32,
 	}//end of ChartType
 
 	/// <summary>
@@ -853,4 +857,253 @@ namespace Drarevex
 		/// </summary>
 		None
 	}// end of enum GridDirection
+
+	/// <summary>
+	/// 차트 색상 팔레트
+	/// </summary>
+	public enum PaletteType
+	{
+		None,
+		Default,
+		Sky,
+		Soft,
+		Classic,
+		Sky2,
+		Shadow,
+		Cool,
+		Bright,
+		Dark,
+		Green,
+		Lover,
+		Nature
+	}// end of enum PaletteType
+
+	/// <summary>
+	/// 범례 위치
+	/// </summary>
+	public enum LegendLocation
+	{
+		Default,
+		Top,
+		Bottom,
+		Left,
+		Right
+	}// end of enum LegendLocation
+
+	/// <summary>
+	/// 범례 항목 표시 형식
+	/// </summary>
+	public enum LegendFormat
+	{
+		Icon_Name,
+		Value_Icon_Name,
+		Percent_Icon_Name,
+		Value_Percent_Icon_Name
+	}// end of enum LegendFormat
+
+	/// <summary>
+	/// 범례 값 종류
+	/// </summary>
+	public enum LegendValueType
+	{
+		Sum,
+		Average
+	}// end of enum LegendValueType
+
+	/// <summary>
+	/// 범례 헤더 셀 종류
+	/// </summary>
+	public enum LegendHeaderCellType
+	{
+		Icon,
+		Name,
+		Value,
+		Percent
+	}// end of enum LegendHeaderCellType
+
+	/// <summary>
+	/// 컨텍스트 메뉴 항목. 값은 메뉴의 최상위 항목 순서와 같다
+	/// </summary>
+	public enum ContextMenuType
+	{
+		Image,
+		Charts,
+		Legend,
+		Effect,
+		Tool,
+		Copy,
+		UserMenu1,
+		UserMenu2,
+		UserMenu3,
+		UserMenu4,
+		UserMenu5,
+		UserMenu6,
+		UserMenu7,
+		UserMenu8,
+		UserMenu9,
+		UserMenu10
+	}// end of enum ContextMenuType
+
+	/// <summary>
+	/// 점 모양
+	/// </summary>
+	public enum PointType
+	{
+		None,
+		Circle,
+		FillCircle,
+		Rectangle,
+		FillRectangle,
+		Triangle,
+		FillTriangle,
+		Star,
+		Image
+	}// end of enum PointType
+
+	/// <summary>
+	/// 누적 방식
+	/// </summary>
+	public enum StackType
+	{
+		None,
+		Stacked,
+		FullStacked
+	}// end of enum StackType
+
+	/// <summary>
+	/// 빈 값 구간의 선 모양
+	/// </summary>
+	public enum LineNullType
+	{
+		Default,
+		Dot,
+		Dash,
+		DashDot
+	}// end of enum LineNullType
+
+	/// <summary>
+	/// 파이 모양
+	/// </summary>
+	public enum PieType
+	{
+		Normal,
+		Slice,
+		TwoDemention
+	}// end of enum PieType
+
+	/// <summary>
+	/// 비축 차트 수치 위치
+	/// </summary>
+	public enum UnAxisFigureTextLocation
+	{
+		Auto,
+		Inner,
+		Outer
+	}// end of enum UnAxisFigureTextLocation
+
+	/// <summary>
+	/// 비축 차트 표시 항목
+	/// </summary>
+	public enum UnAxisDisplayItemType
+	{
+		Name,
+		Figure,
+		Percent,
+		Angle,
+		Figure_Name,
+		Percent_Name,
+		Angle_Name,
+		Figure_Percent
+	}// end of enum UnAxisDisplayItemType
+
+	/// <summary>
+	/// 게이지 모양
+	/// </summary>
+	public enum ShapeType
+	{
+		Default,
+		Rectangle,
+		Horizontal,
+		Blend,
+		Thermometer,
+		Thermometer2
+	}// end of enum ShapeType
+
+	/// <summary>
+	/// 게이지2 모양
+	/// </summary>
+	public enum ShapeType2
+	{
+		Gauge1,
+		Gauge2,
+		Gauge3,
+		Gauge4,
+		Gauge5,
+		Gauge6,
+		Gauge7
+	}// end of enum ShapeType2
+
+	/// <summary>
+	/// 카기 종류
+	/// </summary>
+	public enum KagiType
+	{
+		Default
+	}// end of enum KagiType
+
+	/// <summary>
+	/// 조직도 항목 종류
+	/// </summary>
+	public enum OrganizationType
+	{
+		Employee
+	}// end of enum OrganizationType
+
+	/// <summary>
+	/// 풍선 위치
+	/// </summary>
+	public enum HeightType
+	{
+		Top,
+		Bottom
+	}// end of enum HeightType
+
+	/// <summary>
+	/// 레이더 시리즈 모양
+	/// </summary>
+	public enum RadarPointType
+	{
+		Line,
+		Area,
+		Pie
+	}// end of enum RadarPointType
+
+	/// <summary>
+	/// 축 생략 표시 모양
+	/// </summary>
+	public enum ScaleBreakType
+	{
+		Wave,
+		Line,
+		WaveLine
+	}// end of enum ScaleBreakType
+
+	/// <summary>
+	/// 등고선 좌표계
+	/// </summary>
+	public enum ContourType
+	{
+		Coordinate,
+		Polar
+	}// end of enum ContourType
+
+	/// <summary>
+	/// 라이선스 확인 결과
+	/// </summary>
+	public enum LicenseTypes
+	{
+		Goood,
+		Trial,
+		Error
+	}// end of enum LicenseTypes
 }

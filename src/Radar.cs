@@ -9,6 +9,7 @@ namespace Drarevex
     {
         Polygon1,
         Polygon2,
+        Circle,
     }
     /// <summary>
     /// Radar图的配置信息

@@ -25,13 +25,13 @@ namespace Drarevex
 		}
 
 
-		public override object ConvertFrom (ITypeDescriptorContext context,CultureInfo culture,object value)
+		public override object ConvertFrom (ITypeDescriptorContext context,System.Globalization.CultureInfo culture,object value)
 		{
 			return base.ConvertFrom (context,culture,value);
 		}
 
 
-		public override object ConvertTo (ITypeDescriptorContext context,CultureInfo culture,object value,Type destinationType)
+		public override object ConvertTo (ITypeDescriptorContext context,System.Globalization.CultureInfo culture,object value,Type destinationType)
 		{
 
 			try

@@ -256,7 +256,7 @@ namespace Drarevex
 						if(!isBreakValue)
 						{
 							value = factors.Axis.MinUnitValue + ( factors.Axis.Interval * i );
-							tempItem.Text = value.ToString( figureFormatString , new CultureInfo( factors.Axis.CultureInfo.Name ) );
+							tempItem.Text = value.ToString( figureFormatString , new System.Globalization.CultureInfo( factors.Axis.CultureInfo.Name ) );
 							factors.Axis.LabelItems.Add(tempItem);
 							nslash = 0;
 						}
@@ -264,7 +264,7 @@ namespace Drarevex
 					else
 					{
 						value = factors.Axis.MinUnitValue + ( factors.Axis.Interval * i );
-						tempItem.Text = value.ToString( figureFormatString , new CultureInfo( factors.Axis.CultureInfo.Name ) );
+						tempItem.Text = value.ToString( figureFormatString , new System.Globalization.CultureInfo( factors.Axis.CultureInfo.Name ) );
 						factors.Axis.LabelItems.Add(tempItem);
 					}
 				}
@@ -273,7 +273,7 @@ namespace Drarevex
 					
 					// On a DateTime axis the interval counts days.
 					dvalue = factors.Axis.MinUnitDateTimeValue.AddDays((factors.Axis.Interval * i ));
-					tempItem.Text =dvalue.ToString(factors.Axis.DateTimeFormat , new CultureInfo( factors.Axis.CultureInfo.Name ) );
+					tempItem.Text =dvalue.ToString(factors.Axis.DateTimeFormat , new System.Globalization.CultureInfo( factors.Axis.CultureInfo.Name ) );
 					factors.Axis.LabelItems.Add(tempItem);
 				}
 			}

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Drarevex.Basic;
 
 namespace Drarevex
 {

@@ -7,12 +7,12 @@ using System.ComponentModel.Design;
 namespace Drarevex.WindowsForm4
 {
     /// <summary>
-    /// Designer for the sElvoLio control. It always offers Refresh and adds Licensing only when the
+    /// Designer for the hElvoLio control. It always offers Refresh and adds Licensing only when the
     /// local license check fails.
     /// </summary>
     internal class DrarevexDesignerVerb2 : ControlDesigner
     {
-        private sElvoLio ElvoLios;
+        private hElvoLio ElvoLios;
         private DesignerVerbCollection verbs;
 
         override public DesignerVerbCollection Verbs
@@ -24,7 +24,7 @@ namespace Drarevex.WindowsForm4
         {
             base.Initialize(component);
 
-            this.ElvoLios = (sElvoLio)component;
+            this.ElvoLios = (hElvoLio)component;
 
             verbs = new DesignerVerbCollection();
             verbs.Add(new DesignerVerb("&Refresh", new EventHandler(OnRefresh)));

@@ -106,4 +106,9 @@ namespace Drarevex.WindowsForm4
         }
     }
     #endregion [Event Arguments]
+
+    /// <summary>
+    /// Handles the ChartContextMenuCreated event of the ElvoLio control.
+    /// </summary>
+    public delegate void ContextMenuEventHandler(object sender, ContextMenuEventArgs e);
 }

@@ -9,8 +9,6 @@ using System.Resources;
  
  
 using System.Collections;
-using Drarevex.charts.Utilities;
-using Drarevex.charts.elements;
 namespace Drarevex.charts
 {
 	/// <summary>

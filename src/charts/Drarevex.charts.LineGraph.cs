@@ -1,4 +1,3 @@
-using PCExcel;
 
 
 
@@ -159,8 +158,8 @@ namespace Drarevex.charts
                             // Pixel length is value × UnitPixel / Interval. Example: UnitPixel 40,
                             // Interval 10, value 25 gives 100. FlagDirectionTop multiplies the
                             // result, so its sign sets which way values grow.
-                            float YLength = (float)tempFactor.FlagDirectionTop * ((float)yCheck * (Convert.ToSingle(Figure.UnitPixel) / Figure.Interval));
-                            float pxTemp = (float)tempFactor.FlagDirectionRight * ((float)xCheck * (Convert.ToSingle(tempFactor.XAxis.UnitPixel) / tempFactor.XAxis.Interval));
+                            float YLength = (float)((float)tempFactor.FlagDirectionTop * ((float)yCheck * (Convert.ToSingle(Figure.UnitPixel) / Figure.Interval)));
+                            float pxTemp = (float)((float)tempFactor.FlagDirectionRight * ((float)xCheck * (Convert.ToSingle(tempFactor.XAxis.UnitPixel) / tempFactor.XAxis.Interval)));
 
                             string yDatetime = "";
                             string xDatetime = "";
@@ -281,12 +280,12 @@ namespace Drarevex.charts
                                     if ((cInterval.YValue >= tempRange.RangeStart) && (cInterval.YValue <= tempRange.RangeEnd))
                                     {
                                         yCheck = ChartUtility.CheckDataValidation2(TempoutputValue.ToString());
-                                        YLength = (float)tempFactor.FlagDirectionTop * ((float)yCheck * (Convert.ToSingle(Figure.UnitPixel) / Figure.Interval));
+                                        YLength = (float)((float)tempFactor.FlagDirectionTop * ((float)yCheck * (Convert.ToSingle(Figure.UnitPixel) / Figure.Interval)));
                                     }
                                     else if (cInterval.YValue > tempRange.RangeEnd)
                                     {
                                         yCheck = ChartUtility.CheckDataValidation2(Convert.ToString(TempoutputValue + (cInterval.YValue - tempRange.RangeEnd)));
-                                        YLength = (float)tempFactor.FlagDirectionTop * ((float)yCheck * (Convert.ToSingle(Figure.UnitPixel) / Figure.Interval));
+                                        YLength = (float)((float)tempFactor.FlagDirectionTop * ((float)yCheck * (Convert.ToSingle(Figure.UnitPixel) / Figure.Interval)));
                                     }
                                     tempBreakCount = tempBreakCount + 1;
                                 }

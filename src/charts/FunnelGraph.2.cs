@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.Windows.Forms;
-using Drarevex.floatform;
 
 namespace Drarevex.charts
 {
@@ -311,10 +310,10 @@ namespace Drarevex.charts
             // All four strings are built whatever the display type. Percentages, ItemNames,
             // PieFigures and Angles all need an entry at index, or the call throws; inside
             // DrawGraph the catch swallows that.
-            string strPercent = tempFactor.Percentages[index].ToString(fotmatString, new CultureInfo(tempFactor.Axis.CultureInfo.Name)) + "%";
+            string strPercent = tempFactor.Percentages[index].ToString(fotmatString, new System.Globalization.CultureInfo(tempFactor.Axis.CultureInfo.Name)) + "%";
             string strItems = tempFactor.ItemNames[index].ToString();
-            string tempFigure = tempFactor.PieFigures[index].ToString(fotmatString, new CultureInfo(tempFactor.Axis.CultureInfo.Name));
-            string strAngle = tempFactor.Angles[index].ToString(fotmatString, new CultureInfo(tempFactor.Axis.CultureInfo.Name)) + "。";
+            string tempFigure = tempFactor.PieFigures[index].ToString(fotmatString, new System.Globalization.CultureInfo(tempFactor.Axis.CultureInfo.Name));
+            string strAngle = tempFactor.Angles[index].ToString(fotmatString, new System.Globalization.CultureInfo(tempFactor.Axis.CultureInfo.Name)) + "。";
 
             switch (tempFactor.UnAxisDisplayItemType)
             {

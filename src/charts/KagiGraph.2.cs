@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;
-using Drarevex.paintProperty;
-using Drarevex.charts.utilitys;
 
 namespace Drarevex.charts {
     /// <summary>

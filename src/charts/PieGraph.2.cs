@@ -98,7 +98,7 @@ namespace Drarevex.charts
 							// 0°.
 							if(pieadx !=0)
 								Angle=Angle+(float)tempFactor.Angles[pieadx-1];
-							tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,pieDepAdx,tempseries.items[pieadx].Lengh,Angle);
+							tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,pieDepAdx,(float)tempseries.items[pieadx].Lengh,Angle);
 							if(pieDepAdx == piedep-1 || pieDepAdx == 0)
 							{								
 								g.DrawPie(tempOutLinePen,tempRectangle,Angle,(float)tempFactor.Angles[pieadx]);
@@ -137,7 +137,7 @@ namespace Drarevex.charts
 						if(pieadx !=0)
 							Angle=Angle+(float)tempFactor.Angles[pieadx-1];
 						// Labels of a 3D pie are placed on the top layer.
-						tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,piedep-1,tempseries.items[pieadx].Lengh,Angle);
+						tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,piedep-1,(float)tempseries.items[pieadx].Lengh,Angle);
 						if(tempseries.items[pieadx].IsShowFigureText)
 							g=DrawStringFigures(tempRectangle,Angle,angles[pieadx],pieadx,g,_seriesList.IsShow3D,tempLabelColor,Colors.GraphColorItems.ShadowColor);
 					}
@@ -152,7 +152,7 @@ namespace Drarevex.charts
 			{
 				// Uses the first item's rectangle for the drop shadow, so at least one item is
 				// needed here.
-				tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,0,tempseries.items[0].Lengh,0);
+				tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,0,(float)tempseries.items[0].Lengh,0);
 				//decorate shadow
 				if(tempseries.UnAxisFactor.IsShadow)
 				{
@@ -181,7 +181,7 @@ namespace Drarevex.charts
 					// slices in their places.
 					if(pieadx != 0)
 						Angle=Angle+(float)tempFactor.Angles[pieadx-1];
-					tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,0,tempseries.items[pieadx].Lengh,Angle);
+					tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,0,(float)tempseries.items[pieadx].Lengh,Angle);
 					try
 					{
 						if(tempFactor.PieTypes == PieType.TwoDemention)
@@ -232,7 +232,7 @@ namespace Drarevex.charts
 						else if(tempFactor.PieTypes == PieType.Slice)
 						{
 							tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,5,
-							                                  tempseries.items[pieadx].Lengh,
+							                                  (float)tempseries.items[pieadx].Lengh,
 							                                  Angle+(float)tempFactor.Angles[pieadx]);
 							g.DrawPie(tempOutLinePen,tempRectangle,Angle,(float)tempFactor.Angles[pieadx]);
 							g.FillPie(tempSol,tempRectangle.X,tempRectangle.Y,tempRectangle.Width,tempRectangle.Height,Angle,(float)tempFactor.Angles[pieadx]);
@@ -274,7 +274,7 @@ namespace Drarevex.charts
 					}
 					if(pieadx !=0)
 						Angle=Angle+(float)tempFactor.Angles[pieadx-1];
-					tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,0,tempseries.items[pieadx].Lengh,Angle);
+					tempRectangle=GetDynamicRectangle(tempFactor.InnerRectangles,0,(float)tempseries.items[pieadx].Lengh,Angle);
 					if(tempseries.items[pieadx].IsShowFigureText)
 						g=DrawStringFigures(tempRectangle,Angle,angles[pieadx],pieadx,g,_seriesList.IsShow3D,tempLabelColor,Colors.GraphColorItems.ShadowColor);
 				}
@@ -399,10 +399,10 @@ namespace Drarevex.charts
 			
 			string tempDisplayName=string.Empty;
             // Numbers use the axis culture's separators.
-            string PercentFigures = tempFactor.Percentages[adx].ToString(tempDisplayfmt,new CultureInfo(tempFactor.Axis.CultureInfo.Name))+"%";
+            string PercentFigures = tempFactor.Percentages[adx].ToString(tempDisplayfmt,new System.Globalization.CultureInfo(tempFactor.Axis.CultureInfo.Name))+"%";
             string PieNames = tempFactor.ItemNames[adx].ToString();
-            string PieFigures = tempFactor.PieFigures[adx].ToString(tempDisplayfmt,new CultureInfo(tempFactor.Axis.CultureInfo.Name));
-            string PieAngles = tempFactor.Angles[adx].ToString(tempDisplayfmt,new CultureInfo(tempFactor.Axis.CultureInfo.Name))+"。";
+            string PieFigures = tempFactor.PieFigures[adx].ToString(tempDisplayfmt,new System.Globalization.CultureInfo(tempFactor.Axis.CultureInfo.Name));
+            string PieAngles = tempFactor.Angles[adx].ToString(tempDisplayfmt,new System.Globalization.CultureInfo(tempFactor.Axis.CultureInfo.Name))+"。";
 			switch(tempFactor.UnAxisDisplayItemType)
 			{
 				case UnAxisDisplayItemType.Percent:

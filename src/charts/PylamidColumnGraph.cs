@@ -157,7 +157,7 @@ namespace Drarevex.charts
 						TimeSpan gapTimeSpan = (TimeSpan)(targetDateTime - YPara.MinUnitDateTimeValue);
 						// Day units count whole days. Any other unit counts minutes, so 1 day 2 h
 						// 3 min gives 1440+120+3 = 1563.
-						if( (int)this._seriesList.AxisFactor.YAxis.DateType == (int)DateUnit.Day )
+						if( (int)this._seriesList.AxisFactor.YAxis.DateType == (int)DateType.Day )
 						{
 							height = tempFactor.FlagDirectionTop * (gapTimeSpan.Days * (float)(YPara.UnitPixel/YPara.Interval));    
 						}
@@ -404,7 +404,7 @@ namespace Drarevex.charts
 							}
 
 							//아래에 위치하는것
-							if(tempItem.Column.DesignType.Equals(AreaDesignType.Plain))
+							if(tempItem.Column.DesignType.Equals(AreaDesignType.Default))
 							{
 								// Order matters: base face, front triangle, then side face on top
 								// of the front.
@@ -451,7 +451,7 @@ namespace Drarevex.charts
 						else
 						{
 							//3D가 아닐 때 2D필라미드 그리기
-							if(tempItem.Column.DesignType.Equals(AreaDesignType.Plain))
+							if(tempItem.Column.DesignType.Equals(AreaDesignType.Default))
 							{
 								g.FillPolygon(tempSol,ptTriangle);
 							}
@@ -568,7 +568,7 @@ namespace Drarevex.charts
 			width = CoordinateWidth*3/5/ValCount;
 
 
-			if(item.Column.WidthType==ColumnWidthType.Fixed)
+			if(item.Column.WidthType==ColumnWidthType.Default)
 			{
 				// Fixed width caps the value at Figures.ColumnValueRecWidth.
 				if(width > Drarevex.Figures.ColumnValueRecWidth)
@@ -586,7 +586,7 @@ namespace Drarevex.charts
 				// becomes 7/9 of the slot, about 77.8 for 100.
 				width = CoordinateWidth/ValCount-2;
 
-				if(_seriesList.IsShow3D && _seriesList.StackType != StackTypeEnums.NonStack)
+				if(_seriesList.IsShow3D && _seriesList.StackType != StackType.None)
 				{
 					width = CoordinateWidth*7/9/ValCount;
 				}

@@ -431,10 +431,10 @@ namespace Drarevex.charts
 				tempformatstring=ChartUtility.GetFigureFormatString(FigureFormat.Number)+tempFactor.Decimalpoint.ToString();
 			}
 			// The culture is built from the axis culture name, so separators follow the axis.
-			string percent=this.tempFactor.Percentages[index].ToString(tempformatstring,new CultureInfo(tempFactor.Axis.CultureInfo.Name))+"%";
+			string percent=this.tempFactor.Percentages[index].ToString(tempformatstring,new System.Globalization.CultureInfo(tempFactor.Axis.CultureInfo.Name))+"%";
 			string name=this.tempFactor.ItemNames[index].ToString();
-			string Figure=this.tempFactor.PieFigures[index].ToString(tempformatstring,new CultureInfo(tempFactor.Axis.CultureInfo.Name));
-			string angle=this.tempFactor.Angles[index].ToString(tempformatstring,new CultureInfo(tempFactor.Axis.CultureInfo.Name))+"。";//注意这是表示角度的字符
+			string Figure=this.tempFactor.PieFigures[index].ToString(tempformatstring,new System.Globalization.CultureInfo(tempFactor.Axis.CultureInfo.Name));
+			string angle=this.tempFactor.Angles[index].ToString(tempformatstring,new System.Globalization.CultureInfo(tempFactor.Axis.CultureInfo.Name))+"。";//注意这是表示角度的字符
 			//获取需要显示的记录信息
 			switch(tempFactor.UnAxisDisplayItemType)
 			{

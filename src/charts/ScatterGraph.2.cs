@@ -126,7 +126,7 @@ namespace Drarevex.charts
                         float tempTopValue = (float)tempFactor.FlagDirectionTop * (float)float.Parse(tempYValue) * ((float)tempYAxis.UnitPixel / (float)tempYAxis.Interval);
                         // Numeric values scale as value * UnitPixel / Interval, signed by the
                         // direction flag. Y = 50 with UnitPixel 40 and Interval 10 gives 200 px.
-                        float tempRightValue = (float)tempFactor.FlagDirectionRight * ((float)float.Parse(tempXValue) * (tempFactor.XAxis.UnitPixel / tempFactor.XAxis.Interval));
+                        float tempRightValue = (float)((float)tempFactor.FlagDirectionRight * ((float)float.Parse(tempXValue) * (tempFactor.XAxis.UnitPixel / tempFactor.XAxis.Interval)));
 
 
                         string tempDateStampYValue = "";
@@ -141,9 +141,9 @@ namespace Drarevex.charts
                             TimeSpan tempSpan = (DateTime.Parse(tempDateStampYValue) - tempYAxis.MinUnitDateTimeValue);
 
                             if (tempYAxis.DateType == DateType.Day)
-                                tempTopValue = tempFactor.FlagDirectionTop * (tempSpan.Days * ((float)tempYAxis.UnitPixel / tempYAxis.Interval));
+                                tempTopValue = (float)(tempFactor.FlagDirectionTop * (tempSpan.Days * ((float)tempYAxis.UnitPixel / tempYAxis.Interval)));
                             else
-                                tempTopValue = tempFactor.FlagDirectionTop * (((tempSpan.Days * 24 * 60) + (tempSpan.Hours * 60) + tempSpan.Minutes) * ((float)tempYAxis.UnitPixel / tempYAxis.Interval));
+                                tempTopValue = (float)(tempFactor.FlagDirectionTop * (((tempSpan.Days * 24 * 60) + (tempSpan.Hours * 60) + tempSpan.Minutes) * ((float)tempYAxis.UnitPixel / tempYAxis.Interval)));
 
                             // Month and Quarter labels restart from zero, add one full UnitPixel
                             // per month from MinUnitDateTimeValue, then add a share of the item's
@@ -185,9 +185,9 @@ namespace Drarevex.charts
                             tempDateStampXValue = ChartUtility.CheckDateTimeDataValidation(item.XDateTimeValue.ToString());
                             TimeSpan tempSpan = (DateTime.Parse(tempDateStampXValue) - tempFactor.XAxis.MinUnitDateTimeValue);
                             if (tempFactor.XAxis.DateType == DateType.Day)
-                                tempRightValue = tempFactor.FlagDirectionRight * (tempSpan.Days * (tempFactor.XAxis.UnitPixel / tempFactor.XAxis.Interval));
+                                tempRightValue = (float)(tempFactor.FlagDirectionRight * (tempSpan.Days * (tempFactor.XAxis.UnitPixel / tempFactor.XAxis.Interval)));
                             else
-                                tempRightValue = tempFactor.FlagDirectionRight * (((tempSpan.Days * 24 * 60) + (tempSpan.Hours * 60) + tempSpan.Minutes) * (tempFactor.XAxis.UnitPixel / tempFactor.XAxis.Interval));
+                                tempRightValue = (float)(tempFactor.FlagDirectionRight * (((tempSpan.Days * 24 * 60) + (tempSpan.Hours * 60) + tempSpan.Minutes) * (tempFactor.XAxis.UnitPixel / tempFactor.XAxis.Interval)));
 
                             if (_seriesList.AxisFactor.XAxis.DateTimeLabelType == DateTimeLabelType.Month || _seriesList.AxisFactor.XAxis.DateTimeLabelType == DateTimeLabelType.Quarter)
                             {
@@ -232,24 +232,24 @@ namespace Drarevex.charts
                             {
                                 if (indexAxisScaleRange == 0)
                                 {
-                                    tempSetValue += tempItem.RangeStart;
-                                    tempFirstSetValue = tempItem.RangeEnd;
+                                    tempSetValue += (float)(tempItem.RangeStart);
+                                    tempFirstSetValue = (float)(tempItem.RangeEnd);
                                 }
                                 else
                                 {
-                                    tempSetValue += (tempItem.RangeStart - tempFirstSetValue);
+                                    tempSetValue += (float)((tempItem.RangeStart - tempFirstSetValue));
                                 }
                                 // A value inside the range sits at the accumulated offset, and a
                                 // value above it sits that far past RangeEnd.
                                 if (item.YValue >= tempItem.RangeStart && item.YValue <= tempItem.RangeEnd)
                                 {
                                     tempYValue = ChartUtility.CheckDataValidation((tempSetValue).ToString());
-                                    tempTopValue = tempFactor.FlagDirectionTop * (float.Parse(tempYValue) * (tempYAxis.UnitPixel / tempYAxis.Interval));
+                                    tempTopValue = (float)(tempFactor.FlagDirectionTop * (float.Parse(tempYValue) * (tempYAxis.UnitPixel / tempYAxis.Interval)));
                                 }
                                 else if (item.YValue > tempItem.RangeEnd)
                                 {
                                     tempYValue = ChartUtility.CheckDataValidation(Convert.ToString(tempSetValue + (item.YValue - tempItem.RangeEnd)));
-                                    tempTopValue = tempFactor.FlagDirectionTop * (float.Parse(tempYValue) * (tempYAxis.UnitPixel / tempYAxis.Interval));
+                                    tempTopValue = (float)(tempFactor.FlagDirectionTop * (float.Parse(tempYValue) * (tempYAxis.UnitPixel / tempYAxis.Interval)));
                                 }
                                 indexAxisScaleRange++;
                             }

@@ -9,7 +9,7 @@ using System.Globalization;
 
 namespace Drarevex.charts
 {
-	internal class StackedBarGraph : Drarevex.charts.BaseGraph , ICoordinate
+	internal class StackedBarGraph : BaseGraph , ICoordinate
 	{
 		private AxisFactors tempFactor;
 		private int seriesCount;
@@ -358,7 +358,7 @@ namespace Drarevex.charts
 								{
 									StarArgsTemp2 = ChartUtility.GetFigureFormatString(_seriesList.AxisFactor.YAxis.FigureFormat) + _seriesList.AxisFactor.YAxis.Decimalpoint.ToString();
 								}
-								String tempFigure5 = item.YValue.ToString(StarArgsTemp2,new CultureInfo(thisAxis.CultureInfo.Name));
+								String tempFigure5 = item.YValue.ToString(StarArgsTemp2,new System.Globalization.CultureInfo(thisAxis.CultureInfo.Name));
 								float figWidth = g.MeasureString(tempFigure5 , item.Label.Font).Width;
 								item.FigurePoint = new PointF(x + size.Width - figWidth, y);
 							}
@@ -401,7 +401,7 @@ namespace Drarevex.charts
 							{
 								if(i == 0)
 								{
-									if(item.Column.DesignType == AreaDesignType.Fill)
+									if(item.Column.DesignType == AreaDesignType.Default)
 									{
 										g.FillRectangle(tempSol , (RectangleF)tmpRect[count]);
 									}
@@ -461,7 +461,7 @@ namespace Drarevex.charts
 											g.DrawLine(tempOutLinePen , bottomBorder[count] , bottomBorderOut[count]);
 										}
 
-										if(item.Column.DesignType == AreaDesignType.Fill)
+										if(item.Column.DesignType == AreaDesignType.Default)
 										{
 											g.FillRectangle(tempSol , (RectangleF)tmpRect[count]);
 										}
@@ -578,7 +578,7 @@ namespace Drarevex.charts
 				
 			Width = Unitpixel * (3f / 5f) ;
 
-			if(item.Column.WidthType == ColumnWidthType.Auto)
+			if(item.Column.WidthType == ColumnWidthType.Default)
 			{
 				if(Width > Figures.ColumnValueRecWidth)
 				{
@@ -619,7 +619,7 @@ namespace Drarevex.charts
 			// For example, UnitPixel 60 with valCount 3 gives 12 px, and Tight gives 18 px.
 			Width = Unitpixel * (3f / 5f) / divideVal;
 
-			if(item.Column.WidthType == ColumnWidthType.Auto)
+			if(item.Column.WidthType == ColumnWidthType.Default)
 			{
 				if(Width > Figures.ColumnValueRecWidth)
 				{

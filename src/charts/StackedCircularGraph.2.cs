@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;
-using Drarevex.paintProperty;
-using Drarevex.charts.utilitys;
 
 namespace Drarevex.charts {
     /// <summary>
@@ -65,7 +63,7 @@ namespace Drarevex.charts {
                         {
                             SeriesColumnIndex ++;
                         }
-                        else if (_seriesList.StackType != StackType.NotStakced &&
+                        else if (_seriesList.StackType != StackType.None &&
                                  _seriesList.AxisFactor.AxisItems.Count > 0) {
                             if (!isStacked)
                                 SeriesColumnIndex ++;

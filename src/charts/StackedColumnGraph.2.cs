@@ -161,7 +161,7 @@ namespace Drarevex.charts
 						{
 							imageCnt++;
 						}
-						else if(_seriesList.StackType!=StackType.Default)
+						else if(_seriesList.StackType!=StackType.None)
 						{
 							if(_seriesList.AxisFactor.AxisItems.Count>0)
 							{
@@ -220,7 +220,7 @@ namespace Drarevex.charts
 						if(yValueString=="NaN"){yValueString="0";}
 						// Pixel height is value × UnitPixel / Interval, with the sign set by
 						// FlagDirectionTop. For example, 50 × 40 / 10 = 200 px.
-						columnHeight=tempFactor.FlagDirectionTop*(float.Parse(yValueString)*(tempFactor.YAxis.UnitPixel/tempFactor.YAxis.Interval));
+						columnHeight=(float)(tempFactor.FlagDirectionTop*(float.Parse(yValueString)*(tempFactor.YAxis.UnitPixel/tempFactor.YAxis.Interval)));
 
 						// The height is recomputed from the value range that the new stack total
 						// reaches. Later ranges overwrite earlier results. When the previous total
@@ -248,7 +248,7 @@ namespace Drarevex.charts
 								if(totalvalue>=axisScaleRange.RangeStart && totalvalue<=axisScaleRange.RangeEnd)
 								{
 									yValueString=ChartUtility.CheckDataValidation((start-beforevalue).ToString());
-									columnHeight=tempFactor.FlagDirectionTop*(float.Parse(yValueString)*(tempFactor.YAxis.UnitPixel/tempFactor.YAxis.Interval));
+									columnHeight=(float)(tempFactor.FlagDirectionTop*(float.Parse(yValueString)*(tempFactor.YAxis.UnitPixel/tempFactor.YAxis.Interval)));
 									
 									if(beforevalue>=axisScaleRange.RangeStart && beforevalue<=axisScaleRange.RangeEnd)
 									{
@@ -258,7 +258,7 @@ namespace Drarevex.charts
 								else if(totalvalue>axisScaleRange.RangeEnd)
 								{
 									yValueString=ChartUtility.CheckDataValidation(Convert.ToString(totalvalue-axisScaleRange.RangeEnd));
-									columnHeight=tempFactor.FlagDirectionTop*(float.Parse(yValueString)*(tempFactor.YAxis.UnitPixel/tempFactor.YAxis.Interval));
+									columnHeight=(float)(tempFactor.FlagDirectionTop*(float.Parse(yValueString)*(tempFactor.YAxis.UnitPixel/tempFactor.YAxis.Interval)));
 								}
 								idx=idx+1;
 							}
@@ -553,7 +553,7 @@ namespace Drarevex.charts
 													formatString=ChartUtility.GetFigureFormatString(_seriesList.AxisFactor.YAxis.FigureFormat)+_seriesList.AxisFactor.YAxis.Decimalpoint;
 												}
 												string currentculture= _seriesList.AxisFactor.YAxis.CultureInfo.Name;
-												string drawingstr=	_seriesList.AxisFactor.YAxis.StackedChartSums[test].Sum.ToString(formatString,new CultureInfo(currentculture));
+												string drawingstr=	_seriesList.AxisFactor.YAxis.StackedChartSums[test].Sum.ToString(formatString,new System.Globalization.CultureInfo(currentculture));
 												// The total is drawn 20 px above the balloon point,
 												// or 30 px in 3D to clear the depth.
 												int sumsub=20;
@@ -601,7 +601,7 @@ namespace Drarevex.charts
 				// In 3D, for Bar or Gantt, or when stacking has no axis items, one column fills
 				// the whole slot.
 				if(_seriesList.IsShow3D || tempseries.ChartType==ChartType.Bar || tempseries.ChartType==ChartType.Gantt
-					|| (_seriesList.StackType!=StackType.Default && _seriesList.AxisFactor.AxisItems.Count==0))
+					|| (_seriesList.StackType!=StackType.None && _seriesList.AxisFactor.AxisItems.Count==0))
 				{stackrate=1;}
 
 				width=(x_Unitpix*((float)3/5))/((float)stackrate);
@@ -621,7 +621,7 @@ namespace Drarevex.charts
 					// Tight uses the full slot minus 2 px. The 3D stacked case without axis items
 					// uses 7/9 of the category width instead.
 					width=x_Unitpix/stackrate-2;
-					if(_seriesList.IsShow3D && _seriesList.StackType!=StackType.Default && _seriesList.AxisFactor.AxisItems.Count==0)
+					if(_seriesList.IsShow3D && _seriesList.StackType!=StackType.None && _seriesList.AxisFactor.AxisItems.Count==0)
 					{
 						width=((float)(7.0/9.0)*x_Unitpix)/stackrate;
 					}

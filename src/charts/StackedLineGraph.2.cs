@@ -420,7 +420,7 @@ namespace Drarevex.charts {
 										}
 										string valuestr = this._seriesList.AxisFactor.YAxis.CultureInfo.Name;
 										string valuestr2 = this._seriesList.AxisFactor.YAxis.StackedChartSums[k].Sum.ToString(
-											valuestrp10, new CultureInfo(valuestr));
+											valuestrp10, new System.Globalization.CultureInfo(valuestr));
 										int tempp = 20;
 										if(this._seriesList.IsShow3D) {
 											tempp = 30;

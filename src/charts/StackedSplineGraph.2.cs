@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Drarevex.chart;
 using System.Collections.Generic;
 namespace Drarevex.charts
 {

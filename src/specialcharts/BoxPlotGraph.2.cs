@@ -199,7 +199,7 @@ namespace Drarevex.specialcharts
 
                          //브라켓
                          PointF lp0 = new PointF(X, tempFactor.Zero.Y - cutHeightmax);
-                         PointF lp1 = new PointF(X + sizef.Width, tempFactor.Zero.Y - cutHeightmax);
+                         lp1[shapeCnt] = new PointF(X + sizef.Width, tempFactor.Zero.Y - cutHeightmax);
                          lp2[shapeCnt] = new PointF(X, tempFactor.Zero.Y - cutHeightmin);
                          lp3[shapeCnt] = new PointF(X + sizef.Width, tempFactor.Zero.Y - cutHeightmin);
 
@@ -210,7 +210,7 @@ namespace Drarevex.specialcharts
                          try
                          {
                              this.g.SmoothingMode = SmoothingMode.Default;
-                             this.g.DrawLine(whiskerOutLineStyle, lp0, lp1);
+                             this.g.DrawLine(whiskerOutLineStyle, lp0, lp1[shapeCnt]);
                              this.g.DrawLine(whiskerOutLineStyle, lp2[shapeCnt], lp3[shapeCnt]);
                              this.g.SmoothingMode = SmoothingMode.AntiAlias;
                              if (pitem.IsShowFigureText == true)

@@ -113,7 +113,7 @@ namespace Drarevex.specialcharts
                         }
                         // Pixels are value * UnitPixel / Interval, signed by FlagDirectionTop. For
                         // example, 20 with UnitPixel 40 and Interval 10 gives 80 px.
-                        float yPixels = this.tempFactor.FlagDirectionTop * (float.Parse(yText) * (((float) yAxis.UnitPixel) / yAxis.Interval));
+                        float yPixels = (float)(this.tempFactor.FlagDirectionTop * (float.Parse(yText) * (((float) yAxis.UnitPixel) / yAxis.Interval)));
                         double yStartPixels = this.tempFactor.FlagDirectionTop * (float.Parse(yStartText) * (((float) yAxis.UnitPixel) / yAxis.Interval));
                         SizeF size = new SizeF();
                         // The height is the absolute difference, so a start above the end still
