@@ -27,14 +27,14 @@ namespace Drarevex
         private Gantt _Gantt;
         private VectorList _VectorList;
         private int _Margin = 5;
-        private int _Transparency;
+        private int _Transparency = 255;
         private bool _IsShow3D;
         private bool _IsShowStackedSumFigures;
         private bool _IsScroll;
 
         public SeriesList()
             : this(ChartType.None, StackType.None, CoordinateType.Coordinate, new SeriesCollection(), new GraphArea(),
-                   new AxisFactors(), new Descriptions(), new Title(), 5, 0, false)
+                   new AxisFactors(), new Descriptions(), new Title(), 5, 255, false)
         {
         }
 
@@ -84,7 +84,7 @@ namespace Drarevex
         public VectorList VectorList { get { return _VectorList; } set { _VectorList = value; } }
         public int Margin { get { return _Margin; } set { _Margin = value; } }
         /// <summary>
-        /// 0(불투명)부터 255까지. 투명도를 정하지 않은 시리즈는 255에서 이 값을 뺀 값을 받는다.
+        /// 0부터 255까지, 값이 클수록 진하다. 투명도를 정하지 않은 시리즈의 알파 값이 된다.
         /// </summary>
         public int Transparency { get { return _Transparency; } set { _Transparency = value; } }
         public bool IsShow3D { get { return _IsShow3D; } set { _IsShow3D = value; } }
