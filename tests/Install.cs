@@ -69,13 +69,13 @@ namespace Drarevex.Tests
         internal static double Share(Bitmap image, Color color, int tolerance = 40)
         {
             int hits = 0;
-            for (int x = 0; x < image.Width; x += 2)
-                for (int y = 0; y < image.Height; y += 2)
+            for (int x = 0; x < image.Width; x++)
+                for (int y = 0; y < image.Height; y++)
                 {
                     Color c = image.GetPixel(x, y);
                     if (Math.Abs(c.R - color.R) + Math.Abs(c.G - color.G) + Math.Abs(c.B - color.B) <= tolerance) hits++;
                 }
-            return hits * 4.0 / (image.Width * image.Height);
+            return hits * 1.0 / (image.Width * image.Height);
         }
     }
 }
