@@ -11,10 +11,6 @@ using System.Windows.Forms.Design;
 using Drarevex.WindowsForm4;
 using Xunit;
 
-// Mono's Windows Forms is not safe for controls made on several threads at once (the controls'
-// file dialogs share one table), so the test classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Drarevex.Tests
 {
     /// <summary>

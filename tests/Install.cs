@@ -5,6 +5,10 @@ using System.Windows.Forms;
 using Drarevex;
 using Drarevex.WindowsForm4;
 using Microsoft.Win32;
+using Xunit;
+
+// Mono's Windows Forms keeps shared tables that controls created on several threads at once collide on.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Drarevex.Tests
 {
