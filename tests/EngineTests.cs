@@ -8,11 +8,6 @@ using Xunit;
 
 namespace Drarevex.Tests
 {
-    /// <summary>Mono's Windows Forms is not thread-safe: these tests never run beside other collections.</summary>
-    [CollectionDefinition("Engine", DisableParallelization = true)]
-    public class EngineCollection { }
-
-    [Collection("Engine")]
     public class EngineTests
     {
         static readonly string MySql = Environment.GetEnvironmentVariable("DRAREVEX_MYSQL")
