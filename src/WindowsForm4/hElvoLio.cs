@@ -1402,8 +1402,8 @@ namespace Drarevex.WindowsForm4
             }
             // The keypathf4 value is the folder that holds license4.hpo.
             string f4 = pSubKey.GetValue("keypathf4").ToString();
-            string f4path = "\\license4.hpo";
-            System.IO.FileInfo f4info4 = new FileInfo(f4 + "\\" + f4path);
+            string f4path = "license4.hpo";
+            System.IO.FileInfo f4info4 = new FileInfo(Path.Combine(f4, f4path));
             if (f4info4.Exists)
             {
                 System.Xml.XmlDocument o = new System.Xml.XmlDocument();
