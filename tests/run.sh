@@ -13,5 +13,6 @@ if ! mariadb-admin ping >/dev/null 2>&1; then
     for i in $(seq 60); do mariadb-admin ping >/dev/null 2>&1 && break; sleep 1; done
 fi
 mariadb -e "CREATE DATABASE IF NOT EXISTS drarevex; CREATE USER IF NOT EXISTS 'drarevex'@'localhost' IDENTIFIED BY 'drarevex'; GRANT ALL ON drarevex.* TO 'drarevex'@'localhost';"
-export DRAREVEX_MYSQL="${DRAREVEX_MYSQL:-Driver={MariaDB Unicode};Server=localhost;Database=drarevex;Uid=drarevex;Pwd=drarevex;}"
+default='Driver={MariaDB Unicode};Server=localhost;Database=drarevex;Uid=drarevex;Pwd=drarevex;'
+export DRAREVEX_MYSQL="${DRAREVEX_MYSQL:-$default}"
 xvfb-run -a dotnet test Drarevex.sln "$@"
