@@ -498,7 +498,8 @@ namespace Drarevex
                         foreach (SeriesList seriesList in this.SeriesListDictionary)
                         {
                             ICoordinatable coordinate = (new GraphFactory()).GetGraphInstance(seriesList.ChartType);
-                            seriesList.CoorcinateType = coordinate.GetCoordinateType();
+                            // ChartType None has no graph; the list is left for CheckValidation.
+                            if (coordinate != null) seriesList.CoorcinateType = coordinate.GetCoordinateType();
 
                             if (seriesList.CoorcinateType == CoordinateType.Coordinate || seriesList.ChartType == ChartType.Radar || seriesList.ChartType == ChartType.Gauge)
                             {
@@ -812,7 +813,7 @@ namespace Drarevex
                     foreach (SeriesList seriesList in this.SeriesListDictionary)
                     {
                         ICoordinatable coordinate = (new GraphFactory()).GetGraphInstance(seriesList.ChartType);
-                        seriesList.CoorcinateType = coordinate.GetCoordinateType();
+                        if (coordinate != null) seriesList.CoorcinateType = coordinate.GetCoordinateType();
 
                         if (seriesList.CoorcinateType == CoordinateType.Coordinate || seriesList.ChartType == ChartType.Radar || seriesList.ChartType == ChartType.Gauge)
                         {
@@ -1113,8 +1114,8 @@ namespace Drarevex
             #region 축 방향 체크 및 시리즈 리스트 설정 체크
 
             // Axis directions must fit the chart orientation. A vertical chart's Y axis cannot be
-            // Top or Bottom, and its X axis cannot be None or Right. A horizontal chart's Y axis
-            // cannot be None or Right, and its X axis cannot be Top or Bottom.
+            // Top or Bottom, and its X axis cannot be Left or Right. A horizontal chart's Y axis
+            // cannot be Left or Right, and its X axis cannot be Top or Bottom.
             foreach (SeriesList sl in SeriesListDictionary)
             {
                 if (sl.ChartType == ChartType.None)
@@ -1133,7 +1134,7 @@ namespace Drarevex
                         return false;
                     }
 
-                    if (sl.AxisFactor.XAxis.Direction == AxisDirection.None ||
+                    if (sl.AxisFactor.XAxis.Direction == AxisDirection.Left ||
                         sl.AxisFactor.XAxis.Direction == AxisDirection.Right)
                     {
                         ProcessValidation("잘못된 축 방향 설정이 있습니다. 예를 들어 수직형 차트의 X축은 Left, Right 으로 설정이 불가능합니다. ");
@@ -1142,7 +1143,7 @@ namespace Drarevex
                 }
                 else if (sl.CoordinativeDirection == CoordinativeDirection.Horizontal)
                 {
-                    if (sl.AxisFactor.YAxis.Direction == AxisDirection.None ||
+                    if (sl.AxisFactor.YAxis.Direction == AxisDirection.Left ||
                         sl.AxisFactor.YAxis.Direction == AxisDirection.Right)
                     {
                         ProcessValidation("잘못된 축 방향 설정이 있습니다. 예를 들어 가로형 차트의 Y축은 Left, Right 으로 설정이 불가능합니다. ");
@@ -1597,6 +1598,9 @@ namespace Drarevex
                         // The graph class for the chart type decides coordinate type and
                         // direction, overwriting whatever the list held.
                         ICoordinatable coor = gf.GetGraphInstance(SeriesListItem.ChartType);
+                        // No graph for the type (ChartType None): the settings check draws its
+                        // message and the draw stops.
+                        if (coor == null) { CheckValidation(); return; }
 
                         SeriesListItem.CoorcinateType = coor.GetCoordinateType();
                         SeriesListItem.CoordinativeDirection = coor.GetCoordinateDirection();
@@ -1607,7 +1611,7 @@ namespace Drarevex
 
                         // Unset axis directions get defaults: bottom X and left Y for vertical
                         // charts, left X and bottom Y for horizontal ones. This happens before
-                        // CheckValidation, which rejects None on a vertical X axis.
+                        // CheckValidation, which rejects mismatched directions.
                         if (SeriesListItem.CoordinativeDirection == CoordinativeDirection.Vertical)
                         {
                             if (SeriesListItem.AxisFactor.XAxis.Direction == AxisDirection.None)
@@ -1788,8 +1792,9 @@ namespace Drarevex
 
                         // Validation runs once per list iteration and checks all lists each time.
                         // On failure a non-trial chart stops here, leaving IsComplete false and
-                        // skipping Dispose. A trial chart keeps drawing over the error message.
-                        if (!CheckValidation())
+                        // skipping Dispose. A trial chart keeps drawing over the error message,
+                        // drawn on the first pass only so it does not cover the lists drawn before.
+                        if ((i == 0 || !IsTrial) && !CheckValidation())
                         {
                             if (!IsTrial)
                             {
