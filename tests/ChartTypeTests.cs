@@ -1,0 +1,149 @@
+using System;
+using System.Drawing;
+using System.IO;
+using Drarevex.WindowsForm4;
+using Xunit;
+
+namespace Drarevex.Tests
+{
+    /// <summary>Coordinate chart types drawn through the control, as a program draws them.</summary>
+    public class ChartTypeTests
+    {
+        static readonly Palette Default = new Palette();
+
+        /// <summary>Pixels near the colour inside the rectangle of the picture.</summary>
+        static int Count(Bitmap image, RectangleF area, Color color, int tolerance = 40)
+        {
+            Rectangle r = Rectangle.Intersect(Rectangle.Round(area), new Rectangle(Point.Empty, image.Size));
+            int hits = 0;
+            for (int x = r.Left; x < r.Right; x++)
+                for (int y = r.Top; y < r.Bottom; y++)
+                {
+                    Color c = image.GetPixel(x, y);
+                    if (Math.Abs(c.R - color.R) + Math.Abs(c.G - color.G) + Math.Abs(c.B - color.B) <= tolerance) hits++;
+                }
+            return hits;
+        }
+
+        static SeriesList TwoSeries(ChartType type)
+        {
+            SeriesList list = Install.List(type, Install.Series("A", 10, 30, 20, 40), Install.Series("B", 25, 15, 35, 5));
+            foreach (Series s in list.SeriesCollection) { s.Points.Width = 8; s.Line.LineWidth = 3; }
+            return list;
+        }
+
+        /// <summary>An image for the bars, filled with the colour the series would have.</summary>
+        static string Image(Color color)
+        {
+            string path = Path.Combine(Install.Store, color.ToArgb().ToString("x") + ".png");
+            using (Bitmap b = new Bitmap(8, 8))
+            {
+                using (Graphics g = Graphics.FromImage(b)) g.Clear(color);
+                b.Save(path);
+            }
+            return path;
+        }
+
+        [Theory]
+        [InlineData(ChartType.Line, false)]
+        [InlineData(ChartType.Spline, false)]
+        [InlineData(ChartType.Column, false)]
+        [InlineData(ChartType.Bar, false)]
+        [InlineData(ChartType.BarLine, false)]
+        [InlineData(ChartType.ImageBar, false)]
+        [InlineData(ChartType.PylamidColumn, false)]
+        [InlineData(ChartType.Circular, false)]
+        [InlineData(ChartType.Cone, false)]
+        [InlineData(ChartType.Stepline, false)]
+        [InlineData(ChartType.Scatter, false)]
+        [InlineData(ChartType.StackedColumn, false)]
+        [InlineData(ChartType.StackedBar, false)]
+        [InlineData(ChartType.StackedCircular, false)]
+        [InlineData(ChartType.StackedLine, false)]
+        [InlineData(ChartType.StackedSpline, false)]
+        [InlineData(ChartType.ErrorBar, false)]
+        [InlineData(ChartType.AreaLine, false)]
+        [InlineData(ChartType.Line, true)]
+        [InlineData(ChartType.Column, true)]
+        [InlineData(ChartType.Bar, true)]
+        [InlineData(ChartType.Circular, true)]
+        [InlineData(ChartType.Stepline, true)]
+        [InlineData(ChartType.StackedColumn, true)]
+        [InlineData(ChartType.StackedBar, true)]
+        [InlineData(ChartType.StackedSpline, true)]
+        [InlineData(ChartType.AreaLine, true)]
+        public void TypeDrawsBothSeriesInThePlotAndTheLegend(ChartType type, bool threeD)
+        {
+            hElvoLio chart = Install.Chart();
+            chart.LegendBox.Visible = true;
+            SeriesList list = TwoSeries(type);
+            list.IsShow3D = threeD;
+            if (type == ChartType.ImageBar)
+            {
+                list.SeriesCollection[0].Column.ImagesBarPath = Image(Default.DefaultColor1);
+                list.SeriesCollection[1].Column.ImagesBarPath = Image(Default.DefaultColor2);
+            }
+
+            chart.DrawChart(list);
+
+            RectangleF plot = list.GraphArea.GraphRectangle;
+            RectangleF legend = new RectangleF(plot.Right, plot.Top, chart.ChartImage.Width - plot.Right, plot.Height);
+            foreach (Color c in new[] { Default.DefaultColor1, Default.DefaultColor2 })
+            {
+                Assert.True(Count(chart.ChartImage, plot, c) > 50, type + ": series colour " + c + " in the plot");
+                Assert.True(Count(chart.ChartImage, legend, c, 100) > 0, type + ": series colour " + c + " in the legend");
+            }
+        }
+
+        [Fact]
+        public void PaletteColoursTheSeries()
+        {
+            hElvoLio chart = Install.Chart();
+            chart.PaletteType = PaletteType.Dark;
+            SeriesList list = TwoSeries(ChartType.Column);
+
+            chart.DrawChart(list);
+
+            RectangleF plot = list.GraphArea.GraphRectangle;
+            Assert.True(Count(chart.ChartImage, plot, new Palette9().DefaultColor1, 10) > 1000);
+            Assert.Equal(0, Count(chart.ChartImage, plot, Default.DefaultColor1, 10));
+        }
+
+        [Fact]
+        public void SeveralListsEachDrawInTheirOwnArea()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesListDictionary lists = new SeriesListDictionary();
+            SeriesList column = TwoSeries(ChartType.Column);
+            SeriesList bar = TwoSeries(ChartType.Bar);
+            lists.Add(column);
+            lists.Add(bar);
+
+            chart.DrawChart(lists);
+
+            Assert.True(column.GraphArea.GraphRectangle.Bottom <= bar.GraphArea.GraphRectangle.Top);
+            foreach (SeriesList list in new[] { column, bar })
+                Assert.True(Count(chart.ChartImage, list.GraphArea.GraphRectangle, Default.DefaultColor1) > 1000);
+        }
+
+        [Fact]
+        public void TrialDrawsTheChartOverTheMessageAndNoneDrawsOnlyTheMessage()
+        {
+            hElvoLio chart = Install.Chart();
+            chart.Designer.InnerBackColor = Color.Yellow;
+            SeriesList list = TwoSeries(ChartType.StackedColumn);
+
+            chart.DrawChart(list);
+
+            // The message box is white over the yellow back colour, the chart is on top of it.
+            RectangleF plot = list.GraphArea.GraphRectangle;
+            Assert.True(Install.Share(chart.ChartImage, Color.White, 10) > 0.1);
+            Assert.True(Count(chart.ChartImage, list.GraphArea.GraphRectangle, Default.DefaultColor1) > 1000);
+
+            chart.DrawChart(TwoSeries(ChartType.None));
+
+            Assert.True(Install.Share(chart.ChartImage, Color.White, 10) > 0.5);
+            Assert.Equal(0, Install.Share(chart.ChartImage, Default.DefaultColor1));
+        }
+    }
+}
