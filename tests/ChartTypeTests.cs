@@ -136,7 +136,6 @@ namespace Drarevex.Tests
             chart.DrawChart(list);
 
             // The message box is white over the yellow back colour, the chart is on top of it.
-            RectangleF plot = list.GraphArea.GraphRectangle;
             Assert.True(Install.Share(chart.ChartImage, Color.White, 10) > 0.1);
             Assert.True(Count(chart.ChartImage, list.GraphArea.GraphRectangle, Default.DefaultColor1) > 1000);
 
