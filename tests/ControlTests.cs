@@ -412,7 +412,7 @@ namespace Drarevex.Tests
 
         // ---- Data ----
 
-        [Fact(Skip = "ElvoLio.DrawCoreChart dereferences the graph of ChartType.None before its validation message; see the report")]
+        [Fact]
         public void DataTableIsDrawnOnceAChartTypeIsChosen()
         {
             DataTable table = new DataTable();
