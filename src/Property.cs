@@ -1022,7 +1022,6 @@ namespace Drarevex
 	public enum ShapeType
 	{
 		Default,
-		Rectangle,
 		Horizontal,
 		Blend,
 		Thermometer,

@@ -361,7 +361,7 @@ namespace Drarevex.specialcharts
                             coordinaterect.X + 1, coordinaterect.Y - 1,
                             coordinaterect.Width - 2, coordinaterect.Height + 2);
                     }
-                    if (tempseries.Gauge.ShapeType == ShapeType.Default || tempseries.Gauge.ShapeType == ShapeType.Rectangle)
+                    if (tempseries.Gauge.ShapeType == ShapeType.Default)
                     {
                         g.SetClip(canvasRect);
                         if (item.Column.DesignType == AreaDesignType.Gradation)
