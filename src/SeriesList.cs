@@ -10,9 +10,9 @@ namespace Drarevex
     [TypeConverter(typeof(SereisItemConverter))]
     public class SeriesList
     {
-        private ChartType _ChartType = ChartType.None;
-        private StackType _StackType = StackType.None;
-        private CoordinateType _CoorcinateType = CoordinateType.Coordinate;
+        private ChartType _ChartType;
+        private StackType _StackType;
+        private CoordinateType _CoorcinateType;
         private CoordinativeDirection _CoordinativeDirection = CoordinativeDirection.Vertical;
         private PaletteType _PaletteType = PaletteType.None;
         private ScaleBreakType _ScaleBreakType = ScaleBreakType.Wave;
@@ -26,8 +26,8 @@ namespace Drarevex
         private Radar _Radar;
         private Gantt _Gantt;
         private VectorList _VectorList;
-        private int _Margin = 5;
-        private int _Transparency = 255;
+        private int _Margin;
+        private int _Transparency;
         private bool _IsShow3D;
         private bool _IsShowStackedSumFigures;
         private bool _IsScroll;
