@@ -4116,7 +4116,8 @@ namespace Drarevex
         /// Bottom or top margin of a vertical chart, taken from the first X label only: its height
         /// (its width when the text is vertical) plus the title and CoordinateXtextLimitEmpty, plus
         /// the depth for a bottom axis. It is limited to a third of the graph height, then grows by
-        /// 7 px when not zero. LabelItems must not be empty. Also sets xtitleHeight for DrawXAxis.
+        /// 7 px when not zero. LabelItems is not empty here: a list without items gets no drawer.
+        /// Also sets xtitleHeight for DrawXAxis.
         /// </summary>
         private float CalxXEmptyHeight()
         {

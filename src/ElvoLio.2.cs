@@ -1803,10 +1803,18 @@ namespace Drarevex
                             }
                         }
 
+                        // A list whose series hold no items (after ResetData, or an empty load)
+                        // gets no drawer, so its legend, axes and graph are skipped; its title and
+                        // the trial watermark are still drawn.
+                        bool hasItems = false;
+                        foreach (Series s in SeriesListItem.SeriesCollection)
+                            hasItems |= s.items.Count > 0;
+
                         // The drawer matches the list's coordinate type; the finally block below
                         // disposes it even when a graph throws.
-                        IDrawer drawer = df.GetGraphInstance(SeriesListItem.CoorcinateType, ChartGraphic);
+                        IDrawer drawer = hasItems ? df.GetGraphInstance(SeriesListItem.CoorcinateType, ChartGraphic) : null;
 
+                        if (drawer != null)
                         try
                         {
 

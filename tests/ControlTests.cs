@@ -502,11 +502,11 @@ namespace Drarevex.Tests
         [Fact]
         public void ResetDataEmptiesTheSeriesButKeepsThem()
         {
-            hElvoLio chart = Drawn(ChartType.Doughnut);
+            hElvoLio chart = Drawn(ChartType.Column);
             Assert.True(Install.Share(chart.ChartImage, First) > 0.01);
             chart.ResetData();
             Assert.Equal("B", chart.SeriesListDictionary[0].SeriesCollection[1].Name);
-            Assert.Empty(chart.SeriesListDictionary[0].SeriesCollection[1].items);
+            Assert.All(chart.SeriesListDictionary[0].SeriesCollection, series => Assert.Empty(series.items));
             Assert.Equal(0, Install.Share(chart.ChartImage, First));
         }
 
@@ -615,6 +615,18 @@ namespace Drarevex.Tests
 
             chart.DrawChart(list);
             Assert.True(Install.Share(chart.ChartImage, First) > 0.01);
+        }
+
+        [Fact]
+        public void ExceptionWhileDrawingInTrialIsDrawnAsError4()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.ImageBar, Install.Series("A", 10, 30, 20, 40));
+            list.SeriesCollection[0].Column.ImagesBarPath = Temp("missing.png");
+            chart.DrawChart(list);
+            Bitmap error4 = Shot(chart);
+            Assert.Equal(0, Install.Share(error4, First));
+            Assert.True(Share(error4, new Rectangle(0, error4.Height / 3, error4.Width, error4.Height / 3), Color.Black, 200) > 0.001);
         }
     }
 }

@@ -1367,6 +1367,9 @@ namespace Drarevex.WindowsForm4
             {
                 this.Drarevex.IsAuthentications = false;
                 this.Drarevex.AuthenErrorMessage = "4. Exception: " + ex.Message;
+                // A trial draw goes on past the message, so it would throw again: this draw
+                // stops at the message, as the other errors do.
+                this.Drarevex.IsTrial = false;
                 ChartID = this.Name;
                 this.Drarevex.ChartID = ChartID;
                 
