@@ -888,8 +888,8 @@ namespace Drarevex
                     foreach (SeriesItem si in series.items)
                     {
                         // Groups keep the order in which a GroupName first appears. proc holds the
-                        // names seen so far, joined by ";".
-                        if (proc.IndexOf(si.GroupName) <= -1)
+                        // names seen so far, each followed by ";", and whole names are compared.
+                        if ((";" + proc).IndexOf(";" + si.GroupName + ";") <= -1)
                         {
                             BoxPlots bp = new BoxPlots();
                             bp.GroupName = si.GroupName;

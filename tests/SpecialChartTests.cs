@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using Drarevex;
 using Xunit;
 
@@ -133,6 +134,17 @@ namespace Drarevex.Tests
             Bitmap graph = Draw(list);
             Assert.True(Install.Share(graph, Blue) > 0.02);
             Assert.True(Install.Share(graph, Orange) > 0.02);
+        }
+
+        [Fact]
+        public void BoxPlotGroupWhoseNameIsPartOfAnotherKeepsItsOwnBox()
+        {
+            Series s = new Series { Name = "A" };
+            foreach (string group in new[] { "Northeast", "North", "Northeast", "North" })
+                s.items.Add(new SeriesItem { GroupName = group, Name = group, YValue = group.Length });
+            Draw(Install.List(ChartType.BoxPlot, s));
+            Assert.Equal(new[] { "Northeast", "North" }, s.BoxPlotList.Select(bp => bp.GroupName).ToArray());
+            Assert.All(s.BoxPlotList, bp => Assert.Equal(new[] { bp.GroupName, bp.GroupName }, bp.Items.Select(i => i.GroupName).ToArray()));
         }
 
         /// <summary>One series of cells/points whose ZValue runs over the whole colour map (0 to 100).</summary>
