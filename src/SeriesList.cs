@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Web.UI;
 
 namespace Drarevex
 {
@@ -72,6 +73,9 @@ namespace Drarevex
         public ContourType ContourType { get { return _ContourType; } set { _ContourType = value; } }
         public SeriesCollection SeriesCollection { get { return _SeriesCollection; } set { _SeriesCollection = value; } }
         public GraphArea GraphArea { get { return _GraphArea; } set { _GraphArea = value; } }
+        [PersistenceMode(PersistenceMode.InnerProperty),
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
+        TypeConverter(typeof(ExpandableObjectConverter))]
         public AxisFactors AxisFactor { get { return _AxisFactor; } set { _AxisFactor = value; } }
         public Descriptions Description { get { return _Description; } set { _Description = value; } }
         public Title GraphTitle { get { return _GraphTitle; } set { _GraphTitle = value; } }

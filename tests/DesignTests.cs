@@ -140,6 +140,37 @@ namespace Drarevex.Tests
         }
 
         [Fact]
+        public void CollectionEditorGridReachesTheAxisTitleEditorThroughAxisFactor()
+        {
+            hElvoLio chart = Sited();
+            PropertyDescriptor lists = TypeDescriptor.GetProperties(chart)["SeriesListDictionary"];
+            EditorHost host = new EditorHost(chart, "Add", "OK");
+            GridItem title = null;
+            host.Inspect = grid =>
+            {
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null) root = root.Parent;
+                GridItem factor = Find(root, "AxisFactor");
+                Assert.True(factor.Expandable);
+                title = Find(Find(factor, "YAxis"), "TitleLabel");
+            };
+
+            ((UITypeEditor)lists.GetEditor(typeof(UITypeEditor))).EditValue(host, host, lists.GetValue(chart));
+
+            Assert.Equal("PropertyEditor", title.PropertyDescriptor.GetEditor(typeof(UITypeEditor)).GetType().Name);
+        }
+
+        static GridItem Find(GridItem item, string label)
+        {
+            foreach (GridItem child in item.GridItems)
+            {
+                GridItem found = child.Label == label ? child : Find(child, label);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
         public void ConverterDescribesTheConstructorThatRebuildsTheSeriesList()
         {
             SeriesList list = Install.List(ChartType.StackedColumn, Install.Series("A", 1, 2));
@@ -164,6 +195,7 @@ namespace Drarevex.Tests
         {
             readonly string[] clicks;
             internal PropertyGrid Grid;
+            internal Action<PropertyGrid> Inspect;
             internal int Changes;
 
             internal EditorHost(object instance, params string[] clicks)
@@ -187,7 +219,10 @@ namespace Drarevex.Tests
                 {
                     Grid = dialog.Controls.OfType<PropertyGrid>().First();
                     foreach (string text in clicks)
+                    {
+                        if (text == "OK" && Inspect != null) Inspect(Grid);
                         dialog.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+                    }
                 };
                 return dialog.ShowDialog();
             }
