@@ -196,12 +196,12 @@ namespace Drarevex
 							#region X축의 Min,Max값 계산
 					else if(returnFactor.AxisItems[series.AxisIndex-1].DataType == AxisDataType.String) 
 					{
-						returnFactor.AxisItems[series.AxisIndex-1].AnalysisItems[AnalysisCategory.Sum].Value = 0;
-						// Sum restarts with every series, but Max/Min restart only when the axis
+						// Sum, Max and Min restart only when the axis
 						// index differs from the previous series'. Consecutive series on one axis
-						// therefore share one extent.
+						// therefore share one extent and one sum.
 						if(beforeAxisIndex != oldAxisIndex) 
 						{
+							returnFactor.AxisItems[series.AxisIndex-1].AnalysisItems[AnalysisCategory.Sum].Value = 0;
 							tempMaxYDateTimeValue = double.MinValue;
 							tempMinYDateTimeValue = double.MaxValue;
 						}
@@ -809,11 +809,11 @@ namespace Drarevex
 					{
 						axis.itemCount = (int)Math.Round(timeSpan.TotalDays/axis.Interval, 0);
 					}
-					else if(serieslist.AxisFactor.YAxis.DateType == DateType.Minute) 
+					else if(axis.DateType == DateType.Minute) 
 					{
 						axis.itemCount = (int)Math.Round(timeSpan.TotalMinutes/axis.Interval, 0);
 					}
-					else if(serieslist.AxisFactor.YAxis.DateType == DateType.Second) 
+					else if(axis.DateType == DateType.Second) 
 					{
 						axis.itemCount = (int)Math.Round(timeSpan.TotalSeconds / axis.Interval, 0);
 					}
@@ -992,10 +992,9 @@ namespace Drarevex
 					series.BoxPlotList.Clear();
 					foreach(SeriesItem seriesItem in series.items) 
 					{
-						// Groups are added in first-seen order. The seen test is a substring
-						// search in the ';'-joined names, so a name found inside an earlier name
-						// counts as seen.
-						if(chkedGroupName.IndexOf(seriesItem.GroupName) <= -1) 
+						// Groups are added in first-seen order. The seen test looks for the whole
+						// name between ';' separators in the ';'-joined names.
+						if((";" + chkedGroupName).IndexOf(";" + seriesItem.GroupName + ";") <= -1) 
 						{
 							BoxPlots boxPlots = new BoxPlots();
 							boxPlots.GroupName = seriesItem.GroupName;
@@ -1133,12 +1132,12 @@ namespace Drarevex
 			#endregion
 			#region Q1, 3분위 25% - 제 1 사분위수
 			// Quartiles use the 1-based rank p*(n+1), truncated. With 7 values and percentages
-			// 0.25 and 0.75 the ranks are 2 and 6, giving rows[1] and rows[5]. The rank must land
-			// in 1..n, or the index is out of range.
-			tempBoxPlots.Q1 = double.Parse(rows[(int)(tempBoxPlots.MinPercentage * (valuesLength+1)) - 1].ItemArray[1].ToString());
+			// 0.25 and 0.75 the ranks are 2 and 6, giving rows[1] and rows[5]. A rank below 1 is
+			// raised to 1; a rank above n puts the index out of range.
+			tempBoxPlots.Q1 = double.Parse(rows[Math.Max((int)(tempBoxPlots.MinPercentage * (valuesLength+1)), 1) - 1].ItemArray[1].ToString());
 			#endregion
 			#region Q3, 3사분위, 75% - 제 3 사분위수
-			tempBoxPlots.Q3 = double.Parse(rows[(int)(tempBoxPlots.MaxPercentage * (valuesLength+1)) - 1].ItemArray[1].ToString());
+			tempBoxPlots.Q3 = double.Parse(rows[Math.Max((int)(tempBoxPlots.MaxPercentage * (valuesLength+1)), 1) - 1].ItemArray[1].ToString());
 			#endregion
 
 			return tempBoxPlots;
@@ -1163,7 +1162,7 @@ namespace Drarevex
 						if (iSeriesItem.MoveNext()) 
 						{
 							SeriesItem seriesItem = iSeriesItem.Current;
-							if (!double.IsNaN(seriesItem.YValue)) 
+							if (!double.IsNaN(seriesItem.YValue) && seriesItem.Visible == true && series.AxisIndex == 0) 
 							{
 								try {
 									yAxisSum += Math.Pow(Math.Abs(seriesItem.YValue - tempAxisFactors.YAxis.AnalysisItems[AnalysisCategory.Average].Value), 2);
@@ -1178,7 +1177,7 @@ namespace Drarevex
 
 			// Population variance, divided by N rather than N-1. Values 2, 4 and 6 (average 4)
 			// give squares 4, 0 and 4, so variance is 8/3 = 2.67, standard deviation 1.63 and
-			// standard error 1.63/√3 = 0.94. The squares come from non-NaN items of every series.
+			// standard error 1.63/√3 = 0.94. The squares come from the same items that N counts.
 			// N counts only visible non-NaN items on axis index 0, and an N of 0 gives NaN or
 			// infinity.
 			tempAxisFactors.YAxis.AnalysisItems[AnalysisCategory.Variance].Value = yAxisSum  / totalItemCount;
@@ -1989,11 +1988,11 @@ namespace Drarevex
 								double temp_middle = (double)tempNumber / 1000;
 								if(temp_big > 1) 
 								{
-									label.Text = Math.Round(temp_big, axis.Decimalpoint).ToString() + "M";
+									label.Text = Math.Round(temp_big, axis.Decimalpoint == int.MinValue ? 0 : axis.Decimalpoint).ToString() + "M";
 								}
 								else if(temp_middle > 1) 
 								{
-									label.Text = Math.Round(temp_middle, axis.Decimalpoint).ToString() + "K";
+									label.Text = Math.Round(temp_middle, axis.Decimalpoint == int.MinValue ? 0 : axis.Decimalpoint).ToString() + "K";
 								}
 								else 
 								{
@@ -2018,11 +2017,11 @@ namespace Drarevex
 							// Here 1000 itself already becomes "1K".
 							if(tempNumber >= 1000 && tempNumber < 1000000) 
 							{
-								label.Text = Math.Round(temp_middle, axis.Decimalpoint).ToString() + "K";
+								label.Text = Math.Round(temp_middle, axis.Decimalpoint == int.MinValue ? 0 : axis.Decimalpoint).ToString() + "K";
 							}
 							else if(tempNumber >= 1000000) 
 							{
-								label.Text = Math.Round(temp_big, axis.Decimalpoint).ToString() + "M";
+								label.Text = Math.Round(temp_big, axis.Decimalpoint == int.MinValue ? 0 : axis.Decimalpoint).ToString() + "M";
 							}
 							else 
 							{
