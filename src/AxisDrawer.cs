@@ -1562,14 +1562,14 @@ namespace Drarevex
                 {
                     if (at.Value > factor.XAxis.MaxUnitValue)
                     {
-                        return;
+                        continue;
                     }
                 }
                 else
                 {
                     if (at.Value < factor.XAxis.MinUnitValue)
                     {
-                        return;
+                        continue;
                     }
                 }
                 // Extra ticks go at an arbitrary value: Zero.X plus value × UnitPixel / Interval.
@@ -1865,7 +1865,7 @@ namespace Drarevex
                     }
                     else
                     {
-                        angleTmp = axisrect.Right - ((i - 1) * YAxis.UnitPixel);
+                        angleTmp = axisrect.Right - (i * YAxis.UnitPixel);
                         //只有一个轴的情况下，对左右的扩展补丁
                         float tmpDistValue = angle;
                         if (YAxis.Direction == AxisDirection.Top) { tmpDistValue = ytitleHeight; }
@@ -1972,14 +1972,14 @@ namespace Drarevex
                                     {
                                         if (this.factor.YAxis.Direction == AxisDirection.Top)
                                         {
-                                            chartgraphic.FillRectangle(tempBrush, angleTmp - YAxis.UnitPixel,
+                                            chartgraphic.FillRectangle(tempBrush, angleTmp - (factor.XAxis.IsInverseAxis ? 0 : YAxis.UnitPixel),
                                                                       factor.CoordinateRectangle.Top,
                                                                       YAxis.UnitPixel,
                                                                       this.factor.CoordinateRectangle.Height);
                                         }
                                         else if (this.factor.YAxis.Direction == AxisDirection.Bottom)
                                         {
-                                            chartgraphic.FillRectangle(tempBrush, angleTmp - YAxis.UnitPixel + axis3DWidth,
+                                            chartgraphic.FillRectangle(tempBrush, angleTmp - (factor.XAxis.IsInverseAxis ? 0 : YAxis.UnitPixel) + axis3DWidth,
                                                                                   factor.CoordinateRectangle.Top,
                                                                                   YAxis.UnitPixel,
                                                                                   this.factor.CoordinateRectangle.Height); 
@@ -2174,22 +2174,22 @@ namespace Drarevex
                 {
                     if (at.Value > axis.MaxUnitValue)
                     {
-                        return;
+                        continue;
                     }
                 }
                 else
                 {
                     if (at.Value < axis.MinUnitValue)
                     {
-                        return;
+                        continue;
                     }
                 }
                 // Date-time extra ticks must also lie inside the axis's date range before they are
                 // drawn.
                 if (datatype == AxisDataType.DateTime)
                 {
-                    if (at.DateTimeValue > axis.MaxUnitDateTimeValue) { return; }
-                    if (at.DateTimeValue < axis.MinUnitDateTimeValue) { return; }
+                    if (at.DateTimeValue > axis.MaxUnitDateTimeValue) { continue; }
+                    if (at.DateTimeValue < axis.MinUnitDateTimeValue) { continue; }
                 }
                 if (at.Visible)
                 {
@@ -2646,7 +2646,7 @@ namespace Drarevex
                             }
                             // With a scale break, positions are taken from the list of
                             // AxisScaleRange entries. Val starts at the first range's start, and
-                            // each later range adds its start minus the first range's end. Every
+                            // each later range adds its start minus the previous range's end. Every
                             // range that the value lies in or lies past overwrites diffr, so the
                             // last such range in list order sets the position. A value below every
                             // range keeps the plain linear offset computed above.
@@ -2667,6 +2667,7 @@ namespace Drarevex
                                     else
                                     {
                                         Val += (float)TmpRyax.RangeStart - yend;
+                                        yend = (float)TmpRyax.RangeEnd;
                                     }
                                     if (marker.Value >= TmpRyax.RangeStart && marker.Value <= TmpRyax.RangeEnd)
                                     {
@@ -2728,6 +2729,7 @@ namespace Drarevex
                                             else
                                             {
                                                 Val += (float)TmpRyax.RangeStart - yend;
+                                                yend = (float)TmpRyax.RangeEnd;
                                             }
                                             if (marker.Value >= TmpRyax.RangeStart && marker.Value <= TmpRyax.RangeEnd)
                                             {
@@ -3412,7 +3414,7 @@ namespace Drarevex
                     string thirdy = ChartUtility.CheckDataValidation(item.Value.ToString());
                     float diffr = factor.FlagDirectionTop * (float.Parse(thirdy) * (float)(axis.UnitPixel / axis.Interval));
                     // Analysis lines follow the same scale-break walk as markers: Val accumulates
-                    // range starts less the first range's end, and the last range the value lies
+                    // range starts less the previous range's end, and the last range the value lies
                     // in or past decides diffr.
                     if (factor.IsScaleBreak)
                     {
@@ -3431,6 +3433,7 @@ namespace Drarevex
                             else
                             {
                                 Val += (float)TmpRyax.RangeStart - yend;
+                                yend = (float)TmpRyax.RangeEnd;
                             }
                             if (item.Value >= TmpRyax.RangeStart && item.Value <= TmpRyax.RangeEnd)
                             {
@@ -3471,6 +3474,7 @@ namespace Drarevex
                                 else
                                 {
                                     Val += (float)TmpRyax.RangeStart - yend;
+                                    yend = (float)TmpRyax.RangeEnd;
                                 }
                                 if (item.Value >= TmpRyax.RangeStart && item.Value <= TmpRyax.RangeEnd)
                                 {
@@ -3617,7 +3621,7 @@ namespace Drarevex
             if (this.cooDirection == CoordinativeDirection.Vertical)
             {
                 //宽度不超过图表区域宽度的1/3
-                value = valuelocal;
+                valuelocal = value;
                 if (valuelocal >= this.GraphZone.Width / 3) { value = this.GraphZone.Width / 3; }
             }
             return value;
@@ -4218,8 +4222,10 @@ namespace Drarevex
         {
             if (!string.IsNullOrEmpty(backImages))
             {
-                Bitmap back = new Bitmap(backImages);
-                chartgraphic.DrawImage(back, GraphZone);
+                using (Bitmap back = new Bitmap(backImages))
+                {
+                    chartgraphic.DrawImage(back, GraphZone);
+                }
             }
             else
             {
