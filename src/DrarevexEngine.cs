@@ -52,8 +52,7 @@ namespace Drarevex
 				da.Fill(ret);
 			}catch(System.Data.SqlClient.SqlException e){
 				
-				// Nothing in this class clears _ErrorMessage, so after a later successful query it
-				// can still hold an older message.
+				// _ErrorMessage is cleared before each query, so it only describes the latest one.
 				this._ErrorMessage = e.Message;
 			}catch(Exception e1){
 				this._ErrorMessage = e1.Message;
@@ -114,12 +113,17 @@ namespace Drarevex
 		private System.Data.DataTable ExcuteExcelDataTable(){
 			DataTable ret = new DataTable("drarevex");
 			System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(this._ConnectionString);
+			try{
 			conn.Open();
 			System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(_Query,conn);
 			cmd.CommandTimeout = 20;
 			cmd.CommandType = CommandType.Text;
 			System.Data.OleDb.OleDbDataAdapter da = new System.Data.OleDb.OleDbDataAdapter(cmd);
 			da.Fill(ret);
+			}
+			finally{
+				conn.Close();
+			}
 			return ret;
 		}
 		/// <summary>
@@ -128,12 +132,17 @@ namespace Drarevex
 		private System.Data.DataTable ExcuteAccessDataTable(){
 			DataTable ret = new DataTable("drarevex");
 			System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(this._ConnectionString);
+			try{
 			conn.Open();
 			System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(_Query,conn);
 			cmd.CommandTimeout = 20;
 			cmd.CommandType = CommandType.Text;
 			System.Data.OleDb.OleDbDataAdapter da = new System.Data.OleDb.OleDbDataAdapter(cmd);
 			da.Fill(ret);
+			}
+			finally{
+				conn.Close();
+			}
 			return ret;
 		}
 
@@ -157,6 +166,7 @@ namespace Drarevex
         /// Any value without its own case is treated as SQL Server.
         /// </summary>
         private System.Data.DataTable ExcuteQuery(DataSourceType dataType) {
+			this._ErrorMessage = null;
 			switch (dataType){
 				case DataSourceType.Default:
 					return this.ExcuteDataTable();

@@ -59,6 +59,9 @@ namespace Drarevex.Tests
                 }
             }
             DrarevexEngine engine = new DrarevexEngine(MySql);
+            engine.Query = "SELECT name FROM no_such_table";
+            engine.GetSeriesList(DataSourceType.MySql, "name", "qty");
+            Assert.NotNull(engine.ErrorMessage);
             engine.Query = "SELECT name, qty, cost FROM engine_sales ORDER BY qty";
 
             SeriesList list = engine.GetSeriesList(DataSourceType.MySql, "name", "qty", "cost");
