@@ -1038,7 +1038,7 @@ public sealed class ElvoLio: BaseChart, IDisposable
 					}
 				}
 				
-				if(_seriesList.ChartType == ChartType.Gauge && _series.Gauge.GaugeType == GaugeType.Vertical)
+				if(_seriesList.ChartType == ChartType.Gauge && _series.Gauge.GaugeType == GaugeType.Horizontal)
 				{
 					if(_series.Gauge.ShapeType == ShapeType.Blend || _series.Gauge.ShapeType == ShapeType.Thermometer)
 					{
@@ -2574,8 +2574,11 @@ public sealed class ElvoLio: BaseChart, IDisposable
 					// Side legends stack the blocks downward with 15 px between them.
 					HeightTemp += labelItem.Rows.Count * Figures.LegendBoxHeight + 15;
 				}
-				this.LegendBox.LegendBoxItems.Add(labelItem);
-				_seriesList.Legend.LegendBoxItems.Add(labelItem2);
+				if(this.LegendBox.IsAutoSetting)
+				{
+					this.LegendBox.LegendBoxItems.Add(labelItem);
+					_seriesList.Legend.LegendBoxItems.Add(labelItem2);
+				}
 			}
 		}
 		// The rows above are built even when the legend is hidden; only the drawing depends on
