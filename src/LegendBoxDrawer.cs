@@ -312,6 +312,7 @@ namespace Drarevex
                         using (Pen divideLinePen = new Pen(box.DivideLineColor))
                         {
                             divideLinePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                            g.DrawLine(divideLinePen, recLegend.Left, recLegend.Top, recLegend.Right, recLegend.Top);
                         }
                     }
                 }
