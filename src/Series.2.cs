@@ -595,6 +595,7 @@ namespace Drarevex
             set
             {
                 this._chartType = value;
+                this.OnChartTypeChanged(new EventArgs());
             }
         }
 
