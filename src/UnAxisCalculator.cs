@@ -77,6 +77,7 @@ namespace Drarevex
 			double maxValue = Double.MinValue;
 			double minValue = Double.MaxValue;
 			String valueStr = "0";
+			int itemTotal = 0;
 			// Sum is reset here because the loop below adds into it.
 			factors.Axis.AnalysisItems[AnalysisCategory.Sum].Value = 0.0;
 			IEnumerator object_ienum = serieslist.SeriesCollection.GetEnumerator();
@@ -104,13 +105,14 @@ namespace Drarevex
 							if(minValue > Double.Parse(valueStr))
 								minValue = Double.Parse(valueStr) ;
 							factors.Axis.AnalysisItems[AnalysisCategory.Sum].Value += Double.Parse(valueStr) ;
+							itemTotal++;
 						}
 					}
 				}
 			}
 			factors.Axis.AnalysisItems[AnalysisCategory.Max].Value = maxValue;
 			factors.Axis.AnalysisItems[AnalysisCategory.Min].Value = minValue;
-			factors.Axis.AnalysisItems[AnalysisCategory.Average].Value = factors.Axis.AnalysisItems[AnalysisCategory.Sum].Value / 1.0;
+			factors.Axis.AnalysisItems[AnalysisCategory.Average].Value = factors.Axis.AnalysisItems[AnalysisCategory.Sum].Value / Math.Max(itemTotal, 1);
 			// When auto setting is off, the axis Max, Min and Interval already set are used as
 			// they are.
 			if (factors.Axis.IsAutoSetting)
@@ -237,7 +239,7 @@ namespace Drarevex
 					// single empty label, and nslash resets after the next normal label.
 					if(serieslist.AxisFactor.IsScaleBreak)
 					{
-						float newvalue = (float)(i * factors.Axis.Interval);
+						float newvalue = (float)(factors.Axis.MinUnitValue + i * factors.Axis.Interval);
 						bool isBreakValue = false;
 						foreach(AxisScaleRange scaleRange in serieslist.AxisFactor.YAxis.AxisScaleRanges)
 						{
