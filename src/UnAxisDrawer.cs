@@ -232,7 +232,7 @@ namespace Drarevex
 
 				// This is the number of sets per row. For example, a width of 300 with sets 95
 				// wide gives 3.
-				int _legendItemSetMaxCount = (int)(this.InnerLegend.Width / _maxLength);
+				int _legendItemSetMaxCount = Math.Max(1, (int)(this.InnerLegend.Width / _maxLength));
 
 				if (this.InnerLegend.Location == LegendLocation.Bottom)
 				{
@@ -281,8 +281,9 @@ namespace Drarevex
 
 				using (LegendBoxDrawer _legendDrawer = new LegendBoxDrawer())
 				{
-					// The clip keeps the legend inside the cell. This method does not reset it
+					// The clip keeps the legend inside the cell. The previous state is restored
 					// afterwards.
+					GraphicsState _savedState = chartgraphic.Save();
 					chartgraphic.SetClip(this.factor.InnerRectangles);
 
 					// These write to the caller's LegendBox, so grouping and the header stay off
@@ -291,6 +292,8 @@ namespace Drarevex
 					this.InnerLegend.IsShowHeader = false;
 
 					_legendDrawer.DrawLegendBox(chartgraphic, this.InnerLegend, _legendBoxItemLocation, new PaletteType[] { this.paletteTYPE });
+
+					chartgraphic.Restore(_savedState);
 				}
 			}
 		}
@@ -428,8 +431,10 @@ namespace Drarevex
 		{
 			if (!string.IsNullOrEmpty(backImages))
 			{
-				Bitmap img = new Bitmap(backImages);
-				chartgraphic.DrawImage(img, GraphZone);
+				using (Bitmap img = new Bitmap(backImages))
+				{
+					chartgraphic.DrawImage(img, GraphZone);
+				}
 			}
 			else
 			{

@@ -47,6 +47,19 @@ namespace Drarevex.Tests
             Assert.True(Install.Share(graph, Orange) > 0.003);
         }
 
+        [Fact]
+        public void PieWithItsOwnLegendBelowACellNarrowerThanTheLegendIsDrawn()
+        {
+            SeriesList list = Two(ChartType.Pie);
+            list.Legend.Visible = true;
+            list.Legend.Location = LegendLocation.Bottom;
+            list.Legend.LegendFormat = LegendFormat.Value_Percent_Icon_Name;
+            var chart = Install.Chart(300, 300);
+            chart.DrawChart(list);
+            Assert.True(Install.Share(chart.ChartImage, Blue) > 0.003);
+            Assert.True(Install.Share(chart.ChartImage, Orange) > 0.003);
+        }
+
         [Theory]
         [InlineData(RadarShapeType.Polygon1)]
         [InlineData(RadarShapeType.Polygon2)]
