@@ -80,6 +80,7 @@ namespace Drarevex
             double maxValue = double.MinValue;
             double minValue = double.MaxValue;
             string realValue = "0";
+            int totalCount = 0;
             factors.Axis.AnalysisItems[AnalysisCategory.Sum].Value = 0;
             // This covers every series, not only the one just analysed, so Sum, Max and Min
             // describe the whole chart.
@@ -92,6 +93,7 @@ namespace Drarevex
                     // set on the item.
                     item.Index = itemIndex;
                     itemIndex++;
+                    totalCount++;
                     realValue = ChartUtility.CheckDataValidation(item.YValue.ToString());
                     if (double.IsNaN(item.YValue))
                         realValue = "0";
@@ -104,7 +106,7 @@ namespace Drarevex
             }
             factors.Axis.AnalysisItems[AnalysisCategory.Max].Value = maxValue;
             factors.Axis.AnalysisItems[AnalysisCategory.Min].Value = minValue;
-            factors.Axis.AnalysisItems[AnalysisCategory.Average].Value = factors.Axis.AnalysisItems[AnalysisCategory.Sum].Value / 1;
+            factors.Axis.AnalysisItems[AnalysisCategory.Average].Value = factors.Axis.AnalysisItems[AnalysisCategory.Sum].Value / Math.Max(totalCount, 1);
             // With IsAutoSetting off, MaxUnitValue, MinUnitValue and Interval keep their previous
             // settings and only the label count is derived.
             if (factors.Axis.IsAutoSetting)
@@ -471,7 +473,7 @@ namespace Drarevex
             else
                 InnerLegend.Width = headerWidth;
 
-            int itemSetCount = (int)(InnerLegend.Width / headerWidth);
+            int itemSetCount = Math.Max(1, (int)(InnerLegend.Width / headerWidth));
             if (InnerLegend.Location == LegendLocation.Bottom)
             {
                 // The row count is rounded up, so 7 items at 3 per row take 3 rows. The legend
@@ -501,14 +503,17 @@ namespace Drarevex
             }
             using (LegendBoxDrawer legendDrawer = new LegendBoxDrawer())
             {
-                // The clip keeps the legend inside the area, and it remains set on the Graphics
-                // after this method returns.
+                // The clip keeps the legend inside the area, and the previous clip is restored
+                // after the legend is drawn.
+                Region previousClip = chartgraphic.Clip;
                 chartgraphic.SetClip(factor.InnerRectangles);
                 // These flags are written to the SeriesList's own legend object, so they persist
                 // after drawing.
                 InnerLegend.IsGrouping = false;
                 InnerLegend.IsShowHeader = false;
                 legendDrawer.DrawLegendBox(chartgraphic, InnerLegend, location, new PaletteType[] { paletteTYPE });
+                chartgraphic.Clip = previousClip;
+                previousClip.Dispose();
             }
         }
 
