@@ -1919,7 +1919,7 @@ namespace Drarevex.WindowsForm4
 
         private void copyToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Clipboard.SetImage(this.Drarevex.ChartImage);
+            Clipboard.SetImage(ChartImage);
             System.Windows.Forms.MessageBox.Show("차트 이미지를 클립보드에 복사했습니다.");
         }
 
