@@ -127,6 +127,37 @@ namespace Drarevex.Tests
         }
 
         [Fact]
+        public void AreaLineGradationWithOneAreaColourIsDrawn()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = TwoSeries(ChartType.AreaLine);
+            list.SeriesCollection[0].Line.AreaDesignType = AreaDesignType.Gradation;
+            list.SeriesCollection[0].Line.LineAreaColors = new[] { Color.Red };
+
+            chart.DrawChart(list);
+
+            Assert.True(Count(chart.ChartImage, list.GraphArea.GraphRectangle, Default.DefaultColor2) > 50);
+        }
+
+        [Fact]
+        public void AreaLineScaleBreakTakesOutEveryRangeBelowTheValue()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.AreaLine, Install.Series("A", 0, 5, 80));
+            list.AxisFactor.YAxis.SetAxisStep(0, 100, 10);
+            list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(15, 25));
+            list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(35, 45));
+            list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(55, 65));
+
+            chart.DrawChart(list);
+
+            // 80 lies above three ranges of 10 each, so it is drawn 50 units up.
+            SeriesItemCollection items = list.SeriesCollection[0].items;
+            float unit = (items[0].FigurePoint.Y - items[1].FigurePoint.Y) / 5;
+            Assert.Equal(50, (items[0].FigurePoint.Y - items[2].FigurePoint.Y) / unit, 1);
+        }
+
+        [Fact]
         public void TrialDrawsTheChartOverTheMessageAndNoneDrawsOnlyTheMessage()
         {
             hElvoLio chart = Install.Chart();

@@ -131,6 +131,7 @@ namespace Drarevex.charts
 								}
 								else{
 									CurrentValue+=(float)Range.RangeStart - Old_Range_End;
+									Old_Range_End = (float)Range.RangeEnd;
 								}
 
 								if(item.YValue >= Range.RangeStart && item.YValue <= Range.RangeEnd){
@@ -453,7 +454,7 @@ namespace Drarevex.charts
 								  Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,180,false))
 							{
 
-								if(tempseries.Line.LineAreaColors != null && tempseries.Line.LineAreaColors.Length > 0)
+								if(tempseries.Line.LineAreaColors != null && tempseries.Line.LineAreaColors.Length > 1)
 								{
 									ColorBlend colorblend = new ColorBlend();
 									colorblend.Positions = new float[tempseries.Line.LineAreaColors.Length];
@@ -461,9 +462,9 @@ namespace Drarevex.charts
 									int count = 0;
 									// The stops are evenly spaced at a step of 1/(n-1). For
 									// example, 3 colors give positions 0, 0.5 and 1.
-									for(float i=0;i<=1;i += (float)1/(tempseries.Line.LineAreaColors.Length-1))
+									for(;count<colorblend.Positions.Length;)
 									{
-										colorblend.Positions[count] = i;
+										colorblend.Positions[count] = (float)count/(tempseries.Line.LineAreaColors.Length-1);
 										count ++;
 									}
 
@@ -628,6 +629,7 @@ namespace Drarevex.charts
 											// The image is loaded from the path given for each
 											// point and centered on the point, not on the marker
 											// rectangle's corner.
+											if(PointImage != null)PointImage.Dispose();
 											PointImage = new Bitmap(item.Points.PointImage);
 											g.DrawImage(PointImage,new PointF(
 												rt.X+rt.Width/2-PointImage.Width/2,
