@@ -714,6 +714,10 @@ namespace Drarevex.charts
 										{
 											// The image is drawn at its own size, centered on the
 											// point; Points.Width does not scale it.
+											if(PointImage != null)
+											{
+												PointImage.Dispose();
+											}
 											PointImage = new System.Drawing.Bitmap(tempItem.Points.PointImage);
 											g.DrawImage(PointImage,new PointF(tempRectF.X + (tempRectF.Width/2) - (PointImage.Width/2),tempRectF.Y + (tempRectF.Height/2) - (PointImage.Height/2)));
 										}
