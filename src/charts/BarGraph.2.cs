@@ -123,6 +123,7 @@ namespace Drarevex.charts
 					// The width is written back, so with Custom width type a later call returns
 					// this value.
 					item.Column.Width=singlecolumnwidth;
+					if(tempOutLinePen!=null)tempOutLinePen.Dispose();
 					if(tempseries.Column.Line.LineColor==Color.Empty)
 					{
 						tempOutLinePen=new Pen(Colors.GraphColorItems.OutLineColor);
@@ -138,6 +139,9 @@ namespace Drarevex.charts
 					tempOutLinePen.StartCap=tempseries.Column.Line.StartCap;
 					tempOutLinePen.Width=tempseries.Column.Line.LineWidth;
 
+					if(tempShadowPen!=null)tempShadowPen.Dispose();
+					if(tempSol!=null)tempSol.Dispose();
+					if(tempShadowSol!=null)tempShadowSol.Dispose();
 					tempShadowPen=new Pen(Colors.GraphColorItems.ShadowColor);
 					tempSol=new SolidBrush(Colors.GraphColorItems.MainColor);
 					tempShadowSol=new SolidBrush(Colors.GraphColorItems.ShadowColor);
@@ -185,6 +189,7 @@ namespace Drarevex.charts
 							else
 							{
 								tempvalue=tempvalue+(float)ruler.RangeStart-beforeEnd;
+								beforeEnd=(float)ruler.RangeEnd;
 							}
 							if(item.YValue>=ruler.RangeStart && item.YValue<=ruler.RangeEnd)
 							{
@@ -301,7 +306,7 @@ namespace Drarevex.charts
 								// catch then leaves that bar unfilled.
 								try
 								{								
-								  LinearGradientBrush tempGra=new LinearGradientBrush(rectF[i],Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90);
+								  using(LinearGradientBrush tempGra=new LinearGradientBrush(rectF[i],Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90))
 								  g.FillRectangle(tempGra,rectF[i]);
 								}
 								catch
@@ -350,7 +355,7 @@ namespace Drarevex.charts
 							{
 								try
 								{
-								   LinearGradientBrush tempGra=new LinearGradientBrush(rectF[i],Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90);
+								   using(LinearGradientBrush tempGra=new LinearGradientBrush(rectF[i],Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90))
 								  g.FillRectangle(tempGra,rectF[i]);
 								}
 								catch
