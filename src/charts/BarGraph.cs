@@ -131,6 +131,8 @@ namespace Drarevex.charts
 						// later call returns it unchanged.
 						varWidth = GetVarWidth(plusVal,item);
 						item.Column.Width = varWidth;
+						if(tempOutLinePen!=null)
+							tempOutLinePen.Dispose();
 						if(tempseries.Column.Line.LineColor==Color.Empty)
 							tempOutLinePen = new Pen(this.Colors.GraphColorItems.OutLineColor);
 						else
@@ -143,6 +145,12 @@ namespace Drarevex.charts
 						tempOutLinePen.StartCap = tempseries.Column.Line.StartCap;
 						tempOutLinePen.Width = tempseries.Column.Line.LineWidth;
 			
+						if(tempShadowPen!=null)
+							tempShadowPen.Dispose();
+						if(tempSol!=null)
+							tempSol.Dispose();
+						if(tempShadowSol!=null)
+							tempShadowSol.Dispose();
 						tempShadowPen = new Pen(this.Colors.GraphColorItems.ShadowColor);
 						tempSol = new SolidBrush(this.Colors.GraphColorItems.MainColor);
 						tempShadowSol = new SolidBrush(this.Colors.GraphColorItems.ShadowColor);
@@ -235,6 +243,7 @@ namespace Drarevex.charts
 								else
 								{
 									val1=(float)val1+(float)(s.RangeStart)- previousval;
+									previousval = (float)s.RangeEnd;
 								}
 								if(item.YValue>=s.RangeStart&&item.YValue<=s.RangeEnd)
 								{
@@ -353,7 +362,7 @@ namespace Drarevex.charts
 									// rectangle, so such a bar is left unfilled.
 									try 
 									{
-										LinearGradientBrush t = new LinearGradientBrush(rec[cox],this.Colors.GraphColorItems.MainColor,this.Colors.GraphColorItems.ShadowColor,90.0f);
+										using (LinearGradientBrush t = new LinearGradientBrush(rec[cox],this.Colors.GraphColorItems.MainColor,this.Colors.GraphColorItems.ShadowColor,90.0f))
 										g.FillRectangle(t,rec[cox]);
 									}
 									catch
@@ -400,7 +409,7 @@ namespace Drarevex.charts
 								{
 									try 
 									{
-										LinearGradientBrush t = new LinearGradientBrush(rec[cox],this.Colors.GraphColorItems.MainColor,this.Colors.GraphColorItems.ShadowColor,90.0f);
+										using (LinearGradientBrush t = new LinearGradientBrush(rec[cox],this.Colors.GraphColorItems.MainColor,this.Colors.GraphColorItems.ShadowColor,90.0f))
 										g.FillRectangle(t,rec[cox]);
 									}
 									catch
