@@ -149,9 +149,9 @@ namespace Drarevex.charts
                             TempDataTimeValue = ChartUtility.CheckDateTimeDataValidation(TempItem.YDateTimeValue.ToString());
                             TimeSpan tsp = DateTime.Parse(TempDataTimeValue) - tempAxis.MinUnitDateTimeValue;
                             if (_seriesList.AxisFactor.YAxis.DateType == DateType.Day)
-                                XFactor = tempFactor.FlagDirectionTop * (tsp.Days * (float)(tempAxis.UnitPixel / tempAxis.Interval));
+                                XFactor = tempFactor.FlagDirectionRight * (tsp.Days * (float)(tempAxis.UnitPixel / tempAxis.Interval));
                             else
-                                XFactor = tempFactor.FlagDirectionTop * ((tsp.Days * 24 * 60 + tsp.Hours * 60 + tsp.Minutes) * (float)(tempAxis.UnitPixel / tempAxis.Interval));
+                                XFactor = tempFactor.FlagDirectionRight * ((tsp.Days * 24 * 60 + tsp.Hours * 60 + tsp.Minutes) * (float)(tempAxis.UnitPixel / tempAxis.Interval));
                         }
 
                         //断层情况
@@ -165,8 +165,8 @@ namespace Drarevex.charts
                             // Ranges are walked in order and each one may overwrite tempX, so the
                             // last range the value falls in or lies above decides the position.
                             // The offset starts at the first range's start. Each later range adds
-                            // its own start minus the first range's end, because TempOldEnd is set
-                            // only on the first pass. Example with ranges 0-100 and 500-600 and a
+                            // its own start minus the previous range's end, held in TempOldEnd.
+                            // Example with ranges 0-100 and 500-600 and a
                             // value of 550: the first range gives 0 + 550 - 100 = 450. The offset
                             // then becomes 400, and since 550 lies inside the second range the
                             // point lands at 400 units. This result replaces the date position
@@ -179,18 +179,21 @@ namespace Drarevex.charts
                                     TempOldEnd = (float)TempOption.RangeEnd;
                                 }
                                 else
+                                {
                                     TempRealFactor += ((float)TempOption.RangeStart - TempOldEnd);
+                                    TempOldEnd = (float)TempOption.RangeEnd;
+                                }
 
                                 //以断层的数据为主
                                 if (TempItem.YValue >= TempOption.RangeStart && TempItem.YValue <= TempOption.RangeEnd)
                                 {
                                     tempX = ChartUtility.CheckDataValidation2(TempRealFactor.ToString());
-                                    XFactor = tempFactor.FlagDirectionTop * ((float)(tempX) * (float)(tempAxis.UnitPixel / tempAxis.Interval));
+                                    XFactor = tempFactor.FlagDirectionRight * ((float)(tempX) * (float)(tempAxis.UnitPixel / tempAxis.Interval));
                                 }
                                 else if (TempItem.YValue > TempOption.RangeEnd)
                                 {
                                     tempX = ChartUtility.CheckDataValidation2(Convert.ToString(TempRealFactor + TempItem.YValue - TempOption.RangeEnd));
-                                    XFactor = tempFactor.FlagDirectionTop * ((float)(tempX) * (float)(tempAxis.UnitPixel / tempAxis.Interval));
+                                    XFactor = tempFactor.FlagDirectionRight * ((float)(tempX) * (float)(tempAxis.UnitPixel / tempAxis.Interval));
                                 }
                                 count2++;
                             }
@@ -343,7 +346,7 @@ namespace Drarevex.charts
                                                     // the back pass. Each face is complete, and drawn,
                                                     // only on the last pass, so this relies on j == 0
                                                     // running first.
-                                                    tempPF = new PointF(lpoints[i].X, end + (tempFirstColumnCount1) * ThreeDCount);
+                                                    tempPF = new PointF(end + (tempFirstColumnCount1) * ThreeDCount, lpoints[i].Y);
                                                     if (i == 0)
                                                     {
                                                         npoints2.SetValue(lpoints[0], 0);
@@ -359,7 +362,7 @@ namespace Drarevex.charts
 
                                                 if (j == ThreeDCount - 1)
                                                 {
-                                                    tempPF = new PointF(lpoints[i].X, start + (tempFirstColumnCount1 + tempDate) * ThreeDCount);
+                                                    tempPF = new PointF(start + (tempFirstColumnCount1 + tempDate) * ThreeDCount, lpoints[i].Y);
                                                     if (i == 0)
                                                     {
                                                         npoints2.SetValue(tempPF, 2);
@@ -588,7 +591,8 @@ namespace Drarevex.charts
                         // baseline points in order and the last n are the line points in reverse,
                         // which closes the outline. Three points give b0, b1, b2, p2, p1, p0.
                         FillpointNull = new PointF[lpoints.Length * 2];
-                        npoints1 = new PointF[4];
+                        if (j == 0)
+                            npoints1 = new PointF[4];
                         if (j == 0 || j == ThreeDCount - 1)
                         {
                             for (int k = 0; k < lpoints.Length; k++)
@@ -885,8 +889,8 @@ namespace Drarevex.charts
                                     // file cannot be read.
                                     if (TempItem.Points.PointImage != null && TempItem.Points.PointImage.Trim().Length > 0)
                                     {
-                                        PointImage = new Bitmap(TempItem.Points.PointImage);
-                                        g.DrawImage(PointImage, new PointF(rect.X + rect.Width / 2 - PointImage.Width / 2, rect.Y + rect.Height / 2 - PointImage.Height / 2));
+                                        using (PointImage = new Bitmap(TempItem.Points.PointImage))
+                                            g.DrawImage(PointImage, new PointF(rect.X + rect.Width / 2 - PointImage.Width / 2, rect.Y + rect.Height / 2 - PointImage.Height / 2));
                                     }
                                     break;
                                 case PointType.None:
