@@ -404,7 +404,7 @@ namespace Drarevex.charts
                                         int addition2 = 1;
                                         if (CountDepth == 0)
                                         {
-                                            PointAtAxis = new PointF(points[j].X, Xpoint_2 + (addition1) * Depth);
+                                            PointAtAxis = new PointF(Xpoint_2 + (addition1) * Depth, points[j].Y);
                                             if (j == 0)
                                             {
                                                 ptsAcross.SetValue(points[0], 0);
@@ -418,7 +418,7 @@ namespace Drarevex.charts
                                         }
                                         if (CountDepth == Depth - 1)
                                         {
-                                            PointAtAxis = new PointF(points[j].X, Xpoint_1 + (addition1 + addition2) * Depth);
+                                            PointAtAxis = new PointF(Xpoint_1 + (addition1 + addition2) * Depth, points[j].Y);
                                             if (j == 0)
                                             {
                                                 ptsAcross.SetValue(PointAtAxis, 2);
@@ -912,8 +912,10 @@ namespace Drarevex.charts
                                             {
                                                 // The image file is loaded again for every item on
                                                 // every depth pass, then centred on the point.
-                                                PointImage = new Bitmap(item.Points.PointImage);
-                                                g.DrawImage(PointImage, new PointF(rect.X + rect.Width / 2 - PointImage.Width / 2, rect.Y + rect.Height / 2 - PointImage.Height / 2));
+                                                using (PointImage = new Bitmap(item.Points.PointImage))
+                                                {
+                                                    g.DrawImage(PointImage, new PointF(rect.X + rect.Width / 2 - PointImage.Width / 2, rect.Y + rect.Height / 2 - PointImage.Height / 2));
+                                                }
                                             }
                                         }
                                         break;
