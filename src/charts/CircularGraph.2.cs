@@ -191,7 +191,7 @@ namespace Drarevex.charts
 
 							for(DateTime dtMin = tempFactor.XAxis.MinUnitDateTimeValue ; dtMin< dtMax2 ; dtMin = dtMin.AddMonths(1))
 							{
-								if(dtMin.Month != dtMax2.Month)
+								if(dtMin.Month != dtMax2.Month || dtMin.Year != dtMax2.Year)
 								{
 									XPoint = XPoint + tempFactor.FlagDirectionRight*(tempFactor.XAxis.UnitPixel);
 								}
@@ -237,6 +237,7 @@ namespace Drarevex.charts
 								YPoint=tempFactor.FlagDirectionTop*(float.Parse(tempStr)*(float)(tempAxis.UnitPixel/tempAxis.Interval));
 							}
 
+						tempRangeEnd = (float)sbj.RangeEnd;
 						sbjCount++;
 						}
 					
