@@ -210,7 +210,7 @@ namespace Drarevex.charts
                                 // 30 + 15 * 30 / 31 ≈ 74.5 px.
                                 for (DateTime mintime = tempFactor.XAxis.MinUnitDateTimeValue; mintime < finaldt; mintime = mintime.AddMonths(1))
                                 {
-                                    if (mintime.Month != finaldt.Month)
+                                    if (mintime.Month != finaldt.Month || mintime.Year != finaldt.Year)
                                     {
                                         xNumber = xNumber + tempFactor.FlagDirectionRight * tempFactor.XAxis.UnitPixel;
                                     }
@@ -246,9 +246,10 @@ namespace Drarevex.charts
                                 }
                                 else
                                 {
-                                    // tempsum holds only the first range's end, so every later
-                                    // range start is shifted by that same amount.
+                                    // tempsum holds the previous range's end, so each later
+                                    // range start is shifted by the gap before it.
                                     s = s + (float)sr.RangeStart - tempsum;
+                                    tempsum = (float)sr.RangeEnd;
                                 }
                                 //在区间内的，高度为间黑边所代表的高度
                                 if (sriesItem.YValue >= sr.RangeStart && sriesItem.YValue <= sr.RangeEnd)
