@@ -160,6 +160,8 @@ namespace Drarevex.charts
 						// only for the Custom width type.
 						item.Column.Width = colWidth;
 
+						if(tempOutLinePen != null)
+							tempOutLinePen.Dispose();
 						if(tempseries.Column.Line.LineColor == System.Drawing.Color.Empty)
 							tempOutLinePen = new Pen( Colors.GraphColorItems.OutLineColor );
 						else
@@ -171,6 +173,12 @@ namespace Drarevex.charts
 						tempOutLinePen.StartCap = tempseries.Column.Line.StartCap;
 						tempOutLinePen.Width = tempseries.Column.Line.LineWidth;
 
+						if(tempShadowPen != null)
+							tempShadowPen.Dispose();
+						if(tempSol != null)
+							tempSol.Dispose();
+						if(tempShadowSol != null)
+							tempShadowSol.Dispose();
 						tempShadowPen = new Pen( Colors.GraphColorItems.ShadowColor );
 						tempSol = new  SolidBrush(Colors.GraphColorItems.MainColor);
 						tempShadowSol = new  SolidBrush(Colors.GraphColorItems.ShadowColor);
@@ -242,7 +250,7 @@ namespace Drarevex.charts
 								barWidthX = 0;
 								for( DateTime dtFrom = tempFactor.XAxis.MinUnitDateTimeValue ; dtFrom < dtMaxM ; dtFrom = dtFrom.AddMonths(1) )
 								{						
-									if(dtFrom.Month != dtMaxM.Month)
+									if(dtFrom.Month != dtMaxM.Month || dtFrom.Year != dtMaxM.Year)
 										barWidthX += tempFactor.FlagDirectionRight* tempFactor.XAxis.UnitPixel;
 									else
 									{
@@ -417,7 +425,7 @@ namespace Drarevex.charts
 									// for that bar.
 									try
 									{
-										LinearGradientBrush br = new  LinearGradientBrush(recs[c],Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90);
+										using(LinearGradientBrush br = new  LinearGradientBrush(recs[c],Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90))
 										g.FillRectangle((Brush) br,recs[c]);
 									}
 									catch
@@ -467,7 +475,7 @@ namespace Drarevex.charts
 									{
 										// 270 degrees runs the gradient the other way from the 90
 										// degrees used on the front face.
-										LinearGradientBrush br = new  LinearGradientBrush(recs[c],Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,270);
+										using(LinearGradientBrush br = new  LinearGradientBrush(recs[c],Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,270))
 										g.FillRectangle((Brush) br,recs[c]);
 									}
 									catch
