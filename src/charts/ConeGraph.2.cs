@@ -211,6 +211,7 @@ namespace Drarevex.charts
 							{
 								//두번째부터는 끝의 수치를 뱌고 측정한다 2와 2는 같은 형태의 x좌표임으로
 								sunmTemp += (float)r.RangeStart - s2Temp;
+								s2Temp = (float)r.RangeEnd;
 							}
 							if (tempsi.YValue >= r.RangeStart && tempsi.YValue <= r.RangeEnd)
 							{
@@ -354,7 +355,7 @@ namespace Drarevex.charts
 
 								g.FillPolygon(this.grdi, new PointF[] { recfPoint1, recfPoint2, recfPoint3 });
 							}
-							else if (tempsi.Column.DesignType == AreaDesignType.Shadow)
+							else if (tempseries.Column.DesignType == AreaDesignType.Shadow)
 							{
 								this.grdi = new LinearGradientBrush(new PointF(recfOutLineColumn.Left, recfOutLineColumn.Top + recfOutLineColumn.Height / 2), new PointF(recfOutLineColumn.Left + recfOutLineColumn.Width, recfOutLineColumn.Top + recfOutLineColumn.Height / 2), this.tempSol.Color, Color.FromArgb(80, tempSol.Color));
 
