@@ -318,7 +318,7 @@ namespace Drarevex.charts
 							this.tempShadowSol.Color);
 							g.FillPolygon(grdi,new PointF[]{LeftP,RightP,UpperP});
 						}
-						else if(item.Column.DesignType == AreaDesignType.Shadow)//Line 사용
+						else if(tempseries.Column.DesignType == AreaDesignType.Shadow)//Line 사용
 						{
 							grdi = new LinearGradientBrush(new PointF(tempColRect.Left ,(tempColRect.Top  + tempColRect.Height/2)),
 								new PointF(tempColRect.Left+tempColRect.Width,(tempColRect.Top + tempColRect.Height/2)),tempSol.Color ,
