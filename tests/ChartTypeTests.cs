@@ -96,6 +96,20 @@ namespace Drarevex.Tests
         }
 
         [Fact]
+        public void GradationAreaWithOneAreaColourIsFilled()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Line, Install.Series("A", 10, 30, 20, 40));
+            list.SeriesCollection[0].AreaType = AreaType.LineArea;
+            list.SeriesCollection[0].Line.AreaDesignType = AreaDesignType.Gradation;
+            list.SeriesCollection[0].Line.LineAreaColors = new[] { Color.Lime };
+
+            chart.DrawChart(list);
+
+            Assert.True(Count(chart.ChartImage, list.GraphArea.GraphRectangle, Default.DefaultColor1) > 1000);
+        }
+
+        [Fact]
         public void PaletteColoursTheSeries()
         {
             hElvoLio chart = Install.Chart();

@@ -119,6 +119,9 @@ namespace Drarevex.charts
                                 Colors = new GraphColor(cInterval.ItemColor, tempseries.Transparency, ColumnIndex, this._seriesList.PaletteType);
                             }
 
+                            if (tempPen != null) tempPen.Dispose();
+                            if (tempShadowPen != null) tempShadowPen.Dispose();
+                            if (tempOutLinePen != null) tempOutLinePen.Dispose();
                             tempPen = new Pen(Colors.GraphColorItems.MainColor);
                             tempShadowPen = new Pen(Colors.GraphColorItems.ShadowColor);
                             tempOutLinePen = new Pen(Colors.GraphColorItems.OutLineColor);
@@ -144,6 +147,8 @@ namespace Drarevex.charts
                                 tempShadowPen.DashStyle = tempseries.Line.DashStyle;
                             }
 
+                            if (tempSol != null) tempSol.Dispose();
+                            if (tempShadowSol != null) tempShadowSol.Dispose();
                             tempSol = new SolidBrush(Colors.GraphColorItems.MainColor);
                             tempShadowSol = new SolidBrush(Colors.GraphColorItems.ShadowColor);
 
@@ -199,7 +204,7 @@ namespace Drarevex.charts
 
                                     for (DateTime DTt = Figure.MinUnitDateTimeValue; DTt < DTt3; DTt = DTt.AddMonths(1))
                                     {
-                                        if (DTt.Month != DTt3.Month)
+                                        if (DTt.Month != DTt3.Month || DTt.Year != DTt3.Year)
                                         {
                                             YLength = YLength + (float)tempFactor.FlagDirectionTop * (Convert.ToSingle(Figure.UnitPixel));
                                         }
@@ -242,7 +247,7 @@ namespace Drarevex.charts
 
                                     for (DateTime DTt = tempFactor.XAxis.MinUnitDateTimeValue; DTt < DTt3; DTt = DTt.AddMonths(1))
                                     {
-                                        if (DTt.Month != DTt3.Month)
+                                        if (DTt.Month != DTt3.Month || DTt.Year != DTt3.Year)
                                         {
                                             pxTemp = pxTemp + (float)tempFactor.FlagDirectionRight * (Convert.ToSingle(tempFactor.XAxis.UnitPixel));
                                         }
@@ -275,6 +280,7 @@ namespace Drarevex.charts
                                     else
                                     {
                                         TempoutputValue = TempoutputValue + (float)(tempRange.RangeStart) - BreakEndvalue;
+                                        BreakEndvalue = (float)tempRange.RangeEnd;
                                     }
 
                                     if ((cInterval.YValue >= tempRange.RangeStart) && (cInterval.YValue <= tempRange.RangeEnd))
@@ -718,7 +724,7 @@ namespace Drarevex.charts
 				}
 				// Whole-series area: only the front and back 3D passes build the polygon, and only
 				// the last pass fills it.
-				if (!tempseries.HasNanData || !istempcolor)
+				if (!tempseries.HasNanData && !istempcolor)
 				{
 					if (tempseries.AreaType == AreaType.LineArea)
 					{
@@ -849,7 +855,7 @@ namespace Drarevex.charts
 									MaxHeight = 100;
 
 								
-								// Without LineAreaColors the gradient runs MainColor to
+								// With fewer than two LineAreaColors the gradient runs MainColor to
 								// ShadowColor at 180 degrees. With n colors the positions are
 								// evenly spaced: 3 colors give 0, 0.5, 1.
 								using(LinearGradientBrush tempILSB = new LinearGradientBrush(
@@ -859,7 +865,7 @@ namespace Drarevex.charts
 									180,
 									false))
 								{
-									if(tempseries.Line.LineAreaColors != null && tempseries.Line.LineAreaColors.Length > 0)
+									if(tempseries.Line.LineAreaColors != null && tempseries.Line.LineAreaColors.Length > 1)
 									{
 										ColorBlend cB = new ColorBlend();
 										
@@ -945,15 +951,16 @@ namespace Drarevex.charts
 
                             // A marker color changes only the outline. The fill always uses this
                             // item's main color.
+                            Color itemMainColor = new GraphColor(cInterval.ItemColor == Color.Empty ? tempseries.SeriesColor : cInterval.ItemColor, tempseries.Transparency, ColumnIndex, this._seriesList.PaletteType).GraphColorItems.MainColor;
                             if (cInterval.Points.Color == Color.Empty)
                             {
                                 PenPoint = new Pen(tempShadowPen.Color);
-                                SolPoint = new SolidBrush(tempSol.Color);
+                                SolPoint = new SolidBrush(itemMainColor);
                             }
                             else
                             {
                                 PenPoint = new Pen(cInterval.Points.Color);
-                                SolPoint = new SolidBrush(tempSol.Color);
+                                SolPoint = new SolidBrush(itemMainColor);
                             }
 
                             PenPoint.Width = tempOutLinePen.Width;
@@ -982,7 +989,7 @@ namespace Drarevex.charts
                                                     using (PathGradientBrush myBrush = new PathGradientBrush(myPath))
                                                     {
                                                         myBrush.CenterColor = Color.White;
-                                                        myBrush.SurroundColors = new Color[] { Colors.GraphColorItems.MainColor };
+                                                        myBrush.SurroundColors = new Color[] { itemMainColor };
 
                                                         g.DrawEllipse(PenPoint, ig);
                                                         g.FillEllipse(myBrush, ig);
@@ -1026,6 +1033,7 @@ namespace Drarevex.charts
                                                 // item. A missing file throws into the catch below.
                                                 // The image keeps its own size and is centred on the
                                                 // point.
+                                                if (PointImage != null) PointImage.Dispose();
                                                 PointImage = new Bitmap(cInterval.Points.PointImage);
                                                 g.DrawImage(PointImage, new PointF(ig.X + (ig.Width) / 2 - PointImage.Width / 2, ig.Y + (ig.Height ) / 2 - PointImage.Height / 2));
                                             }
