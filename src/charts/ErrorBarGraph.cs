@@ -485,10 +485,13 @@ namespace Drarevex.charts
                                         }
 
                                         // Converts the error distance from data units to pixels
-                                        // using the primary Y axis scale. For example, a distance
-                                        // of 4 with UnitPixel 40 and Interval 10 gives 16 px, so
-                                        // the whiskers end at AveY plus and minus 16.
-                                        float theBarHeight = tempFactor.FlagDirectionTop * (theDistance * (float)(tempFactor.YAxis.UnitPixel / tempFactor.YAxis.Interval));
+                                        // using the series' Y axis scale, or the primary one for
+                                        // standard deviation, which sits on the primary average.
+                                        // For example, a distance of 4 with UnitPixel 40 and
+                                        // Interval 10 gives 16 px, so the whiskers end at AveY
+                                        // plus and minus 16.
+                                        Axis errorAxis = tempseries.ErrorBarType == ErrorBarType.StandardDeviation ? tempFactor.YAxis : tempAxis;
+                                        float theBarHeight = tempFactor.FlagDirectionTop * (theDistance * (float)(errorAxis.UnitPixel / errorAxis.Interval));
 
 
                                         UpPoint = new PointF((float)(theRect[index].X + theRect[index].Width / 2), AveY + theBarHeight);
