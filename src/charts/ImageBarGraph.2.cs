@@ -134,7 +134,7 @@ namespace Drarevex.charts
                     {
                         String tempDateTimeValue = ChartUtility.CheckDateTimeDataValidation(item.YDateTimeValue.ToString());
                         TimeSpan tempTimeSpan = DateTime.Parse(tempDateTimeValue) - Yaxis.MinUnitDateTimeValue;
-                        if (_seriesList.AxisFactor.YAxis.DateType == DateType.Day)
+                        if (Yaxis.DateType == DateType.Day)
                         {
                             y = tempFactor.FlagDirectionTop * (tempTimeSpan.Days * (float)(Yaxis.UnitPixel / Yaxis.Interval));
                         }
@@ -145,9 +145,9 @@ namespace Drarevex.charts
                     }
 
                     // Each later range overrides the earlier result, so the last range that holds
-                    // the value or lies below it decides y. Later gaps are measured from the end
-                    // of the first range. Example: with ranges 0–100 and 500–600, the value 150
-                    // maps to 50.
+                    // the value or lies below it decides y. Each later gap is measured from the
+                    // end of the range before it. Example: with ranges 0–100 and 500–600, the
+                    // value 150 maps to 50.
                     if (_seriesList.AxisFactor.IsScaleBreak)
                     {
                         float tempCutValue = 0;
@@ -163,6 +163,7 @@ namespace Drarevex.charts
                             else
                             {
                                 tempCutValue = tempCutValue + ((float)range.RangeStart - TempAxisRangeStart);
+                                TempAxisRangeStart = (float)range.RangeEnd;
                             }
                             if (item.YValue >= range.RangeStart && item.YValue <= range.RangeEnd)
                             {
