@@ -85,12 +85,12 @@ namespace Drarevex.charts {
 
                         string flyValue="";
                         // Date values are measured from the axis minimum in days, or in minutes
-                        // when the main Y axis is not day-based: 1 day 2 h 30 min gives 1590.
+                        // when the series' Y axis is not day-based: 1 day 2 h 30 min gives 1590.
                         if (tempFig.DataType == AxisDataType.DateTime) {
                             flyValue = ChartUtility.CheckDateTimeDataValidation(tempsi.YDateTimeValue.ToString());
 
                             TimeSpan TS = DateTime.Parse(flyValue) - tempFig.MinUnitDateTimeValue;
-                            if (_seriesList.AxisFactor.YAxis.DateType == DateType.Day) {
+                            if (tempFig.DateType == DateType.Day) {
                                 tempHeight = tempFactor.FlagDirectionTop * ((TS.Days) * (float)(tempFig.UnitPixel / tempFig.Interval));
                             } else {
                                 tempHeight = tempFactor.FlagDirectionTop * ((TS.Days * 24 * 60 + TS.Hours * 60 + TS.Minutes) * (float)(tempFig.UnitPixel / tempFig.Interval));
@@ -109,6 +109,7 @@ namespace Drarevex.charts {
                                     yStart = (float)asr.RangeEnd;
                                 } else {
                                     sum += ((float)asr.RangeStart - yStart);
+                                    yStart = (float)asr.RangeEnd;
                                 }
                                 if (tempsi.YValue >= asr.RangeStart && tempsi.YValue <= asr.RangeEnd) {
                                     tempflyValue = ChartUtility.CheckDataValidation(sum.ToString());
