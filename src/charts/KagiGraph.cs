@@ -164,6 +164,7 @@ namespace Drarevex.charts
                                 else
                                 {
                                     breaknum += (float)range.RangeStart - thetempvalue;
+                                    thetempvalue = (float)range.RangeEnd;
                                 }
 
                                 if ((item.YValue >= range.RangeStart) && (item.YValue <= range.RangeEnd))
