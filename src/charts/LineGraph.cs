@@ -116,6 +116,12 @@ namespace Drarevex.charts
 							Colors = new GraphColor(ponit.ItemColor,this.tempseries.Transparency ,ColumnIndex,this._seriesList.PaletteType);
 						}
 
+						if(tempPen != null)
+							tempPen.Dispose();
+						if(tempShadowPen != null)
+							tempShadowPen.Dispose();
+						if(tempOutLinePen != null)
+							tempOutLinePen.Dispose();
 						tempPen = new System.Drawing.Pen(Colors.GraphColorItems.MainColor);
 						tempShadowPen = new System.Drawing.Pen(Colors.GraphColorItems.ShadowColor);
 						tempOutLinePen=new Pen(Colors.GraphColorItems.OutLineColor);
@@ -141,6 +147,10 @@ namespace Drarevex.charts
 						 tempShadowPen.DashStyle = this.tempseries.Line.DashStyle;
 						}
 		
+						if(tempSol != null)
+							tempSol.Dispose();
+						if(tempShadowSol != null)
+							tempShadowSol.Dispose();
 						tempSol = new SolidBrush(Colors.GraphColorItems.MainColor);
 						tempShadowSol = new SolidBrush(Colors.GraphColorItems.ShadowColor);
 						
@@ -191,7 +201,7 @@ namespace Drarevex.charts
 
 								for (DateTime tt=TempYAxis.MinUnitDateTimeValue;tt<lastmonthDate; tt=tt.AddMonths(1))
 								{
-									if(tt.Month != lastmonthDate.Month)
+									if(tt.Month != lastmonthDate.Month || tt.Year != lastmonthDate.Year)
 									{pixelY =pixelY+ tempFactor.FlagDirectionTop*TempYAxis.UnitPixel;}
 							        else
 									{
@@ -231,7 +241,7 @@ namespace Drarevex.charts
 
 								for (DateTime tt=tempFactor.XAxis.MinUnitDateTimeValue;tt<lastmonthDate; tt=tt.AddMonths(1))
 								{
-									if(tt.Month != lastmonthDate.Month)
+									if(tt.Month != lastmonthDate.Month || tt.Year != lastmonthDate.Year)
 									{pixelX =pixelX+ tempFactor.FlagDirectionRight*tempFactor.XAxis.UnitPixel;}
 									else
 									{
@@ -260,6 +270,7 @@ namespace Drarevex.charts
 								else
 								{
 									CountValue = CountValue + (float)item.RangeStart - LastRangEnd;
+									LastRangEnd=(float)item.RangeEnd;
 								}
 
 								if(ponit.YValue >= item.RangeStart && ponit.YValue <= item.RangeEnd)
@@ -669,7 +680,7 @@ namespace Drarevex.charts
 				}
 
 				// TempSeriesItemColor here holds the value set for the last item read.
-				if( !(this.tempseries.HasNanData) || !TempSeriesItemColor)
+				if( !(this.tempseries.HasNanData) && !TempSeriesItemColor)
 				{
 				if(this.tempseries.AreaType == AreaType.LineArea)
 				{
@@ -811,15 +822,18 @@ namespace Drarevex.charts
 								if(this.tempseries.Line.LineAreaColors != null && this.tempseries.Line.LineAreaColors.Length>0)
 								{
 									ColorBlend cblend = new ColorBlend();
-									cblend.Positions = new float[this.tempseries.Line.LineAreaColors.Length];
+									Color[] areaColors = this.tempseries.Line.LineAreaColors;
+									if(areaColors.Length == 1)
+										areaColors = new Color[]{areaColors[0], areaColors[0]};
+									cblend.Positions = new float[areaColors.Length];
 									int layer=0;
 									// Blend positions are spaced evenly from 0 to 1. Three colours
 									// give 0, 0.5 and 1.
-									for (float s = 0; s <= 1f; s+= 1f/(this.tempseries.Line.LineAreaColors.Length-1))
+									for (; layer < areaColors.Length; layer++)
 									{
-										cblend.Positions[layer++] = s;
+										cblend.Positions[layer] = (float)layer/(areaColors.Length-1);
 									}
-									cblend.Colors = this.tempseries.Line.LineAreaColors;
+									cblend.Colors = areaColors;
 
 									br.InterpolationColors = cblend;
 								}
@@ -890,17 +904,18 @@ namespace Drarevex.charts
 							// point. All shapes, images and text use this box.
 							RectangleF ellipse = new RectangleF(temp_fArr[PointCount].X - ponit.Points.Width/2f,temp_fArr[PointCount].Y - ponit.Points.Width/2f ,ponit.Points.Width,ponit.Points.Width);
 							
+							Color itemMainColor = new GraphColor(ponit.ItemColor == Color.Empty ? tempseries.SeriesColor : ponit.ItemColor,this.tempseries.Transparency,ColumnIndex,this._seriesList.PaletteType).GraphColorItems.MainColor;
 							if(ponit.Points.Color == Color.Empty)
 							{
 								// Only the marker pen colour follows Points.Color. The fill always
-								// uses the series brush.
+								// uses this item's main colour.
 								PenPoint = new System.Drawing.Pen(this.tempShadowPen.Color);
-								SolPoint = new System.Drawing.SolidBrush(this.tempSol.Color);
+								SolPoint = new System.Drawing.SolidBrush(itemMainColor);
 							}
 							else
 							{
 								PenPoint = new System.Drawing.Pen(ponit.Points.Color);
-								SolPoint = new System.Drawing.SolidBrush(tempSol.Color);
+								SolPoint = new System.Drawing.SolidBrush(itemMainColor);
 							}
 							PenPoint.Width = this.tempOutLinePen.Width;
 
@@ -929,7 +944,7 @@ namespace Drarevex.charts
 													pthGrBrush.CenterColor = System.Drawing.Color.White;
 	
 										
-													pthGrBrush.SurroundColors = new Color[] {this.Colors.GraphColorItems.MainColor};
+													pthGrBrush.SurroundColors = new Color[] {itemMainColor};
 													g.DrawEllipse(this.PenPoint,ellipse);
 													g.FillEllipse(pthGrBrush,ellipse);
 												}
@@ -972,6 +987,8 @@ namespace Drarevex.charts
 
 												// PointImage is read as an image file path for each
 												// marker.
+												if(this.PointImage != null)
+													this.PointImage.Dispose();
 												this.PointImage =new System.Drawing.Bitmap( ponit.Points.PointImage );
 												g.DrawImage(this.PointImage ,new PointF(ellipse.X + ellipse.Width/2 - PointImage.Width/2,ellipse.Y+ellipse.Height/2 - PointImage.Height/2));
 											
