@@ -157,7 +157,7 @@ namespace Drarevex.charts
 						TimeSpan gapTimeSpan = (TimeSpan)(targetDateTime - YPara.MinUnitDateTimeValue);
 						// Day units count whole days. Any other unit counts minutes, so 1 day 2 h
 						// 3 min gives 1440+120+3 = 1563.
-						if( (int)this._seriesList.AxisFactor.YAxis.DateType == (int)DateType.Day )
+						if( (int)YPara.DateType == (int)DateType.Day )
 						{
 							height = tempFactor.FlagDirectionTop * (gapTimeSpan.Days * (float)(YPara.UnitPixel/YPara.Interval));    
 						}
@@ -203,6 +203,7 @@ namespace Drarevex.charts
 								height = tempFactor.FlagDirectionTop * (float.Parse(tempValue)*(float)(YPara.UnitPixel/YPara.Interval));
 							}
 						
+							prevRangeEnd = (float)range.RangeEnd;
 							scaleCount++;
 						}
 					}
