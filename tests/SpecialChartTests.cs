@@ -60,6 +60,18 @@ namespace Drarevex.Tests
             Assert.True(Install.Share(chart.ChartImage, Orange) > 0.003);
         }
 
+        [Fact]
+        public void FlatPylamidDrawsTheLabelOfAThinLayer()
+        {
+            SeriesList list = Install.List(ChartType.Pylamid, Install.Series("A", 2, 30, 20, 48));
+            SeriesItem thin = list.SeriesCollection[0].items[0];
+            thin.IsShowFigureText = true;
+            thin.Label.ForeColor = Color.Lime;
+            var chart = Install.Chart();
+            chart.DrawChart(list);
+            Assert.True(Install.Share(chart.ChartImage, Color.Lime) > 0);
+        }
+
         [Theory]
         [InlineData(RadarShapeType.Polygon1)]
         [InlineData(RadarShapeType.Polygon2)]

@@ -213,7 +213,7 @@ namespace Drarevex.charts
 								float displaynameHeight=this.g.MeasureString(displayname,tempseries.items[curIndex].Label.Font).Height;
 								//检查是否需要外置输出文字信息
 								//文字显示办法
-								bool isoutertext=(fieldForText.Height<Figures.PylamidMinTextHeight && float.Parse(displayname)<Figures.PylamidMinPercent)||(	fieldForText.Width<Figures.PylamidMinTextwidth && float.Parse(displayname)<Figures.PylamidMinPercent)?true:false;
+								bool isoutertext=(fieldForText.Height<Figures.PylamidMinTextHeight && this.tempFactor.Percentages[curIndex]<Figures.PylamidMinPercent)||(	fieldForText.Width<Figures.PylamidMinTextwidth && this.tempFactor.Percentages[curIndex]<Figures.PylamidMinPercent)?true:false;
 								if(this.tempFactor.TextLocation==UnAxisFigureTextLocation.Auto)
 								{
 									if(isoutertext)
