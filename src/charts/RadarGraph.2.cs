@@ -242,6 +242,7 @@ namespace Drarevex.charts
                         {
                             PointImage = new Bitmap(tempItem.Points.PointImage);
                             g.DrawImage(PointImage, new PointF(markRect.X + markRect.Width / 2 - PointImage.Width / 2, markRect.Y + markRect.Height / 2 - PointImage.Height / 2));
+                            PointImage.Dispose();
                         }
                         break;
                     case PointType.None:
@@ -338,6 +339,7 @@ namespace Drarevex.charts
                         SeriesItem tempItem = this.tempseries.items[temp];
                         string YValue = ChartUtility.CheckDataValidation(tempItem.YValue.ToString());
                         float dataValue = float.Parse(YValue) * (float)(tempFactor.Axis.UnitPixel / tempFactor.Axis.Interval);
+                        dataValue -= System.Convert.ToSingle(tempFactor.Axis.UnitPixel * (tempFactor.Axis.MinUnitValue / tempFactor.Axis.Interval));
 
                         // Equals dataValue while graphArea is square, which makes the slices
                         // circular.
@@ -530,8 +532,9 @@ namespace Drarevex.charts
                     }
 
                     // Only on the first pass, shades a triangle from the centre to each
-                    // consecutive pair of outer vertices. It uses the same alpha ramp as the
-                    // circle, keyed on the angle of the later vertex.
+                    // consecutive pair of outer vertices, the last one closing back to the first.
+                    // It uses the same alpha ramp as the circle, keyed on the angle of the later
+                    // vertex.
                     if (t == 0)
                     {
                         int temp = 0;
@@ -579,6 +582,19 @@ namespace Drarevex.charts
                                 }
                             }
                             temp++;
+                        }
+                        if (tempseries.items.Count > 1)
+                        {
+                            PointF[] closing = new PointF[] { Zero, pointXAxisArray[tempseries.items.Count - 1], pointXAxisArray[0] };
+                            g.DrawPolygon(PP, closing);
+                            if (_seriesList.Radar.FillBackground)
+                            {
+                                using (SolidBrush sol = new SolidBrush(Color.FromArgb(
+                                    Math.Max(0, tranAngle - Figures.StarChartInnerCircleAlpha / tempseries.items.Count), _seriesList.Radar.BackColor)))
+                                {
+                                    g.FillPolygon(sol, closing);
+                                }
+                            }
                         }
                     }
 
