@@ -222,6 +222,7 @@ namespace Drarevex.charts
                             PointImage = new Bitmap(item.Points.PointImage);
                             g.DrawImage(PointImage, new PointF(figurePointRectangle.X + figurePointRectangle.Width / 2 - PointImage.Width / 2,
                                 figurePointRectangle.Y + figurePointRectangle.Height / 2 - PointImage.Height / 2));
+                            PointImage.Dispose();
                         }
                         break;
                     case PointType.None:
@@ -307,6 +308,7 @@ namespace Drarevex.charts
                         {
                             float initPositivePoint = (float.Parse(ChartUtility.CheckDataValidation(tempseries.items[indexNumber].YValue.ToString())))
                                 * (float)(tempFactor.Axis.UnitPixel / tempFactor.Axis.Interval);
+                            initPositivePoint -= (float)(tempFactor.Axis.UnitPixel * (tempFactor.Axis.MinUnitValue / tempFactor.Axis.Interval));
 
                             // graphArea is square, so this equals initPositivePoint and the slice
                             // is circular.
@@ -545,6 +547,19 @@ namespace Drarevex.charts
                                 }
                                 xgg++;
                                 i += OneItemAngle - 1;
+                            }
+                            if (tempseries.items.Count > 1)
+                            {
+                                PointF[] closing = new PointF[] { Zero, PolygonPointXin[tempseries.items.Count - 1], PolygonPointXin[0] };
+                                g.DrawPolygon(PP, closing);
+                                if (_seriesList.Radar.FillBackground)
+                                {
+                                    using (SolidBrush sol = new SolidBrush(Color.FromArgb(
+                                        Math.Max(0, tranAngle - Figures.StarChartInnerCircleAlpha / tempseries.items.Count), _seriesList.Radar.BackColor)))
+                                    {
+                                        g.FillPolygon(sol, closing);
+                                    }
+                                }
                             }
                         }
                         g.DrawPolygon(PP, PolygonPoint);
