@@ -189,5 +189,23 @@ namespace Drarevex.Tests
             Assert.True(Install.Share(chart.ChartImage, Color.White, 10) > 0.5);
             Assert.Equal(0, Install.Share(chart.ChartImage, Default.DefaultColor1));
         }
+
+        [Fact]
+        public void ScatterMonthAxisPlacesEachMonthOneStepOnOverAYear()
+        {
+            hElvoLio chart = Install.Chart(900, 400);
+            SeriesList list = Install.List(ChartType.Scatter, Install.Series("A", 1, 2, 3, 4));
+            DateTime[] dates = { new DateTime(2020, 1, 1), new DateTime(2020, 12, 1), new DateTime(2021, 1, 1), new DateTime(2021, 2, 1) };
+            for (int i = 0; i < dates.Length; i++) list.SeriesCollection[0].items[i].XDateTimeValue = dates[i];
+            list.AxisFactor.XAxis.DataType = AxisDataType.DateTime;
+            list.AxisFactor.XAxis.DateTimeLabelType = DateTimeLabelType.Month;
+
+            chart.DrawChart(list);
+
+            SeriesItemCollection items = list.SeriesCollection[0].items;
+            float step = items[2].FigurePoint.X - items[1].FigurePoint.X;
+            Assert.True(step > 0);
+            Assert.InRange(items[3].FigurePoint.X - items[2].FigurePoint.X, step * 0.9f, step * 1.1f);
+        }
     }
 }

@@ -161,7 +161,7 @@ namespace Drarevex.charts
 
                                 for (DateTime tempDate = tempYAxis.MinUnitDateTimeValue; tempDate < tempLastDateTime3; tempDate = tempDate.AddMonths(1))
                                 {
-                                    if (tempDate.Month != tempLastDateTime3.Month)
+                                    if (tempDate.Month != tempLastDateTime3.Month || tempDate.Year != tempLastDateTime3.Year)
                                         tempTopValue += (float)tempFactor.FlagDirectionTop * (float)tempYAxis.UnitPixel;
                                     else
                                     {
@@ -199,7 +199,7 @@ namespace Drarevex.charts
 
                                 for (DateTime tempDate = tempFactor.XAxis.MinUnitDateTimeValue; tempDate < tempLastDateTime3; tempDate = tempDate.AddMonths(1))
                                 {
-                                    if (tempDate.Month != tempLastDateTime3.Month)
+                                    if (tempDate.Month != tempLastDateTime3.Month || tempDate.Year != tempLastDateTime3.Year)
                                         tempRightValue += tempFactor.FlagDirectionRight * (float)tempFactor.XAxis.UnitPixel;
                                     else
                                     {
@@ -221,7 +221,7 @@ namespace Drarevex.charts
                         {
                             // Scale breaks use the primary Y axis ranges and override any numeric
                             // or date result. The offset starts at the first RangeStart, and each
-                            // later range adds its RangeStart less the first RangeEnd. With ranges
+                            // later range adds its RangeStart less the prior RangeEnd. With ranges
                             // 0-100 and 500-600, Y = 550 first maps to 0 + 450, then the second
                             // range sets 400, because the last match wins.
                             float tempSetValue = 0;
@@ -238,6 +238,7 @@ namespace Drarevex.charts
                                 else
                                 {
                                     tempSetValue += (float)((tempItem.RangeStart - tempFirstSetValue));
+                                    tempFirstSetValue = (float)(tempItem.RangeEnd);
                                 }
                                 // A value inside the range sits at the accumulated offset, and a
                                 // value above it sits that far past RangeEnd.
@@ -388,6 +389,7 @@ namespace Drarevex.charts
                                     {
                                         PointImage = new Bitmap(item.Points.PointImage);
                                         g.DrawImage(PointImage, new PointF(myrect.X + myrect.Width / 2 - PointImage.Width / 2, myrect.Y + myrect.Height / 2 - PointImage.Height / 2));
+                                        PointImage.Dispose();
                                     }
                                     break;
                                 case PointType.None:
@@ -434,6 +436,7 @@ namespace Drarevex.charts
                                     {
                                         PointImage = new Bitmap(item.Points.PointImage);
                                         g.DrawImage(PointImage, new PointF(myrect.X + myrect.Width / 2 - PointImage.Width / 2, myrect.Y + myrect.Height / 2 - PointImage.Height / 2));
+                                        PointImage.Dispose();
                                     }
                                     break;
                                 case PointType.None:
