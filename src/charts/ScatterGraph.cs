@@ -88,6 +88,8 @@ namespace Drarevex.charts
             }
             //-------定义线点存储数组---------
             PointF[] currentFigurePoint = new PointF[tempseries.items.Count];
+            Color[] currentPointColor = new Color[tempseries.items.Count];
+            Color[] currentOutlineColor = new Color[tempseries.items.Count];
 
             // Nothing is drawn inside this loop, so each pass overwrites currentFigurePoint and
             // item.FigurePoint. Only the pass with the largest ii decides where the markers and
@@ -180,7 +182,7 @@ namespace Drarevex.charts
                                 for (DateTime i1 = TempAxis.MinUnitDateTimeValue; i1 < lastDay; i1 = i1.AddMonths(1))
                                 {
 
-                                    if (i1.Month != lastDay.Month)
+                                    if (i1.Month != lastDay.Month || i1.Year != lastDay.Year)
                                     {
                                         y = y + tempFactor.FlagDirectionTop * (float)TempAxis.UnitPixel;
                                     }
@@ -228,7 +230,7 @@ namespace Drarevex.charts
                                 for (DateTime i1 = tempFactor.XAxis.MinUnitDateTimeValue; i1 < lastDay; i1 = i1.AddMonths(1))
                                 {
 
-                                    if (i1.Month != lastDay.Month)
+                                    if (i1.Month != lastDay.Month || i1.Year != lastDay.Year)
                                     {
                                         x = x + tempFactor.FlagDirectionRight * (float)tempFactor.XAxis.UnitPixel;
                                     }
@@ -264,6 +266,7 @@ namespace Drarevex.charts
                                 else
                                 {
                                     MultiSurplus = MultiSurplus + (float)item1.RangeStart - outRange;
+                                    outRange = (float)item1.RangeEnd;
                                 }
                                 // Example with ranges [0,100] and [500,600]: for 550 the first
                                 // range gives 0+550-100=450, then the second sets MultiSurplus to
@@ -311,6 +314,8 @@ namespace Drarevex.charts
                         // The array X carries a second -ii on top of the one in Sub_PointX, so
                         // markers sit ii pixels further left than item.FigurePoint.
                         currentFigurePoint.SetValue(new PointF(Sub_PointX - ii, Sub_PointY), i);
+                        currentPointColor[i] = tempSol.Color;
+                        currentOutlineColor[i] = tempShadowPen.Color;
 
                         item.FigurePoint = new PointF(Sub_PointX, Sub_PointY);
                         i++;
@@ -338,18 +343,17 @@ namespace Drarevex.charts
                     // The marker is a square of side Points.Width centred on the point.
                     RectangleF pointMarker = new RectangleF(currentFigurePoint[i].X - item.Points.Width / 2, currentFigurePoint[i].Y - item.Points.Width / 2, item.Points.Width, item.Points.Width);
 
-                    // tempShadowPen and tempSol still hold the colours of the last item placed
-                    // above. Every marker's fill uses that colour, and so does its outline unless
-                    // Points.Color is set.
+                    // Each marker uses the colours recorded for its own item above, and
+                    // Points.Color, when set, overrides the outline.
                     if (item.Points.Color == Color.Empty)
                     {
-                        PenPoint = new Pen(tempShadowPen.Color);
-                        SolPoint = new SolidBrush(tempSol.Color);
+                        PenPoint = new Pen(currentOutlineColor[i]);
+                        SolPoint = new SolidBrush(currentPointColor[i]);
                     }
                     else
                     {
                         PenPoint = new Pen((item.Points.Color));
-                        SolPoint = new SolidBrush(tempSol.Color);
+                        SolPoint = new SolidBrush(currentPointColor[i]);
 
                     }
                     // Hidden items and NaN values get no marker but still advance i, which keeps
@@ -428,11 +432,10 @@ namespace Drarevex.charts
                                         // centred on the point.
                                         PointImage = new Bitmap(item.Points.PointImage);
                                         g.DrawImage(PointImage, new PointF(pointMarker.X + pointMarker.Width / 2 - PointImage.Width / 2, pointMarker.Y + pointMarker.Height / 2 - PointImage.Height / 2));
+                                        PointImage.Dispose();
                                     }
                                     break;
-                                // Text markers exist only in the 3D branch. In flat mode a String
-                                // point falls to default and draws nothing. The font size is the
-                                // point width.
+                                // For text markers the font size is the point width.
                                 case PointType.String:
                                     g.DrawString(item.Points.StringPoint, new Font(item.Label.Font.Name, item.Points.Width, FontStyle.Regular), SolPoint, pointMarker);
                                     break;
@@ -479,7 +482,11 @@ namespace Drarevex.charts
                                     {
                                         PointImage = new Bitmap(item.Points.PointImage);
                                         g.DrawImage(PointImage, new PointF(pointMarker.X + pointMarker.Width / 2 - PointImage.Width / 2, pointMarker.Y + pointMarker.Height / 2 - PointImage.Height / 2));
+                                        PointImage.Dispose();
                                     }
+                                    break;
+                                case PointType.String:
+                                    g.DrawString(item.Points.StringPoint, new Font(item.Label.Font.Name, item.Points.Width, FontStyle.Regular), SolPoint, pointMarker);
                                     break;
                                 default:
                                     break;
