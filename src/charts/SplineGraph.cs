@@ -150,7 +150,7 @@ namespace Drarevex.charts
 								// UnitPixel 30, day 15 of a 30-day month adds 15 px.
 								for(DateTime t=yaxis.MinUnitDateTimeValue;t<d3;t=t.AddMonths(1))
 								{
-									if(t.Month!=d3.Month)
+									if(t.Month!=d3.Month || t.Year!=d3.Year)
 									{
 										y=y+tempFactor.FlagDirectionTop*yaxis.UnitPixel;
 									}
@@ -189,7 +189,7 @@ namespace Drarevex.charts
 								x=0;
 								for(DateTime t=tempFactor.XAxis.MinUnitDateTimeValue;t<d3;t=t.AddMonths(1))
 								{
-									if(t.Month!=d3.Month)
+									if(t.Month!=d3.Month || t.Year!=d3.Year)
 									{
 										x=x+tempFactor.FlagDirectionRight*(tempFactor.XAxis.UnitPixel);
 									}
@@ -223,6 +223,7 @@ namespace Drarevex.charts
 								else
 								{
 									CurrentShift=CurrentShift+(float)asr.RangeStart-LastRangeEnd;
+									LastRangeEnd=(float)asr.RangeEnd;
 								}
 								//if the value fix in the present scale section
 								if(item.YValue>=asr.RangeStart && item.YValue<=asr.RangeEnd)
@@ -443,7 +444,7 @@ namespace Drarevex.charts
 							180f,
 							false))
 						{
-							if(tempseries.Line.LineAreaColors!=null&&tempseries.Line.LineAreaColors.Length>0)
+							if(tempseries.Line.LineAreaColors!=null&&tempseries.Line.LineAreaColors.Length>1)
 							{
 								ColorBlend myBlend= new ColorBlend();
 								myBlend.Positions = new float[tempseries.Line.LineAreaColors.Length]; 
@@ -455,6 +456,7 @@ namespace Drarevex.charts
 									myBlend.Positions[jj]=i;
 									jj++;
 								}
+								myBlend.Positions[myBlend.Positions.Length-1]=1;
 								myBlend.Colors=tempseries.Line.LineAreaColors;
 								lgb.InterpolationColors=myBlend;
 							}
@@ -576,6 +578,7 @@ namespace Drarevex.charts
 									{
 										// PointImage is a file name, and the bitmap is drawn
 										// centred on the point.
+										if(PointImage!=null)PointImage.Dispose();
 										PointImage=new Bitmap(item.Points.PointImage);
 										g.DrawImage(PointImage,new PointF(rf.X+rf.Width/2-PointImage.Width/2,
 											rf.Y+rf.Height/2-PointImage.Height/2));
