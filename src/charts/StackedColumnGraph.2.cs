@@ -200,6 +200,10 @@ namespace Drarevex.charts
 							tempitem.Column.Width=columnWidth;
 
 
+						if(tempOutLinePen!=null)tempOutLinePen.Dispose();
+						if(tempShadowPen!=null)tempShadowPen.Dispose();
+						if(tempSol!=null)tempSol.Dispose();
+						if(tempShadowSol!=null)tempShadowSol.Dispose();
 						if(tempseries.Column.Line.LineColor==Color.Empty)
 						{
 							tempOutLinePen=new Pen(Colors.GraphColorItems.OutLineColor);
@@ -243,6 +247,7 @@ namespace Drarevex.charts
 								else
 								{
 									start=start+(float)axisScaleRange.RangeStart-rangeend;
+									rangeend=(float)axisScaleRange.RangeEnd;
 								}
 
 								if(totalvalue>=axisScaleRange.RangeStart && totalvalue<=axisScaleRange.RangeEnd)
@@ -267,7 +272,7 @@ namespace Drarevex.charts
 
 						// Updated after the scale-break step, which needs the total from before
 						// this item.
-						PreStackarrSB[count]=PreStackarrSB[count]+tempitem.YValue;
+						if(j==columnDepth-1)PreStackarrSB[count]=PreStackarrSB[count]+tempitem.YValue;
 
 						// RectangleF needs a positive height, so a negative bar is flipped and its
 						// top becomes the current stack base.
@@ -496,7 +501,7 @@ namespace Drarevex.charts
 							System.Collections.Generic.IEnumerator<SeriesItem> it	=tempSeries.items.GetEnumerator(); 
 							for(int test=0;test<tempSeries.items.Count;test++)
 							{
-								if(it.MoveNext())
+								if(it.MoveNext() && test==count)
 								{
 									SeriesItem tempTestItem=it.Current;
 									PointF balloonPoint=new PointF();
