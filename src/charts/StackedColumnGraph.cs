@@ -238,6 +238,10 @@ namespace Drarevex.charts
                             //最終描画棒
                             item.Column.Width = columnWidth;
 
+							if(this.tempOutLinePen != null) this.tempOutLinePen.Dispose();
+							if(this.tempShadowPen != null) this.tempShadowPen.Dispose();
+							if(this.tempSol != null) this.tempSol.Dispose();
+							if(this.tempShadowSol != null) this.tempShadowSol.Dispose();
 							if(this.tempseries.Column.Line.LineColor == System.Drawing.Color.Empty)
 							{
 								this.tempOutLinePen		= new System.Drawing.Pen(this.Colors.GraphColorItems.OutLineColor);
@@ -290,6 +294,7 @@ namespace Drarevex.charts
 									else 
 									{
 										newStart += ((float)tempAxisScaleRange.RangeStart - newEnd);
+										newEnd = (float)tempAxisScaleRange.RangeEnd;
 									}
 									if (yval >= tempAxisScaleRange.RangeStart && yval <= tempAxisScaleRange.RangeEnd)
 									{
@@ -313,7 +318,10 @@ namespace Drarevex.charts
 								}
 							}
 
-							this.PreStackarrSB[valCount] +=  item.YValue;
+							if(j == (threeDDepth -1))
+							{
+								this.PreStackarrSB[valCount] +=  item.YValue;
+							}
 							int flg = 1 ;
 							if(height < 0)
 							{
@@ -576,7 +584,7 @@ namespace Drarevex.charts
 
 							for(int i =0 ; i<series.items.Count ; i++)
 							{
-								if(e.MoveNext())
+								if(e.MoveNext() && i == valCount)
 								{
 									SeriesItem item	= ((SeriesItem)e.Current);
 									
@@ -680,8 +688,8 @@ namespace Drarevex.charts
 		private float GetVarWidth(int valCount,SeriesItem item)
 		{
             // A positive Custom width is returned as is. Otherwise valCount is the slot count. 3D,
-            // Bar, Gantt, or non-UniverseStack without axis items force the divisor to 1. The
-            // division is in float, so a divisor of 0 gives infinity, not an exception.
+            // Bar, Gantt, or non-UniverseStack without axis items force the divisor to 1. A slot
+            // count of 0 also uses a divisor of 1.
             if (item.Column.Width > 0 && item.Column.WidthType == ColumnWidthType.Custom)
             {
                 return item.Column.Width;
@@ -691,7 +699,7 @@ namespace Drarevex.charts
 			float xWidth		= this.tempFactor.XAxis.UnitPixel;
 			int dataCount		= valCount;
 
-			if(this._seriesList.IsShow3D || (this.tempseries.ChartType == ChartType.Bar) || (this.tempseries.ChartType == ChartType.Gantt) || ((this._seriesList.StackType != StackType.UniverseStack) && (this._seriesList.AxisFactor.AxisItems.Count == 0)))
+			if(this._seriesList.IsShow3D || (this.tempseries.ChartType == ChartType.Bar) || (this.tempseries.ChartType == ChartType.Gantt) || ((this._seriesList.StackType != StackType.UniverseStack) && (this._seriesList.AxisFactor.AxisItems.Count == 0)) || (dataCount == 0))
 				dataCount		= 1;
 
 			// The default width is three fifths of a category. For example, UnitPixel 50 with 2
