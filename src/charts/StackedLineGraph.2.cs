@@ -128,6 +128,7 @@ namespace Drarevex.charts {
 									prevrangeend = (float)range.RangeEnd;
 								} else {
 									yunit += (float)range.RangeStart - prevrangeend;
+									prevrangeend = (float)range.RangeEnd;
 								}
 								if(tempitmevalue >= range.RangeStart && tempitmevalue <= range.RangeEnd) {
 									tempvalueY = ChartUtility.CheckDataValidation(((yunit) - tempstackedpreitemvalue).ToString());
@@ -144,7 +145,9 @@ namespace Drarevex.charts {
 						}
 						// Running total in data units, kept apart from the pixel total in
 						// PreStackarr.
-						PreStackarrSB[k] = PreStackarrSB[k] + tempserieitem.YValue;
+						if (i == m_TwoDimensionStackSeriesScale - 1) {
+							PreStackarrSB[k] = PreStackarrSB[k] + tempserieitem.YValue;
+						}
 						if(this._seriesList.AxisFactor.AxisItems.Count == 0) {
 							x = tempFactor.Zero.X + (tempFactor.XAxis.UnitPixel * j + tempFactor.XAxis.UnitPixel / 2f) * tempFactor.FlagDirectionRight  + m_TwoDimensionStackSeriesScale;
 							// Screen y grows downward, so the stacked height is subtracted from
@@ -377,6 +380,8 @@ namespace Drarevex.charts {
 									PointImage = new Bitmap(tempserieitem.Points.PointImage);
 									this.g.DrawImage(PointImage, new PointF(Rectangle.X + Rectangle.Width / 2f - PointImage.Width / 2,
 										   Rectangle.Y + Rectangle.Height / 2f - PointImage.Height / 2));
+									PointImage.Dispose();
+									PointImage = null;
 								}
 								break;
 							case PointType.None:
