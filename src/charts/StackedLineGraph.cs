@@ -154,6 +154,7 @@ namespace Drarevex.charts
 								else
 								{
 									baseValue += (float)range.RangeStart - currentValue;
+									currentValue = (float)range.RangeEnd;
 								}
 
 								if (endValue >= range.RangeStart && endValue <= range.RangeEnd)
@@ -178,7 +179,10 @@ namespace Drarevex.charts
 							}
 						}
 
-						PreStackarrSB[j1] += points.YValue;
+						if (k == h1 - 1)
+						{
+							PreStackarrSB[j1] += points.YValue;
+						}
 						
 						if (_seriesList.AxisFactor.AxisItems.Count == 0)
 						{
@@ -513,6 +517,8 @@ namespace Drarevex.charts
 									PointImage = new Bitmap(point.Points.PointImage);
 									g.DrawImage(PointImage, new PointF(boundRect.X + boundRect.Width/2 - PointImage.Width/2,
 										boundRect.Y +  boundRect.Height/2 - PointImage.Height/2));								
+									PointImage.Dispose();
+									PointImage = null;
 								}
 								break;
 							default :	
