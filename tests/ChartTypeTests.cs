@@ -191,6 +191,24 @@ namespace Drarevex.Tests
         }
 
         [Fact]
+        public void StackedSplineGradientAreaTakesElevenColours()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = TwoSeries(ChartType.StackedSpline);
+            foreach (Series s in list.SeriesCollection)
+            {
+                s.AreaType = AreaType.CurvedArea;
+                s.Line.AreaDesignType = AreaDesignType.Gradation;
+                s.Line.LineAreaColors = new Color[11];
+                for (int i = 0; i < 11; i++) s.Line.LineAreaColors[i] = Color.Green;
+            }
+
+            chart.DrawChart(list);
+
+            Assert.True(Count(chart.ChartImage, list.GraphArea.GraphRectangle, Color.Green) > 1000);
+        }
+
+        [Fact]
         public void ScatterMonthAxisPlacesEachMonthOneStepOnOverAYear()
         {
             hElvoLio chart = Install.Chart(900, 400);

@@ -140,6 +140,7 @@ namespace Drarevex.charts
 								else
 								{									
 									tempPixelValue=tempPixelValue + (float)range.RangeStart - ScaleTemp;
+									ScaleTemp=(float)range.RangeEnd;
 								}	
 						
 								if(CurValue>=range.RangeStart && CurValue<=range.RangeEnd)
@@ -163,7 +164,7 @@ namespace Drarevex.charts
 								BreakItemIndex++;
 							}
 						}
-						PreStackarrSB[i]=PreStackarrSB[i]+item.YValue;
+						if(j==stepdepth-1)PreStackarrSB[i]=PreStackarrSB[i]+item.YValue;
 						float orignalX=0,orignalY=0;
 						if(_seriesList.AxisFactor.AxisItems.Count==0)
 						{
@@ -370,7 +371,9 @@ namespace Drarevex.charts
 						else
 						{
 							path.AddLine(points[points.Length-1].X,points[points.Length-1].Y+temp3DIsShow*stepdepth+j,points[points.Length-1].X,AreaPoints[points.Length-1].Y);
-							path.AddCurve(AreaPoints);
+							PointF[] baseline=(PointF[])AreaPoints.Clone();
+							Array.Reverse(baseline);
+							path.AddCurve(baseline);
 							path.AddLine(points[0].X,AreaPoints[0].Y,points[0].X,AreaPoints[0].Y);
 						}
 						path.CloseFigure();						
@@ -387,17 +390,16 @@ namespace Drarevex.charts
 								ht=100;
 							using(LinearGradientBrush gradBrush=new LinearGradientBrush(new RectangleF(points[0].X,points[0].Y,wd,ht),Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,180f,false))
 							{
-								if(tempseries.Line.LineAreaColors!=null && tempseries.Line.LineAreaColors.Length>0)
+								if(tempseries.Line.LineAreaColors!=null && tempseries.Line.LineAreaColors.Length>1)
 								{		
 									ColorBlend cb=new ColorBlend();
 									cb.Positions=new float[tempseries.Line.LineAreaColors.Length];
 									int tempp=0;
 									// Colour stops are spaced evenly. For example, 3 colours give
 									// positions 0, 0.5 and 1.
-									for(float currentValue=0f;currentValue<=1.0f;currentValue+=1.0f/(tempseries.Line.LineAreaColors.Length -1))
+									for(;tempp<cb.Positions.Length;tempp++)
 									{
-										cb.Positions[tempp]=currentValue;			
-										tempp++;
+										cb.Positions[tempp]=(float)tempp/(cb.Positions.Length-1);
 									}
 									cb.Colors=tempseries.Line.LineAreaColors;
 									gradBrush.InterpolationColors =cb;
@@ -526,6 +528,8 @@ namespace Drarevex.charts
 									// centred on the point.
 									PointImage=new Bitmap(item.Points.PointImage);
 									g.DrawImage(PointImage,new PointF(pPointRect.X+pPointRect.Width/2-(PointImage.Width)/2,pPointRect.Y+pPointRect.Height/2-(PointImage.Height)/2));
+									PointImage.Dispose();
+									PointImage=null;
 								}
 								break;
 							case PointType.None:
