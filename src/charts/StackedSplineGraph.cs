@@ -190,6 +190,7 @@ namespace Drarevex.charts
                                 else
                                 {
                                     TempStarter += (float)mAxisScaleBreak.RangeStart - TempAncor;
+                                    TempAncor = (float)mAxisScaleBreak.RangeEnd;
                                 }
 
                                 if (mCummulateSBEndBvalue >= mAxisScaleBreak.RangeStart && mCummulateSBEndBvalue <= mAxisScaleBreak.RangeEnd)
@@ -212,7 +213,10 @@ namespace Drarevex.charts
 
                         //열의 경우만 쌓아 올림
 
-                        PreStackarrSB[i] += it.YValue;
+                        if (n == Row - 1)
+                        {
+                            PreStackarrSB[i] += it.YValue;
+                        }
 
                         if (_seriesList.AxisFactor.AxisItems.Count == 0)
                         {
@@ -434,7 +438,9 @@ namespace Drarevex.charts
                         else
                         {
                             tempPath.AddLine(AllpointsF[AllpointsF.Length - 1].X, AllpointsF[AllpointsF.Length - 1].Y + (StartSeriesLocation * Row) + n, AllpointsF[AllpointsF.Length - 1].X, Allpoints[AllpointsF.Length - 1].Y);
-                            tempPath.AddCurve(Allpoints);
+                            PointF[] baseline = (PointF[])Allpoints.Clone();
+                            Array.Reverse(baseline);
+                            tempPath.AddCurve(baseline);
                             tempPath.AddLine(AllpointsF[0].X, Allpoints[0].Y, AllpointsF[0].X, Allpoints[0].Y);
                         }
 
@@ -457,21 +463,22 @@ namespace Drarevex.charts
                             }
                             using (LinearGradientBrush tcLB = new LinearGradientBrush(new RectangleF(AllpointsF[0].X, AllpointsF[0].Y, axisXvalueGradation, axisYvalueGradation), Colors.GraphColorItems.MainColor, Colors.GraphColorItems.ShadowColor, 180, false))
                             {
-                                if (tempseries.Line.LineAreaColors != null && tempseries.Line.LineAreaColors.Length > 0)
+                                if (tempseries.Line.LineAreaColors != null && tempseries.Line.LineAreaColors.Length > 1)
                                 {
                                     ColorBlend cBlend = new ColorBlend();
                                     cBlend.Positions = new float[tempseries.Line.LineAreaColors.Length];
                                     int k = 0;
                                     float l = 0.0f;
                                     // Positions are spaced evenly from 0 to 1; three colours give
-                                    // 0, 0.5 and 1. With a single colour the step is infinite and
-                                    // only position 0 is written.
+                                    // 0, 0.5 and 1. A single colour is not blended and keeps the
+                                    // default gradient.
                                     while (l <= 1)
                                     {
                                         cBlend.Positions[k] = l;
                                         k++;
                                         l = l + (1.0f / (tempseries.Line.LineAreaColors.Length - 1));
                                     }
+                                    cBlend.Positions[cBlend.Positions.Length - 1] = 1;
                                     cBlend.Colors = tempseries.Line.LineAreaColors;
                                     tcLB.InterpolationColors = cBlend;
                                 }
@@ -601,6 +608,7 @@ namespace Drarevex.charts
                                     PointImage = new Bitmap(it.Points.PointImage);
 
                                     g.DrawImage(PointImage, new PointF(Imgrect.X + (Imgrect.Width / 2) - (PointImage.Width / 2), Imgrect.Y + (Imgrect.Height / 2) - (PointImage.Height / 2)));
+                                    PointImage.Dispose();
                                 }
                                 break;
                             case PointType.None:
