@@ -172,6 +172,16 @@ namespace Drarevex.Tests
             Assert.All(s.BoxPlotList, bp => Assert.Equal(new[] { bp.GroupName, bp.GroupName }, bp.Items.Select(i => i.GroupName).ToArray()));
         }
 
+        [Fact]
+        public void BoxPlotBalloonOnAnItemPastTheLastBoxDoesNotAbortTheDraw()
+        {
+            Series s = Install.Series("A", 10, 20, 30, 40);
+            foreach (SeriesItem i in s.items) i.GroupName = "G";
+            s.items[3].Balloon = new Balloon();
+            Bitmap graph = Draw(Install.List(ChartType.BoxPlot, s));
+            Assert.True(Install.Share(graph, Blue) > 0.005);
+        }
+
         /// <summary>One series of cells/points whose ZValue runs over the whole colour map (0 to 100).</summary>
         static SeriesList Mapped(ChartType type)
         {

@@ -49,7 +49,7 @@ namespace Drarevex.specialcharts
              float Y = 0;
              // One box rectangle per item in draw order. The balloon pass reads these back by
              // series item index, so a series item with a balloon at an index past the last box
-             // plot makes r[i] throw.
+             // plot is skipped.
              RectangleF[] r = new RectangleF[tempseries.BoxPlotList.Count];
 
              float varWidth = 0;
@@ -141,10 +141,10 @@ namespace Drarevex.specialcharts
                                      ((tempFactor.XAxis.UnitPixel * shapeCnt) +
                                      (tempFactor.XAxis.UnitPixel / 2)) * tempFactor.FlagDirectionRight -
                                      (varWidth * 1 / 2) + SameColumnIndex * varWidth;
-                         // The box top is the Q3 edge. With Q3 above Q1 on an upward axis, the
-                         // height reaches down to Q1.
+                         // The box top is whichever of the Q1 and Q3 edges sits higher on screen,
+                         // and the height reaches down to the other.
                          Y = tempFactor.Zero.Y -
-                             cutHeightmax3;
+                             Math.Max(cutHeightmax3, cutHeightmax1);
 
 
                          //shap에 대한 그래픽 한줄 객체 생성
@@ -542,7 +542,7 @@ namespace Drarevex.specialcharts
                          if (s.MoveNext())
                          {
                              SeriesItem item = (SeriesItem)s.Current;
-                             if (item.Balloon != null)
+                             if (item.Balloon != null && i < r.Length)
                              {
                                  //풍선도움말이 있을때 처리
                                  //0베이스일때 풍선도움말 위치 생성
