@@ -102,8 +102,8 @@ namespace Drarevex.specialcharts
                         // FlagDirectionTop flips the sign. Below, x centres it in its slot:
                         // XMinus.X + (UnitPixel × curIndex + UnitPixel / 2) × FlagDirectionRight −
                         // width / 2 + SameColumnIndex × width, e.g. 50 + (80 + 40) − 20 = 150 for
-                        // index 1 and width 40. y is Zero.Y − Dimension_Q3, the top edge when
-                        // values grow upward.
+                        // index 1 and width 40. y is Zero.Y minus the larger of Dimension_Q3
+                        // and Dimension_Q1, the top edge whichever way the axis runs.
                         System.Drawing.SizeF columnSize = new SizeF();
 
                         //プロット数値と四角計算
@@ -112,7 +112,7 @@ namespace Drarevex.specialcharts
                         //x座標
                         x = tempFactor.XMinus.X + ((tempFactor.XAxis.UnitPixel * curIndex) + tempFactor.XAxis.UnitPixel / 2 /*分類軸の1目盛りの幅から中間の表示位置を導き出す*/) * tempFactor.FlagDirectionRight - fileWidth * 1 / 2 + SameColumnIndex * fileWidth;
                         //y座標
-                        y = tempFactor.Zero.Y - Dimension_Q3;
+                        y = tempFactor.Zero.Y - Math.Max(Dimension_Q3, Dimension_Q1);
 
                         //描画ブラシの定義（ベースカラーは最大値の特異）
                         //ノーマル用：一応アルファは考慮する
@@ -440,7 +440,7 @@ namespace Drarevex.specialcharts
                         if (itemenumu.MoveNext())
                         {
                             SeriesItem item = itemenumu.Current;
-                            if (item.Balloon != null)
+                            if (item.Balloon != null && num < rects.Length)
                             {
                                 //x座標は折れ線と同じだが
                                 item.Balloon.X = rects[num].Left + rects[num].Width / 2;
