@@ -145,7 +145,7 @@ namespace Drarevex.specialcharts
 								newpos = 0;
 								for(DateTime date = this.tempFactor.XAxis.MinUnitDateTimeValue;date < d3;date = date.AddMonths(1))
 								{
-									if(date.Month != d3.Month)	// 표시해야 할 날짜와 같은 월이 아닐 때
+									if(date.Month != d3.Month || date.Year != d3.Year)	// 표시해야 할 날짜와 같은 월이 아닐 때
 									{
 										newpos += this.tempFactor.FlagDirectionRight * (float)(this.tempFactor.XAxis.UnitPixel);
 									}
@@ -220,7 +220,7 @@ namespace Drarevex.specialcharts
 						if( this.tempFactor.XAxis.DataType == AxisDataType.String)
 						{
 							// On a String axis the candle is centred in slot j.
-							xpos = this.tempFactor.XMinus.X + ((this.tempFactor.XAxis.UnitPixel * j) + (this.tempFactor.XAxis.UnitPixel / 2)) * tempFactor.FlagDirectionTop - (width / 2);
+							xpos = this.tempFactor.XMinus.X + ((this.tempFactor.XAxis.UnitPixel * j) + (this.tempFactor.XAxis.UnitPixel / 2)) * tempFactor.FlagDirectionRight - (width / 2);
 
 						}
 						else
@@ -250,13 +250,21 @@ namespace Drarevex.specialcharts
 						Colors = new GraphColor(tempseries.SeriesColor, tempseries.Transparency, ColumnIndex,
 							this.palettetype);
 						// These brushes and pens are fields, and Dispose releases them.
+						if (tempSol != null)
+							tempSol.Dispose();
 						tempSol = new SolidBrush(Colors.GraphColorItems.MainColor);
+						if (tempOutLinePen != null)
+							tempOutLinePen.Dispose();
 						tempOutLinePen = new Pen(Colors.GraphColorItems.OutLineColor);
+						if (tempShadowPen != null)
+							tempShadowPen.Dispose();
 						tempShadowPen = new Pen(Colors.GraphColorItems.ShadowColor);
 						tempShadowPen.DashCap = tempseries.Line.DashCap;
 						tempShadowPen.DashStyle = tempseries.Line.DashStyle;
 						tempShadowPen.EndCap = tempseries.Line.EndCap;
 						tempShadowPen.StartCap = tempseries.Line.StartCap;
+						if (tempShadowSol != null)
+							tempShadowSol.Dispose();
 						tempShadowSol = new SolidBrush(Colors.GraphColorItems.ShadowColor);
 						
 						// The wick is drawn as two segments, high to YValue and YValue to low,
@@ -295,9 +303,9 @@ namespace Drarevex.specialcharts
 							{
 								try
 								{
-									LinearGradientBrush br = new LinearGradientBrush(recs[j],
-										Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90);
-									g.FillRectangle(br,recs[j]);
+									using(LinearGradientBrush br = new LinearGradientBrush(recs[j],
+										Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90))
+										g.FillRectangle(br,recs[j]);
 								}
 								catch
 								{}
@@ -338,9 +346,9 @@ namespace Drarevex.specialcharts
 							{
 								try
 								{
-									LinearGradientBrush br = new LinearGradientBrush(recs[j],
-										Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90);
-									g.FillRectangle(br,recs[j]);
+									using(LinearGradientBrush br = new LinearGradientBrush(recs[j],
+										Colors.GraphColorItems.MainColor,Colors.GraphColorItems.ShadowColor,90))
+										g.FillRectangle(br,recs[j]);
 								}
 								catch
 								{}
