@@ -116,7 +116,7 @@ namespace Drarevex.specialcharts
                                 MXX = 0;
                                 for (System.DateTime i20 = tempFactor.XAxis.MinUnitDateTimeValue; i20 < Xtempend; i20 = i20.AddMonths(1))
                                 {
-                                    if (i20.Month != Xtempend.Month)
+                                    if (i20.Month != Xtempend.Month || i20.Year != Xtempend.Year)
                                     {
                                         MXX += tempFactor.FlagDirectionRight * (float)tempFactor.XAxis.UnitPixel;
                                     }
@@ -190,7 +190,7 @@ namespace Drarevex.specialcharts
                             // String axes place items by position, not value. Index 2 with
                             // UnitPixel 40 centres at 100 px from XMinus, then half the body width
                             // is taken off.
-                            nX = tempFactor.XMinus.X + (tempFactor.XAxis.UnitPixel * NTempColumns + (tempFactor.XAxis.UnitPixel) / 2.0f) * (tempFactor.FlagDirectionTop) - varWidth / 2;
+                            nX = tempFactor.XMinus.X + (tempFactor.XAxis.UnitPixel * NTempColumns + (tempFactor.XAxis.UnitPixel) / 2.0f) * (tempFactor.FlagDirectionRight) - varWidth / 2;
                         }
                         else
                         {
@@ -218,14 +218,18 @@ namespace Drarevex.specialcharts
                         // Pens and brushes are rebuilt with the up/down/flat colour chosen above,
                         // replacing the item-based colours.
                         Colors = new GraphColor(tempseries.SeriesColor, tempseries.Transparency, ColumnIndex, palettetype);
+                        if (tempSol != null) { tempSol.Dispose(); }
                         tempSol = new SolidBrush(Colors.GraphColorItems.MainColor);
+                        if (tempOutLinePen != null) { tempOutLinePen.Dispose(); }
                         tempOutLinePen = new Pen(Colors.GraphColorItems.OutLineColor);
+                        if (tempShadowPen != null) { tempShadowPen.Dispose(); }
                         tempShadowPen = new Pen(Colors.GraphColorItems.ShadowColor);
                         #region setLines
                         tempShadowPen.DashCap = tempseries.Line.DashCap;
                         tempShadowPen.DashStyle = tempseries.Line.DashStyle;
                         tempShadowPen.EndCap = tempseries.Line.EndCap;
                         tempShadowPen.StartCap = tempseries.Line.StartCap;
+                        if (tempShadowSol != null) { tempShadowSol.Dispose(); }
                         tempShadowSol = new SolidBrush(Colors.GraphColorItems.ShadowColor);
                         #endregion
                         // P6 and P7 coincide, so the two lines form one wick from high to low
@@ -260,12 +264,14 @@ namespace Drarevex.specialcharts
                                 // is still drawn.
                                 try
                                 {
-                                    LinearGradientBrush lgBrush = new LinearGradientBrush(
+                                    using (LinearGradientBrush lgBrush = new LinearGradientBrush(
                                         CandleRec[NTempColumns],
                                         Colors.GraphColorItems.MainColor,
                                         Colors.GraphColorItems.ShadowColor,
-                                        90.0f);
-                                    g.FillRectangle(lgBrush, CandleRec[NTempColumns]);
+                                        90.0f))
+                                    {
+                                        g.FillRectangle(lgBrush, CandleRec[NTempColumns]);
+                                    }
                                 }
                                 catch
                                 {
@@ -305,12 +311,14 @@ namespace Drarevex.specialcharts
                             {
                                 try
                                 {
-                                    LinearGradientBrush lgBrush = new LinearGradientBrush(
+                                    using (LinearGradientBrush lgBrush = new LinearGradientBrush(
                                         CandleRec[NTempColumns],
                                         Colors.GraphColorItems.MainColor,
                                         Colors.GraphColorItems.ShadowColor,
-                                        90.0f);
-                                    g.FillRectangle(lgBrush, CandleRec[NTempColumns]);
+                                        90.0f))
+                                    {
+                                        g.FillRectangle(lgBrush, CandleRec[NTempColumns]);
+                                    }
                                 }
                                 catch
                                 {
