@@ -86,6 +86,7 @@ namespace Drarevex.specialcharts
                         // gap.
                         width = this.GetVarWidth(valCount, item);
                         item.Column.Width = width;
+                        this.Dispose();
                         // A series line colour, when set, wins over the outline colour derived
                         // from the cell colour.
                         if (this.tempseries.Column.Line.LineColor == System.Drawing.Color.Empty)
