@@ -223,5 +223,16 @@ namespace Drarevex.Tests
             Assert.True(Install.Share(graph, Color.FromArgb(0, 0, 127), 20) > 0.0001);
             Assert.True(Install.Share(graph, Color.FromArgb(127, 0, 0), 20) > 0.0001);
         }
+
+        [Fact]
+        public void PolarContourDrawsMoreVectorsThanItems()
+        {
+            SeriesList list = Mapped(ChartType.Contour);
+            list.ContourType = ContourType.Polar;
+            list.VectorList = new VectorList();
+            for (int d = 0; d < 8; d++) list.VectorList.Add(new Vector(d * 45, 10) { Visible = true });
+            Bitmap graph = Draw(list);
+            Assert.True(Install.Share(graph, Color.FromArgb(127, 0, 0), 20) > 0.0001);
+        }
     }
 }

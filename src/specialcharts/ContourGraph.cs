@@ -53,8 +53,9 @@ namespace Drarevex.specialcharts
             // Colours each point from its ZValue through the colour map on AxisItems[0], then
             // places it on a rectangular or polar grid. Vectors are drawn after each pass.
             tempFactor = _seriesList.AxisFactor;
-            // Holds one entry per visible vector, but it is sized by the item count.
-            PointF[] ptall = new PointF[tempseries.items.Count];
+            // Holds one entry per visible vector, sized by the larger of the item and vector counts.
+            PointF[] ptall = new PointF[System.Math.Max(tempseries.items.Count,
+                _seriesList.VectorList == null ? 0 : _seriesList.VectorList.Count)];
             Axis _tempYAxis = new Axis(AxisType.Ytype);
             // AxisIndex 0 selects the main Y axis; index n selects AxisItems[n - 1].
             if (tempseries.AxisIndex == 0)
@@ -258,8 +259,7 @@ namespace Drarevex.specialcharts
                             double fY = float.Parse(ChartUtility.CheckDataValidation((vec.Force/2).ToString())) * (float)(tempFactor.YAxis.UnitPixel / tempFactor.YAxis.Interval);
                             PointF P1 = new PointF((float)(Radius * System.Math.Cos((vec.Direction - 90) * System.Math.PI / 180)), (float)(Radius * System.Math.Sin((vec.Direction - 90) * System.Math.PI / 180)));
                             PointF P2 = new PointF(graphArea.Left + graphArea.Width / 2, graphArea.Top + graphArea.Height / 2);
-                            // Stores the rim point for this direction. SetValue throws once the
-                            // visible vectors outnumber the items.
+                            // Stores the rim point for this direction.
                             ptall.SetValue(new PointF(P2.X + P1.X, P2.Y + P1.Y), vecnumber);
                             // 5x5 black marker, shifted by 2 to sit roughly centred on the
                             // position.
