@@ -159,7 +159,7 @@ namespace Drarevex.specialcharts
 
                             for (DateTime d = tempFactor.YAxis.MinUnitDateTimeValue; d < dEnd; d = d.AddMonths(1))
                             {
-                                if (d.Month != dEnd.Month)
+                                if (d.Month != dEnd.Month || d.Year != dEnd.Year)
                                 {
                                     valueStartDouble += (tempFactor.FlagDirectionRight * (float)tempFactor.YAxis.UnitPixel);
                                 }
@@ -176,7 +176,7 @@ namespace Drarevex.specialcharts
 
                             for (DateTime d = tempFactor.YAxis.MinUnitDateTimeValue; d < fEnd; d = d.AddMonths(1))
                             {
-                                if (d.Month != fEnd.Month)
+                                if (d.Month != fEnd.Month || d.Year != fEnd.Year)
                                 {
                                     valueDouble += (tempFactor.FlagDirectionRight * (float)tempFactor.YAxis.UnitPixel);
                                 }
