@@ -782,7 +782,7 @@ namespace Drarevex.specialcharts
 					outterticktextWidth = outterticktextWidth * (double)87/100;
 					outterticktextHeight = outterticktextHeight * (double)87/100;
 					innerticktextWidth = innerticktextWidth * (double)90/100;
-					innerticktextHeight = innerticktextWidth * (double)90/100;
+					innerticktextHeight = innerticktextHeight * (double)90/100;
 					valueTextWidth = valueTextWidth * (double)95/100;
 					valueTextHeight = valueTextHeight * (double)95/100;
 					// Runs from -210 at the lower left, clockwise over the top, to 30 at the lower
