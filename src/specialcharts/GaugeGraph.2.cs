@@ -201,6 +201,11 @@ namespace Drarevex.specialcharts
 						{
 							RoundTitle = this.GetDynamicRectangle2(tempFactor.InnerRectangles,0,0);//Calculate the recommanded rectangle
 
+							ElementWidth = RoundTitle.Width - 2*tempseries.Gauge.Margin; 
+							ElementHeight = ElementWidth/2;
+							if (RoundTitle.Height<=ElementHeight)
+								ElementHeight=RoundTitle.Height-LabelNameHeight-OffsetToEdge-10;
+
 							ElementPoint = new PointF(RoundTitle.Left+tempseries.Gauge.Margin,RoundTitle.Top+RoundTitle.Height/2-(ElementHeight/2+LabelNameHeight-OffsetToEdge));
 							RGaugeBack = new RectangleF(ElementPoint,new SizeF(ElementWidth,ElementHeight));
 
@@ -969,13 +974,19 @@ namespace Drarevex.specialcharts
 
 		public void SetRecommendSize1(RectangleF InnerRectangle)
 		{
-			// This fits a 1248:512 box to the shorter side and subtracts Figures.PieForTextArea.
+			// This fits a 1248:512 box to the shorter side, or to the width when the box would
+			// be too wide, and subtracts Figures.PieForTextArea.
 			// For example, a 600×200 area gives a width of 487.5 − PieForTextArea.
 			if(InnerRectangle.Width >= InnerRectangle.Height)
 			{
 
 				RecommendedWidth = InnerRectangle.Height * 1248f/512f - Figures.PieForTextArea;
 				RecommendedHeight = InnerRectangle.Height - Figures.PieForTextArea +3;
+				if(InnerRectangle.Width-Figures.PieForTextArea<RecommendedWidth)
+				{
+					RecommendedWidth = InnerRectangle.Width-Figures.PieForTextArea;
+					RecommendedHeight = InnerRectangle.Width*512f/1248f-Figures.PieForTextArea+3;
+				}
 			}
 			else if(InnerRectangle.Height > InnerRectangle.Width)
 			{
