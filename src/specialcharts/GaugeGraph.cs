@@ -237,6 +237,11 @@ namespace Drarevex.specialcharts
                         else if (tempseries.Gauge.ShapeType == ShapeType.Horizontal)
                         {
                             tempfactorRect = GetDynamicRectangle2(tempFactor.InnerRectangles, 0, 0);
+                            coordinateheight = tempfactorRect.Width - (2 * tempseries.Gauge.Margin);
+                            coordinatewidth = coordinateheight / 2;
+                            if (tempfactorRect.Height <= coordinatewidth)
+                                coordinatewidth = tempfactorRect.Height
+                                                   - SeriesNameHieght - SPAN - 10;
                             temparea = new PointF(
                                tempfactorRect.Left + tempseries.Gauge.Margin,
                                tempfactorRect.Top + tempfactorRect.Height / 2 - coordinatewidth / 2 - SeriesNameHieght + (SPAN));
@@ -600,7 +605,7 @@ namespace Drarevex.specialcharts
             }
 
             //* ゲージに下線を追加する
-            if (tempseries.Gauge.Label != null)
+            if (tempseries.Gauge != null && tempseries.Gauge.Label != null)
             {
                 if (!string.IsNullOrEmpty(tempseries.Gauge.Label.Text))
                 {
@@ -1056,16 +1061,16 @@ namespace Drarevex.specialcharts
 
         /// <summary>
         /// The box keeps a 1248:512 width-to-height ratio, less Figures.PieForTextArea. A square
-        /// area takes the first branch.
+        /// area takes the second branch.
         /// </summary>
         public void SetRecommendSize1(RectangleF InnerRectangle)
         {
-            if (InnerRectangle.Width >= InnerRectangle.Height)
+            if (InnerRectangle.Width >= InnerRectangle.Height * 1248 / 512)
             {
                 RecommendedWidth = (InnerRectangle.Height) * 1248 / 512 - Figures.PieForTextArea;
                 RecommendedHeight = InnerRectangle.Height - Figures.PieForTextArea + 3;
             }
-            else if (InnerRectangle.Height > InnerRectangle.Width)
+            else
             {
                 RecommendedWidth = (InnerRectangle.Width) - Figures.PieForTextArea;
                 RecommendedHeight = InnerRectangle.Width * 512 / 1248 - Figures.PieForTextArea + 3;
