@@ -3542,8 +3542,11 @@ namespace Drarevex
 
                         headeritemy += (lbi.Rows.Count * Figures.LegendBoxHeight) + 15;
                     }
-                    LegendBox.LegendBoxItems.Add(lbi);
-                    SeriesListItem.Legend.LegendBoxItems.Add(lbiLT);
+                    if (this.LegendBox.IsAutoSetting)
+                    {
+                        LegendBox.LegendBoxItems.Add(lbi);
+                        SeriesListItem.Legend.LegendBoxItems.Add(lbiLT);
+                    }
 
                 } //seriesraversal
 

@@ -165,6 +165,14 @@ namespace Drarevex.Tests
             Item(chart, "legendViewToolStripMenuItem").PerformClick();
             Assert.True(Item(chart, "legendViewToolStripMenuItem").Checked);
             Assert.True(Centre(chart.ChartImage, Color.Magenta).X > 0.75);
+            // Without auto setting the items already there are drawn again, not added again.
+            chart.LegendBox.IsAutoSetting = false;
+            chart.SeriesListDictionary[0].Legend.IsAutoSetting = false;
+            chart.DrawChart();
+            Assert.Single(chart.LegendBox.LegendBoxItems);
+            Assert.True(Centre(chart.ChartImage, Color.Magenta).X > 0.75);
+            chart.LegendBox.IsAutoSetting = true;
+            chart.SeriesListDictionary[0].Legend.IsAutoSetting = true;
 
             Item(chart, "topToolStripMenuItem").PerformClick();
             Assert.Equal(LegendLocation.Top, chart.LegendBox.Location);
