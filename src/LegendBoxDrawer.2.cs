@@ -301,6 +301,7 @@ namespace Drarevex
                             using (Pen pen3 = new Pen(box.DivideLineColor))
                             {
                                 pen3.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                                g.DrawLine(pen3, rectangle.Left, rectangle.Top, rectangle.Right, rectangle.Top);
                             }
                         }
                     }
