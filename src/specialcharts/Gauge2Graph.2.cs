@@ -902,7 +902,7 @@ namespace Drarevex.specialcharts
 					DistanceFactor3 = DistanceFactor3 * 87.0 / 100.0;
 					DistanceFactor4 = DistanceFactor4 * 87.0 / 100.0;
 					DistanceFactor7 = DistanceFactor7 * 90.0 / 100.0;
-					DistanceFactor8 = DistanceFactor7 * 90.0 / 100.0;
+					DistanceFactor8 = DistanceFactor8 * 90.0 / 100.0;
 					DistanceFactor9 = DistanceFactor9 * 95.0 / 100.0;
 					DistanceFactor10 = DistanceFactor10 * 95.0 / 100.0;
 
