@@ -150,6 +150,7 @@ namespace Drarevex.charts
                         // series.
                         maxWidth = GetVarWidth(_divValue, tempSeriesItem);
                         tempSeriesItem.Column.Width = maxWidth;
+                        if (tempOutLinePen != null) tempOutLinePen.Dispose();
                         if (tempseries.Column.Line.LineColor == Color.Empty)
                         {
                             tempOutLinePen = new Pen(Colors.GraphColorItems.OutLineColor);
@@ -164,6 +165,9 @@ namespace Drarevex.charts
                         tempOutLinePen.StartCap = tempseries.Column.Line.StartCap;
                         tempOutLinePen.Width = tempseries.Column.Line.LineWidth;
 
+                        if (tempShadowPen != null) tempShadowPen.Dispose();
+                        if (tempSol != null) tempSol.Dispose();
+                        if (tempShadowSol != null) tempShadowSol.Dispose();
                         tempShadowPen = new Pen(Colors.GraphColorItems.ShadowColor);
                         tempSol = new SolidBrush(Colors.GraphColorItems.MainColor);
                         tempShadowSol = new SolidBrush(Colors.GraphColorItems.ShadowColor);
@@ -234,7 +238,7 @@ namespace Drarevex.charts
                                 for (DateTime j1 = tempFactor.XAxis.MinUnitDateTimeValue;
                                     j1 < dtEnd2; j1 = j1.AddMonths(1))
                                 {
-                                    if (j1.Month != dtEnd2.Month)
+                                    if (j1.Month != dtEnd2.Month || j1.Year != dtEnd2.Year)
                                     {
                                         _x += tempFactor.FlagDirectionRight * tempFactor.XAxis.UnitPixel;
                                     }
@@ -251,8 +255,8 @@ namespace Drarevex.charts
                         }
 
                         // Broken scales: the gaps between ranges are removed from the height. The
-                        // offset for every range after the first is measured against the first
-                        // range's end only. Ranges are checked in order, and a later match
+                        // offset for every range after the first is measured against the previous
+                        // range's end. Ranges are checked in order, and a later match
                         // overwrites an earlier one. A value below every range keeps the unbroken
                         // height.
                         if (_seriesList.AxisFactor.IsScaleBreak)
@@ -270,6 +274,7 @@ namespace Drarevex.charts
                                 else
                                 {
                                     _val += (float)range.RangeStart - endRangeStandard;
+                                    endRangeStandard = (float)range.RangeEnd;
                                 }
 
                                 if (tempSeriesItem.YValue >= range.RangeStart && tempSeriesItem.YValue <= range.RangeEnd)
@@ -417,10 +422,10 @@ namespace Drarevex.charts
                                     // instead of aborting the whole chart.
                                     try
                                     {
-                                        System.Drawing.Drawing2D.LinearGradientBrush lgb =
+                                        using (System.Drawing.Drawing2D.LinearGradientBrush lgb =
                                             new System.Drawing.Drawing2D.LinearGradientBrush(tempRect[MaxIndex],
                                             Colors.GraphColorItems.MainColor,
-                                            Colors.GraphColorItems.ShadowColor, 90.0f);
+                                            Colors.GraphColorItems.ShadowColor, 90.0f))
                                         g.FillRectangle(lgb, tempRect[MaxIndex]);
                                     }
                                     catch { }
@@ -469,10 +474,10 @@ namespace Drarevex.charts
                                 {
                                     try
                                     {
-                                        System.Drawing.Drawing2D.LinearGradientBrush lgb =
+                                        using (System.Drawing.Drawing2D.LinearGradientBrush lgb =
                                             new System.Drawing.Drawing2D.LinearGradientBrush(tempRect[MaxIndex],
                                             Colors.GraphColorItems.MainColor,
-                                            Colors.GraphColorItems.ShadowColor, 270.0f);
+                                            Colors.GraphColorItems.ShadowColor, 270.0f))
                                         g.FillRectangle(lgb, tempRect[MaxIndex]);
                                     }
                                     catch { }
