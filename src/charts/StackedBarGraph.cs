@@ -247,6 +247,7 @@ namespace Drarevex.charts
 									else
 									{
 										PointBreak += (float)axistemp.RangeStart - end;
+										end = (float)axistemp.RangeEnd;
 									}
 
 									if(value2 >= axistemp.RangeStart && value2 <= axistemp.RangeEnd)
