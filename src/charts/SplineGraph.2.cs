@@ -98,7 +98,7 @@ namespace Drarevex.charts
                             yOffset = 0f;
                             for (DateTime month = yAxis.MinUnitDateTimeValue; month < monthEnd; month = month.AddMonths(1))
                             {
-                                if (month.Month != monthEnd.Month)
+                                if (month.Month != monthEnd.Month || month.Year != monthEnd.Year)
                                 {
                                     yOffset += tempFactor.FlagDirectionTop * (float)yAxis.UnitPixel;
                                 }
@@ -126,7 +126,7 @@ namespace Drarevex.charts
                             xOffset = 0f;
                             for (DateTime month = tempFactor.XAxis.MinUnitDateTimeValue; month < monthEnd; month = month.AddMonths(1))
                             {
-                                if (month.Month != monthEnd.Month)
+                                if (month.Month != monthEnd.Month || month.Year != monthEnd.Year)
                                 {
                                     xOffset += tempFactor.FlagDirectionRight * (float)tempFactor.XAxis.UnitPixel;
                                 }
@@ -154,6 +154,7 @@ namespace Drarevex.charts
                             else
                             {
                                 breakOffset += (float)range.RangeStart - firstRangeEnd;
+                                firstRangeEnd = (float)range.RangeEnd;
                             }
 
                             if (item.YValue >= range.RangeStart && item.YValue <= range.RangeEnd)
@@ -431,6 +432,7 @@ namespace Drarevex.charts
                             case PointType.Image:
                                 if (item.Points.PointImage != null && item.Points.PointImage.Trim().Length > 0)
                                 {
+                                    if (PointImage != null) PointImage.Dispose();
                                     PointImage = new Bitmap(item.Points.PointImage);
                                     g.DrawImage(PointImage, new PointF(bounds.X + bounds.Width / 2f - PointImage.Width / 2, bounds.Y + bounds.Height / 2f - PointImage.Height / 2));
                                 }
