@@ -199,12 +199,12 @@ namespace Drarevex
                     // nothing here.
                     if (returnFactor.AxisItems[series.AxisIndex - 1].DataType == AxisDataType.Number)
                     {
-                        returnFactor.AxisItems[series.AxisIndex - 1].AnalysisItems[AnalysisCategory.Sum].Value = 0;
-                        // Max and min reset only when this series uses a different axis from the
-                        // series before it. Consecutive series on one added axis therefore share a
-                        // range. compAxisIndex is updated at the end of each pass.
+                        // Sum, max and min reset only when this series uses a different axis from
+                        // the series before it. Consecutive series on one added axis therefore share
+                        // a range and a sum. compAxisIndex is updated at the end of each pass.
                         if (compAxisIndex != compSeriesIndex)
                         {
+                            returnFactor.AxisItems[series.AxisIndex - 1].AnalysisItems[AnalysisCategory.Sum].Value = 0;
                             maxValue2 = Double.MinValue;
                             minValue2 = Double.MaxValue;
                         }
@@ -1026,11 +1026,10 @@ namespace Drarevex
             // Q1 and Q3 are picked by rank, not interpolated. The 1-based rank is MinPercentage or
             // MaxPercentage times (count + 1), truncated. With 7 items and 0.25/0.75 the ranks are
             // (int)2.0 = 2 and (int)6.0 = 6, so Q1 is the second-smallest value and Q3 the sixth.
-            // The product must be at least 1, which with 0.25 means at least 3 items, or the index
-            // is -1 and the access throws. A MaxPercentage of 1 gives index count, which throws
-            // the same way.
-            returnValue.Q1 = Double.Parse((sortRows[((int)(returnValue.MinPercentage * (count + 1.0))) - 1].ItemArray[1].ToString()));
-            returnValue.Q3 = Double.Parse((sortRows[((int)(returnValue.MaxPercentage * (count + 1.0))) - 1].ItemArray[1].ToString()));
+            // A rank below 1 is raised to 1. A MaxPercentage of 1 gives index count, which
+            // throws.
+            returnValue.Q1 = Double.Parse((sortRows[Math.Max((int)(returnValue.MinPercentage * (count + 1.0)), 1) - 1].ItemArray[1].ToString()));
+            returnValue.Q3 = Double.Parse((sortRows[Math.Max((int)(returnValue.MaxPercentage * (count + 1.0)), 1) - 1].ItemArray[1].ToString()));
 
             return returnValue;
         }
@@ -1046,7 +1045,7 @@ namespace Drarevex
         AxisFactors GetVarianceAndStandardDeviation(SeriesList serieslist, AxisFactors factors)
         {
             // Population variance, dividing by n and not n - 1. It reads the Y Average, so it must
-            // run after that is set. Every non-NaN item of every series counts. Example with 2, 4
+            // run after that is set. Visible non-NaN items on axis 0 count. Example with 2, 4
             // and 6: the mean is 4, the squared deviations are 4, 0 and 4, the variance is 8/3 ≈
             // 2.67, the standard deviation ≈ 1.63 and the standard error 1.63/√3 ≈ 0.94.
             AxisFactors returnValue = factors;
@@ -1059,7 +1058,7 @@ namespace Drarevex
                 {
                     SeriesItem BanchmarkItem = series.items[i];
 
-                    if (!Double.IsNaN(BanchmarkItem.YValue))
+                    if (!Double.IsNaN(BanchmarkItem.YValue) && BanchmarkItem.Visible && series.AxisIndex == 0)
                     {
                         try
                         {
@@ -1845,9 +1844,8 @@ namespace Drarevex
                 {
                     if (serieslist.AxisFactor.IsScaleBreak == true)
                     {
-                        // Break ranges are tested against i * Interval, the offset from the first
-                        // tick, without MinUnitValue.
-                        float tempCount = (float)(i * axis2.Interval);
+                        // Break ranges are tested against the tick's value, as its label shows it.
+                        float tempCount = (float)(axis2.MinUnitValue + i * axis2.Interval);
                         bool flag = false;
                         foreach (AxisScaleRange range in axis2.AxisScaleRanges)
                         {
@@ -1873,14 +1871,14 @@ namespace Drarevex
                             {
                                 // The check is strictly greater, so 1000 itself stays plain, while
                                 // 2500 with Decimalpoint 1 gives "2.5K". Negative values are never
-                                // shortened. Math.Round needs Decimalpoint between 0 and 15 here.
+                                // shortened. An unset Decimalpoint rounds to 0 places.
                                 if (axisValue / 1000000 > 1)
                                 {
-                                    label.Text = Math.Round((axisValue / 1000000), axis2.Decimalpoint) + "M";
+                                    label.Text = Math.Round((axisValue / 1000000), axis2.Decimalpoint == int.MinValue ? 0 : axis2.Decimalpoint) + "M";
                                 }
                                 else if (axisValue / 1000 > 1)
                                 {
-                                    label.Text = Math.Round((axisValue / 1000), axis2.Decimalpoint) + "K";
+                                    label.Text = Math.Round((axisValue / 1000), axis2.Decimalpoint == int.MinValue ? 0 : axis2.Decimalpoint) + "K";
                                 }
                                 else
                                 {
@@ -1903,11 +1901,11 @@ namespace Drarevex
                         {
                             if (axisValue / 1000000 > 1)
                             {
-                                label.Text = Math.Round((axisValue / 1000000), axis2.Decimalpoint) + "M";
+                                label.Text = Math.Round((axisValue / 1000000), axis2.Decimalpoint == int.MinValue ? 0 : axis2.Decimalpoint) + "M";
                             }
                             else if (axisValue / 1000 > 1)
                             {
-                                label.Text = Math.Round((axisValue / 1000), axis2.Decimalpoint) + "K";
+                                label.Text = Math.Round((axisValue / 1000), axis2.Decimalpoint == int.MinValue ? 0 : axis2.Decimalpoint) + "K";
                             }
                             else
                             {
@@ -2164,15 +2162,15 @@ namespace Drarevex
                 // Counts intervals, one fewer than the labels.
                 axis2.itemCount = axis2.LabelItems.Count - 1;
             }
-            // Counts ticks outside the breaks plus one per break range. With itemCount 10,
-            // Interval 10 and a break from 30 to 60, offsets 0..90 leave 6 ticks outside, so the
+            // Counts ticks outside the breaks plus one per break range. With MinUnitValue 0, itemCount 10,
+            // Interval 10 and a break from 30 to 60, values 0..90 leave 6 ticks outside, so the
             // count becomes 7.
             if (serieslist.AxisFactor.IsScaleBreak == true)
             {
                 int tempcount = 0;
                 for (int i = 0; i < axis2.itemCount; i++)
                 {
-                    float tempCount = (float)(i * axis2.Interval);
+                    float tempCount = (float)(axis2.MinUnitValue + i * axis2.Interval);
                     bool flag = false;
                     foreach (AxisScaleRange range in axis2.AxisScaleRanges)
                     {

@@ -225,5 +225,34 @@ namespace Drarevex.Tests
             Assert.True(step > 0);
             Assert.InRange(items[3].FigurePoint.X - items[2].FigurePoint.X, step * 0.9f, step * 1.1f);
         }
+
+        [Fact]
+        public void ScaleBreakOnAnAxisThatStartsAboveZeroIsDrawn()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Column, Install.Series("A", 110, 125, 160, 190));
+            list.AxisFactor.YAxis.SetAxisStep(100, 200, 10);
+            list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(132, 148));
+
+            chart.DrawChart(list);
+
+            Assert.True(Count(chart.ChartImage, list.GraphArea.GraphRectangle, Default.DefaultColor1) > 1000);
+        }
+
+        [Fact]
+        public void AddedAxisWithShortenedFiguresAndUnsetDecimalsGetsKLabels()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = TwoSeries(ChartType.Column);
+            list.SeriesCollection[1] = Install.Series("B", 1000, 3000, 2000, 4000);
+            list.SeriesCollection[1].AxisIndex = 1;
+            Axis added = new Axis(AxisType.Ytype);
+            added.IsShorterFigures = true;
+            list.AxisFactor.AxisItems.Add(added);
+
+            chart.DrawChart(list);
+
+            Assert.Contains(added.LabelItems, l => l.Text == "4K");
+        }
     }
 }

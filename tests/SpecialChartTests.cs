@@ -182,6 +182,16 @@ namespace Drarevex.Tests
             Assert.True(Install.Share(graph, Blue) > 0.005);
         }
 
+        [Fact]
+        public void BoxPlotGroupsOfOneOrTwoItemsGetQuartiles()
+        {
+            Series s = new Series { Name = "A" };
+            foreach (string group in new[] { "P", "Q", "P" })
+                s.items.Add(new SeriesItem { GroupName = group, Name = group, YValue = s.items.Count * 2 + 3 });
+            Draw(Install.List(ChartType.BoxPlot, s));
+            Assert.Equal(new[] { 3.0, 7, 5, 5 }, s.BoxPlotList.SelectMany(bp => new[] { bp.Q1, bp.Q3 }).ToArray());
+        }
+
         /// <summary>One series of cells/points whose ZValue runs over the whole colour map (0 to 100).</summary>
         static SeriesList Mapped(ChartType type)
         {
