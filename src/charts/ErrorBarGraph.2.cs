@@ -364,8 +364,8 @@ namespace Drarevex.charts
                                     float Error = 0f;
                                     float nZero = 0f;
 
-                                    // The whisker length and its pixel scale always come from the
-                                    // primary Y axis, even for a bar drawn on another axis. A NaN
+                                    // The standard error and deviation come from the primary Y
+                                    // axis, even for a bar drawn on another axis. A NaN
                                     // ErrorOffset means the axis's computed standard error is
                                     // used.
                                     if (tempseries.ErrorBarType == ErrorBarType.StandardError)
@@ -455,8 +455,11 @@ namespace Drarevex.charts
                                     // With Error 5, UnitPixel 40 and Interval 10, the whisker
                                     // spans nZero ± 20 px. A negative Error, as from a negative
                                     // percentage value, only swaps the ends of the same segment.
+                                    // The scale is the bar's axis, except for standard deviation,
+                                    // which sits on the primary axis's average line.
+                                    Axis errorAxis = tempseries.ErrorBarType == ErrorBarType.StandardDeviation ? tempFactor.YAxis : tempYAxis;
                                     float ErrorPixel = tempFactor.FlagDirectionTop *
-                                        (Error * (float)(tempFactor.YAxis.UnitPixel / tempFactor.YAxis.Interval));
+                                        (Error * (float)(errorAxis.UnitPixel / errorAxis.Interval));
 
                                     startErrorLinePoint = new PointF((float)(rects[i].X + rects[i].Width / 2),
                                         nZero + ErrorPixel);
