@@ -134,7 +134,7 @@ namespace Drarevex.charts
                             // whole days when DateType is 0, otherwise in minutes. One day and 2
                             // hours gives 1560.
                             TimeSpan span = DateTime.Parse(ChartUtility.CheckDateTimeDataValidation(item.YDateTimeValue.ToString())) - axis.MinUnitDateTimeValue;
-                            if (base._seriesList.AxisFactor.YAxis.DateType == 0)
+                            if (axis.DateType == 0)
                             {
                                 height = this.tempFactor.FlagDirectionTop * (span.Days * (axis.UnitPixel / ((float)axis.Interval)));
                             }
@@ -160,6 +160,7 @@ namespace Drarevex.charts
                                 else
                                 {
                                     num9 += (float)range.RangeStart - num11;
+                                    num11 = (float)range.RangeEnd;
                                 }
                                 if ((item.YValue >= range.RangeStart) && (item.YValue <= range.RangeEnd))
                                 {
