@@ -126,6 +126,7 @@ namespace Drarevex.charts {
                                     rangeEnd = asr.RangeEnd;
                                 } else {
                                     sum += ((float)asr.RangeStart - (float)rangeEnd);
+                                    rangeEnd = asr.RangeEnd;
                                 }
                                 if (rightSum >= asr.RangeStart &&
                                     rightSum <= asr.RangeEnd) {
