@@ -238,34 +238,34 @@ namespace Drarevex
         /// </summary>
         private void DrawLegendBoxItem(LegendBoxItem boxitem,bool IsDivideLine,PaletteType paletteTYPE)
         {
-            RectangleF rectangleF = boxitem.BoxRectangle;
-            int num = 0;
-            int num2 = 0;
-            float x = rectangleF.X;
+            RectangleF recboxitem = boxitem.BoxRectangle;
+            int legendCount = 0;
+            int cellCount = 0;
+            float x = recboxitem.X;
             foreach (LegendRow row in boxitem.Rows)
             {
                 // When grouping, the item rectangle is split evenly into rows. For example, a
                 // height of 60 with 3 rows gives rows 20 high, and row 2 starts at Y + 40.
                 if (box.IsGrouping)
                 {
-                    row.ItemRectangle = new RectangleF(rectangleF.X, (rectangleF.Y) + (rectangleF.Height / boxitem.Rows.Count * num), rectangleF.Width, rectangleF.Height / boxitem.Rows.Count);
+                    row.ItemRectangle = new RectangleF(recboxitem.X, (recboxitem.Y) + (recboxitem.Height / boxitem.Rows.Count * legendCount), recboxitem.Width, recboxitem.Height / boxitem.Rows.Count);
                 }
                 else
                 {
                     // Without grouping, rows are placed on a grid LegendItemSetCount wide. For
                     // example, with 3 columns, row index 5 goes to grid row 1, column 2, offset by
                     // 2 header widths and 1 LegendBoxHeight.
-                    int _row = num / box.LegendItemSetCount;// 得到行数
-                    int _col = num % box.LegendItemSetCount;  //得到列数
-                    row.ItemRectangle = new RectangleF(rectangleF.X + (_col * box.Header.Width),
-                                        rectangleF.Y + (Figures.LegendBoxHeight * _row), box.Width, Figures.LegendBoxHeight);
+                    int _row = legendCount / box.LegendItemSetCount;// 得到行数
+                    int _col = legendCount % box.LegendItemSetCount;  //得到列数
+                    row.ItemRectangle = new RectangleF(recboxitem.X + (_col * box.Header.Width),
+                                        recboxitem.Y + (Figures.LegendBoxHeight * _row), box.Width, Figures.LegendBoxHeight);
                 }
                 // x goes back to the row's left edge for each row. The cells then take the same
                 // measured widths as the headers, in the order they appear in row.Cells.
                 x = row.ItemRectangle.X;
                 foreach (LegendCell cell in row.Cells)
                 {
-                    num2 = 0;
+                    cellCount = 0;
 
                     switch (cell.HeaderType)
                     {
@@ -286,27 +286,27 @@ namespace Drarevex
                             x += nameWidth;
                             break;
                     }
-                    num2++;
+                    cellCount++;
                 }
                 // Cell rectangles must be set before drawing, because DrawLegendItem only reads
                 // cell.CellRectangle.
                 DrawLegendItem(row, paletteTYPE);
                 if (box.IsGrouping)
                 {
-                    if (num == boxitem.Rows.Count - 1)
+                    if (legendCount == boxitem.Rows.Count - 1)
                     {
                         if (IsDivideLine)
                         {
-                            RectangleF rectangle = new RectangleF(row.ItemRectangle.X, row.ItemRectangle.Y + row.ItemRectangle.Height, row.ItemRectangle.Width, 10); 
-                            using (Pen pen3 = new Pen(box.DivideLineColor))
+                            RectangleF recLegend = new RectangleF(row.ItemRectangle.X, row.ItemRectangle.Y + row.ItemRectangle.Height, row.ItemRectangle.Width, 10); 
+                            using (Pen divideLinePen = new Pen(box.DivideLineColor))
                             {
-                                pen3.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                                g.DrawLine(pen3, rectangle.Left, rectangle.Top, rectangle.Right, rectangle.Top);
+                                divideLinePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                                g.DrawLine(divideLinePen, recLegend.Left, recLegend.Top, recLegend.Right, recLegend.Top);
                             }
                         }
                     }
                 }
-                num++;
+                legendCount++;
             }
         }
         /// <summary>

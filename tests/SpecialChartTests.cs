@@ -28,7 +28,7 @@ namespace Drarevex.Tests
             chart.DrawChart(list);
             Rectangle area = Rectangle.Round(list.GraphArea.GraphRectangle);
             area.Intersect(new Rectangle(Point.Empty, chart.ChartImage.Size));
-            return ((Bitmap)chart.ChartImage).Clone(area, chart.ChartImage.PixelFormat);
+            return chart.ChartImage.Clone(area, chart.ChartImage.PixelFormat);
         }
 
         [Theory]

@@ -393,39 +393,39 @@ namespace Drarevex.charts
 				// Balloons are drawn after the last layer so they sit on top of all bars.
 				if(j==ThreeDstepDepth-1)
 				{
-					int num=0;
+					int itemIndex=0;
 					foreach(SeriesItem item in tempseries.items)
 					{
 						if(item.Visible)
 						{
 							if(item.Balloon!=null)
 							{			
-								item.Balloon.X =rectF[num].Left+rectF[num].Width/2;
+								item.Balloon.X =rectF[itemIndex].Left+rectF[itemIndex].Width/2;
 								if(item.YValue>=0 && tempFactor.XAxis.Direction==AxisDirection.Bottom)
 								{
-									item.Balloon.Y=rectF[num].Top;
+									item.Balloon.Y=rectF[itemIndex].Top;
 								}
 								else if(item.YValue>=0 && tempFactor.XAxis.Direction==AxisDirection.Top)
 								{
-									item.Balloon.Y=rectF[num].Bottom;
+									item.Balloon.Y=rectF[itemIndex].Bottom;
 								}
 								else if(item.YValue<0 && tempFactor.XAxis.Direction==AxisDirection.Bottom)
 								{
-									item.Balloon.Y=rectF[num].Bottom;
+									item.Balloon.Y=rectF[itemIndex].Bottom;
 								}
 								else if(item.YValue<0 && tempFactor.XAxis.Direction==AxisDirection.Top)
 								{
-									item.Balloon.Y=rectF[num].Top;
+									item.Balloon.Y=rectF[itemIndex].Top;
 								}
 								else
 								{
-									item.Balloon.Y=rectF[num].Top;
+									item.Balloon.Y=rectF[itemIndex].Top;
 								}
 								BallonoDrawer tempBallon=new BallonoDrawer(item.Balloon);
 								g=tempBallon.DrawBalloon(g);
 							}
 						}
-						num++;
+						itemIndex++;
 					}
 				}
 			}

@@ -417,7 +417,7 @@ namespace Drarevex.charts
 
 			// Draw Label
 			IEnumerator<SeriesItem> errorser = (IEnumerator<SeriesItem>)tempseries.items.GetEnumerator();
-			for (int aaa = 0; aaa < tempseries.items.Count; aaa++)
+			for (int itemIndex = 0; itemIndex < tempseries.items.Count; itemIndex++)
 			{
 				if (errorser.MoveNext())
 				{
@@ -432,26 +432,26 @@ namespace Drarevex.charts
 						if (tempStessp.Balloon != null)
 						{
 							// balloon
-							tempStessp.Balloon.X = rec[aaa].Left + (this._seriesList.IsShow3D == false ? rec[aaa].Width / 2 : 0);
+							tempStessp.Balloon.X = rec[itemIndex].Left + (this._seriesList.IsShow3D == false ? rec[itemIndex].Width / 2 : 0);
 							if (tempStessp.YValue >= 0 && this.tempFactor.XAxis.Direction == AxisDirection.Bottom)
 							{
-								tempStessp.Balloon.Y = rec[aaa].Top;
+								tempStessp.Balloon.Y = rec[itemIndex].Top;
 							}
 							else if (tempStessp.YValue >= 0 && this.tempFactor.XAxis.Direction == AxisDirection.Top)
 							{
-								tempStessp.Balloon.Y = rec[aaa].Bottom - 2;
+								tempStessp.Balloon.Y = rec[itemIndex].Bottom - 2;
 							}
 							else if (tempStessp.YValue < 0 && this.tempFactor.XAxis.Direction == AxisDirection.Bottom)
 							{
-								tempStessp.Balloon.Y = rec[aaa].Bottom - 2;
+								tempStessp.Balloon.Y = rec[itemIndex].Bottom - 2;
 							}
 							else if (tempStessp.YValue < 0 && this.tempFactor.XAxis.Direction == AxisDirection.Top)
 							{
-								tempStessp.Balloon.Y = rec[aaa].Top;
+								tempStessp.Balloon.Y = rec[itemIndex].Top;
 							}
 							else
 							{
-								tempStessp.Balloon.Y = rec[aaa].Top;
+								tempStessp.Balloon.Y = rec[itemIndex].Top;
 							}
 							BallonoDrawer tempBL = new BallonoDrawer(tempStessp.Balloon);
 							// DrawBalloon returns the Graphics used for the rest of the drawing.

@@ -40,7 +40,7 @@ namespace Drarevex.charts {
         public override Graphics DrawGraph(int ColumnIndex, int SameColumnIndex) {
             tempFactor = tempseries.UnAxisFactor;
             Margins = _seriesList.Margin;
-            int num = tempFactor.Angles.Count;
+            int angleCount = tempFactor.Angles.Count;
             float AngleSum = 0.0F;
             float anglex = 0;
             RectangleF rect = new RectangleF();
@@ -65,7 +65,7 @@ namespace Drarevex.charts {
             }
             else {
                 int i = 0;
-                for (; i < num; i++) {
+                for (; i < angleCount; i++) {
                     Colors = new GraphColor(
                         tempseries.items[i].ItemColor, tempseries.Transparency, i,
                         _seriesList.PaletteType
@@ -161,7 +161,7 @@ namespace Drarevex.charts {
                     }
                     // The last slice's end edge is forced onto the first slice's start edge. This
                     // closes the ring on the exact start points instead of on the summed angles.
-                    if (i == num - 1) {
+                    if (i == angleCount - 1) {
                         Roof1.X = tempPoint3.X;
                         Roof1.Y = tempPoint3.Y;
                         Roof2.X = tempPoint4.X;
@@ -195,7 +195,7 @@ namespace Drarevex.charts {
                             // The last slice starts at 360 minus its own sweep so its arc ends
                             // exactly at 360. This matches the Roof points snapped back to the
                             // start point.
-                            if (i == num - 1) {
+                            if (i == angleCount - 1) {
                                 anglex = 360 - (float)tempFactor.Angles[i];
                             }
                             path.AddLine(tempPoint2.X, tempPoint2.Y, tempPoint.X, tempPoint.Y); //线L
@@ -212,7 +212,7 @@ namespace Drarevex.charts {
                         // Same two-figure ring with a flat brush. PieType.Slice skips both
                         // branches and draws no ring here.
                         using (GraphicsPath path = new GraphicsPath(FillMode.Alternate)) {
-                            if (i == num - 1) {
+                            if (i == angleCount - 1) {
                                 anglex = 360 - (float)this.tempFactor.Angles[i];
                             }
                             path.AddLine(tempPoint2.X, tempPoint2.Y, tempPoint.X, tempPoint.Y); //线L
@@ -249,7 +249,7 @@ namespace Drarevex.charts {
                 // paints over an earlier label. Here AngleSum is the slice's start angle.
                 AngleSum = 0.0F;
                 i = 0;
-                for (; i < num; i++) {
+                for (; i < angleCount; i++) {
 
                     Colors = new GraphColor(tempseries.items[i].ItemColor, tempseries.Transparency,
                                             i, palettetype);
