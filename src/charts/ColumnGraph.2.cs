@@ -150,7 +150,8 @@ namespace Drarevex.charts
                         // series.
                         maxWidth = GetVarWidth(_divValue, tempSeriesItem);
                         tempSeriesItem.Column.Width = maxWidth;
-                        if (tempOutLinePen != null) tempOutLinePen.Dispose();
+                        // Releases the last item's pens and brushes before this item's are made.
+                        Dispose();
                         if (tempseries.Column.Line.LineColor == Color.Empty)
                         {
                             tempOutLinePen = new Pen(Colors.GraphColorItems.OutLineColor);
@@ -165,9 +166,6 @@ namespace Drarevex.charts
                         tempOutLinePen.StartCap = tempseries.Column.Line.StartCap;
                         tempOutLinePen.Width = tempseries.Column.Line.LineWidth;
 
-                        if (tempShadowPen != null) tempShadowPen.Dispose();
-                        if (tempSol != null) tempSol.Dispose();
-                        if (tempShadowSol != null) tempShadowSol.Dispose();
                         tempShadowPen = new Pen(Colors.GraphColorItems.ShadowColor);
                         tempSol = new SolidBrush(Colors.GraphColorItems.MainColor);
                         tempShadowSol = new SolidBrush(Colors.GraphColorItems.ShadowColor);

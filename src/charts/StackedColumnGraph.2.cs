@@ -200,10 +200,8 @@ namespace Drarevex.charts
 							tempitem.Column.Width=columnWidth;
 
 
-						if(tempOutLinePen!=null)tempOutLinePen.Dispose();
-						if(tempShadowPen!=null)tempShadowPen.Dispose();
-						if(tempSol!=null)tempSol.Dispose();
-						if(tempShadowSol!=null)tempShadowSol.Dispose();
+						// Releases the last item's pens and brushes before this item's are made.
+						Dispose();
 						if(tempseries.Column.Line.LineColor==Color.Empty)
 						{
 							tempOutLinePen=new Pen(Colors.GraphColorItems.OutLineColor);

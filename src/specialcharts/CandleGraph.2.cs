@@ -249,22 +249,16 @@ namespace Drarevex.specialcharts
 
 						Colors = new GraphColor(tempseries.SeriesColor, tempseries.Transparency, ColumnIndex,
 							this.palettetype);
-						// These brushes and pens are fields, and Dispose releases them.
-						if (tempSol != null)
-							tempSol.Dispose();
+						// These brushes and pens are fields, and Dispose releases them: the last candle's
+						// here, and this one's after the draw.
+						Dispose();
 						tempSol = new SolidBrush(Colors.GraphColorItems.MainColor);
-						if (tempOutLinePen != null)
-							tempOutLinePen.Dispose();
 						tempOutLinePen = new Pen(Colors.GraphColorItems.OutLineColor);
-						if (tempShadowPen != null)
-							tempShadowPen.Dispose();
 						tempShadowPen = new Pen(Colors.GraphColorItems.ShadowColor);
 						tempShadowPen.DashCap = tempseries.Line.DashCap;
 						tempShadowPen.DashStyle = tempseries.Line.DashStyle;
 						tempShadowPen.EndCap = tempseries.Line.EndCap;
 						tempShadowPen.StartCap = tempseries.Line.StartCap;
-						if (tempShadowSol != null)
-							tempShadowSol.Dispose();
 						tempShadowSol = new SolidBrush(Colors.GraphColorItems.ShadowColor);
 						
 						// The wick is drawn as two segments, high to YValue and YValue to low,
