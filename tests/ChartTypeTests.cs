@@ -12,7 +12,7 @@ namespace Drarevex.Tests
         static readonly Palette Default = new Palette();
 
         /// <summary>Pixels near the colour inside the rectangle of the picture.</summary>
-        static int Count(Bitmap image, RectangleF area, Color color, int tolerance = 40)
+        internal static int Count(Bitmap image, RectangleF area, Color color, int tolerance = 40)
         {
             Rectangle r = Rectangle.Intersect(Rectangle.Round(area), new Rectangle(Point.Empty, image.Size));
             int hits = 0;
