@@ -351,6 +351,9 @@ namespace Drarevex.Tests
             Assert.Equal(path, chart.ChartFileName);
             Assert.False(string.IsNullOrEmpty(chart.Message));
             Assert.False(File.Exists(path));
+
+            chart.SaveImage(Temp("chart.png"), ImageFormat.Png);
+            Assert.Null(chart.Message);
         }
 
         [Fact]
@@ -407,6 +410,36 @@ namespace Drarevex.Tests
             Assert.Equal("I0\t10\t25", lines[2]);
             Assert.Equal("I3\t40\t5", lines[5]);
             Assert.Equal("[Sheet2]", lines[6]);
+        }
+
+        [Fact]
+        public void ExcelWritesXDatesInTheXFormatAndANumberGanttAsNumbers()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList line = Install.List(ChartType.Line, Install.Series("A", 10, 30));
+            line.AxisFactor.XAxis.DataType = AxisDataType.DateTime;
+            line.AxisFactor.XAxis.DateTimeFormat = "yyyy-MM-dd";
+            line.SeriesCollection[0].items[0].XDateTimeValue = new DateTime(2023, 1, 5);
+            line.SeriesCollection[0].items[1].XDateTimeValue = new DateTime(2024, 1, 5);
+            DataTable tasks = new DataTable();
+            foreach (string column in new[] { "task", "from", "to" }) tasks.Columns.Add(column);
+            tasks.Rows.Add("Dig", "1", "5");
+            tasks.Rows.Add("Build", "3", "8");
+            SeriesListDictionary lists = new SeriesListDictionary();
+            lists.Add(line);
+            SeriesList gantt = new DrarevexEngine().GetSeriesListOfGantt(tasks, AxisDataType.Number, "task", "from", "to");
+            gantt.ChartType = ChartType.Gantt;
+            lists.Add(gantt);
+            chart.DrawChart(lists);
+            string path = Temp("dates.xls");
+            Answer(path, 2);
+
+            Item(chart, "excelToolStripMenuItem").PerformClick();
+
+            string[] lines = File.ReadAllLines(path);
+            Assert.Equal(new[] { "2023-01-05\t10", "2024-01-05\t30" }, new[] { lines[2], lines[3] });
+            Assert.StartsWith("Dig\t1\t5\t", lines[6]);
+            Assert.StartsWith("Build\t3\t8\t", lines[7]);
         }
 
         [Fact]

@@ -1665,8 +1665,8 @@ namespace Drarevex.WindowsForm4
         }
 
         /// <summary>
-        /// Holds the last SaveImage error, because that method reports errors here instead of
-        /// throwing.
+        /// Holds the last SaveImage call's error (null when it saved), because that method reports
+        /// errors here instead of throwing.
         /// </summary>
         [Category("ElvoLio Design"), Description("히포차트에서 발생하는 각종 메세지를 가져옵니다."), Browsable(false)]
         public string Message
@@ -1697,6 +1697,7 @@ namespace Drarevex.WindowsForm4
         /// </summary>
         public void SaveImage(string ImageName, System.Drawing.Imaging.ImageFormat format)
         {
+            _Message = null;
             try
             {
                 _ChartFileName = ImageName;
@@ -2553,8 +2554,8 @@ namespace Drarevex.WindowsForm4
                 {
                     for (int index = 0; index < newsheetnames.Length; index++)
                     {
-                        // The Y axis DateTimeFormat is used for every date column, including X
-                        // dates in column A.
+                        // The Y axis DateTimeFormat is used for the Y date columns; the X dates
+                        // in column A take the X axis's format.
                         string dateFormat = SeriesListDictionary[index].AxisFactor.YAxis.DateTimeFormat;
 
                         object[] fieldName = new string[SeriesListDictionary[index].SeriesCollection.Count + 1];
@@ -2662,7 +2663,7 @@ namespace Drarevex.WindowsForm4
                                 {
                                     Microsoft.Office.Interop.Excel.Range r = sheet.get_Range(fieldalpha[fieldcount] + Convert.ToString(i + 2), System.Reflection.Missing.Value);
                                     if (SeriesListDictionary[index].AxisFactor.XAxis.DataType == AxisDataType.DateTime)
-                                        r.set_Value(System.Reflection.Missing.Value, SeriesListDictionary[index].SeriesCollection[fieldcount].items[i].XDateTimeValue.ToString(dateFormat));
+                                        r.set_Value(System.Reflection.Missing.Value, SeriesListDictionary[index].SeriesCollection[fieldcount].items[i].XDateTimeValue.ToString(SeriesListDictionary[index].AxisFactor.XAxis.DateTimeFormat));
                                     else if (SeriesListDictionary[index].AxisFactor.XAxis.DataType == AxisDataType.Number)
                                         r.set_Value(System.Reflection.Missing.Value, SeriesListDictionary[index].SeriesCollection[fieldcount].items[i].XValue.ToString());
                                     else
@@ -2698,10 +2699,14 @@ namespace Drarevex.WindowsForm4
                                     for (int i = 0; i < SeriesListDictionary[index].SeriesCollection[0].items.Count; i++)
                                     {
                                         Microsoft.Office.Interop.Excel.Range r = sheet.get_Range(fieldalpha[fieldcount] + Convert.ToString(i + 2), System.Reflection.Missing.Value);
-                                        if (fieldcount == 1)
+                                        if (fieldcount == 1 && SeriesListDictionary[index].AxisFactor.YAxis.DataType == AxisDataType.DateTime)
                                             r.set_Value(System.Reflection.Missing.Value, SeriesListDictionary[index].SeriesCollection[fieldcount - 1].items[i].YStartDateTimeValue.ToString(dateFormat));
-                                        else if (fieldcount == 2)
+                                        else if (fieldcount == 1)
+                                            r.set_Value(System.Reflection.Missing.Value, SeriesListDictionary[index].SeriesCollection[fieldcount - 1].items[i].YStartValue.ToString());
+                                        else if (fieldcount == 2 && SeriesListDictionary[index].AxisFactor.YAxis.DataType == AxisDataType.DateTime)
                                             r.set_Value(System.Reflection.Missing.Value, SeriesListDictionary[index].SeriesCollection[fieldcount - 2].items[i].YDateTimeValue.ToString(dateFormat));
+                                        else if (fieldcount == 2)
+                                            r.set_Value(System.Reflection.Missing.Value, SeriesListDictionary[index].SeriesCollection[fieldcount - 2].items[i].YValue.ToString());
                                         else if (fieldcount == 3)
                                         {
                                             if (SeriesListDictionary[index].SeriesCollection[fieldcount - 3].items[i].GanttProcess != null)
