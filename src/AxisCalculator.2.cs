@@ -572,9 +572,9 @@ namespace Drarevex
                 {
                     if (returnFactor.AxisItems[series.AxisIndex - 1].DataType == AxisDataType.Number)
                     {
-                        returnFactor.AxisItems[series.AxisIndex - 1].AnalysisItems[AnalysisCategory.Sum].Value = 0;
                         if (compAxisIndex != compSeriesIndex)
                         {
+                            returnFactor.AxisItems[series.AxisIndex - 1].AnalysisItems[AnalysisCategory.Sum].Value = 0;
                             maxValue = Double.MinValue;
                             minValue = Double.MaxValue;
                         }
@@ -654,6 +654,8 @@ namespace Drarevex
                         }
                     }
                 }
+
+                compAxisIndex = series.AxisIndex;
             }
 
             returnFactor.YAxis.AnalysisItems[AnalysisCategory.Max].DateTimeValue = maxDateTime;
