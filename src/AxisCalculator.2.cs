@@ -240,7 +240,7 @@ namespace Drarevex
                         DateTime max = DateTime.MinValue;
                         DateTime min = DateTime.MaxValue;
                         DateTime max2 = DateTime.MaxValue;
-                        DateTime min2 = DateTime.MinValue;
+                        DateTime min2 = DateTime.MaxValue;
                         DateTime min3 = DateTime.MaxValue;
                         string maxValueStr = "1999-01-01";
                         string minValueStr = "1999-01-01";
@@ -610,7 +610,7 @@ namespace Drarevex
                         DateTime max = DateTime.MinValue;
                         DateTime min = DateTime.MaxValue;
                         DateTime max2 = DateTime.MaxValue;
-                        DateTime min2 = DateTime.MinValue;
+                        DateTime min2 = DateTime.MaxValue;
                         DateTime min3 = DateTime.MaxValue;
                         string maxValueStr = "1999-01-01";
                         string minValueStr = "1999-01-01";

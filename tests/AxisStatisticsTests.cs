@@ -10,6 +10,9 @@ namespace Drarevex.Tests
     /// <summary>The statistics and scales of added axes on date charts, and the colours of series past the palette.</summary>
     public class AxisStatisticsTests
     {
+        static readonly Color Blue = Color.FromArgb(65, 105, 225);    // DefaultColor1
+        static readonly Color Orange = Color.FromArgb(237, 125, 49);  // DefaultColor2
+
         /// <summary>Gives the items six-day spans, one every three days from the first day of 2024 plus the offset.</summary>
         static Series Dated(Series series, int firstDay)
         {
@@ -50,6 +53,24 @@ namespace Drarevex.Tests
 
             AnalysisItemCollection stats = list.AxisFactor.AxisItems[0].AnalysisItems;
             Assert.Equal(new[] { 100.0, 25, 10 }, new[] { stats[AnalysisCategory.Sum].Value, stats[AnalysisCategory.Average].Value, stats[AnalysisCategory.Min].Value });
+        }
+
+        [Fact]
+        public void GanttAndRangeColumnWithASeriesOnAnAddedDateAxisAreDrawnFromItsEarliestStart()
+        {
+            SeriesList range = Install.List(ChartType.Column, Install.Series("A", 10, 30), Dated(Install.Series("B", 25, 15), 6));
+            range.SeriesCollection[0].ColumnRangeType = ColumnRangeType.Range;
+            foreach (SeriesItem i in range.SeriesCollection[0].items) i.YStartValue = 2;
+
+            foreach (SeriesList list in new[] { Gantt(AxisDataType.DateTime, Dated(Install.Series("B", 1, 1), 6)), Added(range, AxisDataType.DateTime) })
+            {
+                hElvoLio chart = Install.Chart();
+                chart.DrawChart(list);
+
+                Assert.Equal(new DateTime(2024, 1, 7), list.AxisFactor.AxisItems[0].AnalysisItems[AnalysisCategory.Min].DateTimeValue);
+                foreach (Color c in new[] { Blue, Orange })
+                    Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, c) > 500, list.ChartType + ": series colour " + c);
+            }
         }
     }
 }
