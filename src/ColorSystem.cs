@@ -73,8 +73,8 @@ namespace Drarevex
 				}
 				else
 				{
-					// Generated colours are random, so the same index can give a different colour
-					// on each call.
+					// Generated colours are seeded with the index, so the same index always gives
+					// the same colour.
 					SetColor = GetAutoColor(ColorIndex);
 				}
 			}
@@ -92,7 +92,7 @@ namespace Drarevex
 		private static Color GetAutoColor(int index)
 		{
 			Color _c = Color.Empty;
-			Random rnd = new Random();
+			Random rnd = new Random(index);
 			Random rnd2 = new Random();
 			Random rnd3 = new Random();
 

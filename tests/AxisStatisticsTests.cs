@@ -72,5 +72,24 @@ namespace Drarevex.Tests
                     Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, c) > 500, list.ChartType + ": series colour " + c);
             }
         }
+
+        [Fact]
+        public void SeriesPastThePaletteHasOneColourInEveryBarAndInTheLegend()
+        {
+            hElvoLio chart = Install.Chart(900, 500);
+            chart.LegendBox.Visible = true;
+            SeriesList list = Install.List(ChartType.Column);
+            for (int s = 0; s < 24; s++) list.SeriesCollection.Add(Install.Series("S" + s, 10 + s, 20 + s, 30 + s));
+
+            chart.DrawChart(list);
+
+            // Each bar is sampled just above the X axis, below the trial watermark.
+            int y = (int)list.AxisFactor.YAxis.Zero.Y - 3;
+            Color[] bars = list.SeriesCollection[21].items.Select(i => chart.ChartImage.GetPixel((int)i.FigurePoint.X + 3, y)).ToArray();
+            RectangleF plot = list.GraphArea.GraphRectangle;
+            RectangleF legend = new RectangleF(plot.Right, plot.Top, chart.ChartImage.Width - plot.Right, plot.Height);
+            Assert.All(bars, c => Assert.Equal(bars[0].ToArgb(), c.ToArgb()));
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, legend, bars[0], 0) > 20);
+        }
     }
 }
