@@ -240,7 +240,7 @@ namespace Drarevex
                         DateTime max = DateTime.MinValue;
                         DateTime min = DateTime.MaxValue;
                         DateTime max2 = DateTime.MaxValue;
-                        DateTime min2 = DateTime.MinValue;
+                        DateTime min2 = DateTime.MaxValue;
                         DateTime min3 = DateTime.MaxValue;
                         string maxValueStr = "1999-01-01";
                         string minValueStr = "1999-01-01";
@@ -572,9 +572,9 @@ namespace Drarevex
                 {
                     if (returnFactor.AxisItems[series.AxisIndex - 1].DataType == AxisDataType.Number)
                     {
-                        returnFactor.AxisItems[series.AxisIndex - 1].AnalysisItems[AnalysisCategory.Sum].Value = 0;
                         if (compAxisIndex != compSeriesIndex)
                         {
+                            returnFactor.AxisItems[series.AxisIndex - 1].AnalysisItems[AnalysisCategory.Sum].Value = 0;
                             maxValue = Double.MinValue;
                             minValue = Double.MaxValue;
                         }
@@ -610,7 +610,7 @@ namespace Drarevex
                         DateTime max = DateTime.MinValue;
                         DateTime min = DateTime.MaxValue;
                         DateTime max2 = DateTime.MaxValue;
-                        DateTime min2 = DateTime.MinValue;
+                        DateTime min2 = DateTime.MaxValue;
                         DateTime min3 = DateTime.MaxValue;
                         string maxValueStr = "1999-01-01";
                         string minValueStr = "1999-01-01";
@@ -654,6 +654,8 @@ namespace Drarevex
                         }
                     }
                 }
+
+                compAxisIndex = series.AxisIndex;
             }
 
             returnFactor.YAxis.AnalysisItems[AnalysisCategory.Max].DateTimeValue = maxDateTime;
