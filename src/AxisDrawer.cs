@@ -2574,14 +2574,14 @@ namespace Drarevex
                         {
                             if (marker.DateTimeValue > axis.MaxUnitDateTimeValue)
                             {
-                                break;
+                                continue;
                             }
                         }
                         else
                         {
                             if (marker.Value > axis.MaxUnitValue)
                             {
-                                break;
+                                continue;
                             }
                         }
                         if ((IsUse3D && flag == "start") || (!IsUse3D && marker.BringToFront == adBringToFront))
@@ -2824,14 +2824,14 @@ namespace Drarevex
                         {
                             if (marker.DateTimeValue > factor.XAxis.MaxUnitDateTimeValue)
                             {
-                                return;
+                                continue;
                             }
                         }
                         else
                         {
                             if (marker.Value > factor.XAxis.MaxUnitValue)
                             {
-                                return;
+                                continue;
                             }
                         }
                         if ((IsUse3D && flag == "start") || (!IsUse3D && marker.BringToFront == adBringToFront))
@@ -2939,7 +2939,7 @@ namespace Drarevex
                     {
                         if (area.StartDateTimeValue > axis.MaxUnitDateTimeValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.EndDateTimeValue > axis.MaxUnitDateTimeValue)
                         {
@@ -2947,7 +2947,7 @@ namespace Drarevex
                         }
                         if (area.EndDateTimeValue < axis.MinUnitDateTimeValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.StartDateTimeValue < axis.MinUnitDateTimeValue)
                         {
@@ -2963,7 +2963,7 @@ namespace Drarevex
                         {
                             if (area.StartValue > axis.MaxUnitValue)
                             {
-                                return;
+                                continue;
                             }
                             if (area.EndValue > axis.MaxUnitValue)
                             {
@@ -2974,7 +2974,7 @@ namespace Drarevex
                         {
                             if (area.EndValue < axis.MinUnitValue)
                             {
-                                return;
+                                continue;
                             }
                             if (area.StartValue < axis.MinUnitValue)
                             {
@@ -3230,7 +3230,7 @@ namespace Drarevex
                     {
                         if (area.StartValue > factor.XAxis.MaxUnitValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.EndValue >= factor.XAxis.MaxUnitValue)
                         {
@@ -3242,7 +3242,7 @@ namespace Drarevex
                     {
                         if (area.EndValue < factor.XAxis.MinUnitValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.StartValue <= factor.XAxis.MinUnitValue)
                         {
@@ -3253,7 +3253,7 @@ namespace Drarevex
                     {
                         if (area.StartDateTimeValue > factor.XAxis.MaxUnitDateTimeValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.EndDateTimeValue >= factor.XAxis.MaxUnitDateTimeValue)
                         {
@@ -3261,7 +3261,7 @@ namespace Drarevex
                         }
                         if (area.EndDateTimeValue < factor.XAxis.MinUnitDateTimeValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.StartDateTimeValue <= factor.XAxis.MinUnitDateTimeValue)
                         {
@@ -3404,7 +3404,7 @@ namespace Drarevex
                     lineRectIfy = new RectangleF();
                     if (item.Value > axis.MaxUnitValue)
                     {
-                        return;
+                        continue;
                     }
                     PenAnalysis = new Pen(item.Line.LineColor);
                     PenAnalysis.DashCap = item.Line.DashCap;
