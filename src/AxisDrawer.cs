@@ -2624,13 +2624,13 @@ namespace Drarevex
                                     DateTime tsC = tsM.AddMonths(1);
                                     DateTime tsE = tsC.AddDays(-1);
                                     diffr = 0;
-                                    // The loop compares months only, not years. t advances one
+                                    // The loop compares month and year. t advances one
                                     // calendar month per pass until it reaches the last day of the
                                     // marker's month, so the pass that lands in that month adds
                                     // the fraction and the loop ends.
                                     for (DateTime t = axis.MinUnitDateTimeValue; t < tsE; t = t.AddMonths(1))
                                     {
-                                        if (t.Month != tsE.Month)
+                                        if (t.Month != tsE.Month || t.Year != tsE.Year)
                                         {
                                             diffr = diffr + factor.FlagDirectionTop * (float)(axis.UnitPixel);
                                         }
@@ -2870,7 +2870,7 @@ namespace Drarevex
                                     diffr = 0;
                                     for (DateTime t = factor.XAxis.MinUnitDateTimeValue; t < tsE; t = t.AddMonths(1))
                                     {
-                                        if (t.Month != tsE.Month)
+                                        if (t.Month != tsE.Month || t.Year != tsE.Year)
                                         {
                                             diffr = diffr + factor.FlagDirectionRight * (float)(factor.XAxis.UnitPixel);
                                         }
@@ -3034,7 +3034,7 @@ namespace Drarevex
                                 diffr1 = 0;
                                 for (DateTime t = axis.MinUnitDateTimeValue; t < startEnd; t = t.AddMonths(1))
                                 {
-                                    if (t.Month != startEnd.Month)
+                                    if (t.Month != startEnd.Month || t.Year != startEnd.Year)
                                     {
                                         diffr = diffr + factor.FlagDirectionTop * (float)(axis.UnitPixel);
                                     }
@@ -3048,7 +3048,7 @@ namespace Drarevex
                                 }
                                 for (DateTime t = axis.MinUnitDateTimeValue; t < endEnd; t = t.AddMonths(1))
                                 {
-                                    if (t.Month != endEnd.Month)
+                                    if (t.Month != endEnd.Month || t.Year != endEnd.Year)
                                     {
                                         diffr1 = diffr1 + factor.FlagDirectionTop * (float)(axis.UnitPixel);
                                     }
@@ -3315,7 +3315,7 @@ namespace Drarevex
                                 diffr1 = 0;
                                 for (DateTime t = factor.XAxis.MinUnitDateTimeValue; t < startEnd; t = t.AddMonths(1))
                                 {
-                                    if (t.Month != startEnd.Month)
+                                    if (t.Month != startEnd.Month || t.Year != startEnd.Year)
                                     {
                                         diffr = diffr + factor.FlagDirectionRight * (float)(factor.XAxis.UnitPixel);
                                     }
@@ -3329,7 +3329,7 @@ namespace Drarevex
                                 }
                                 for (DateTime t = factor.XAxis.MinUnitDateTimeValue; t < endEnd; t = t.AddMonths(1))
                                 {
-                                    if (t.Month != endEnd.Month)
+                                    if (t.Month != endEnd.Month || t.Year != endEnd.Year)
                                     {
                                         diffr1 = diffr1 + factor.FlagDirectionRight * (float)(factor.XAxis.UnitPixel);
                                     }

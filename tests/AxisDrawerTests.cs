@@ -13,6 +13,14 @@ namespace Drarevex.Tests
             return new AxisMarker("", value) { Line = new Line { LineColor = color, LineWidth = 3 } };
         }
 
+        /// <summary>Pixels of the colour in the 5 px wide strip across the plot through x (or through y).</summary>
+        static int Across(hElvoLio chart, SeriesList list, Color color, float x = float.NaN, float y = float.NaN)
+        {
+            RectangleF plot = list.GraphArea.GraphRectangle;
+            RectangleF strip = float.IsNaN(y) ? new RectangleF(x - 2, plot.Top, 5, plot.Height) : new RectangleF(plot.Left, y - 2, plot.Width, 5);
+            return ChartTypeTests.Count(chart.ChartImage, strip, color);
+        }
+
         [Fact]
         public void AnItemPastTheAxisMaximumLeavesTheLaterItemsDrawn()
         {
@@ -37,6 +45,31 @@ namespace Drarevex.Tests
 
             foreach (Color color in new[] { Color.Magenta, Color.Red, Color.Cyan, Color.Orange, Color.Lime })
                 Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, color) > 100, color.Name);
+        }
+
+        [Fact]
+        public void MonthAxesPlaceMarkersAndAreasAYearOnWithTheirPoints()
+        {
+            hElvoLio chart = Install.Chart(900, 600);
+            SeriesList list = Install.List(ChartType.Scatter, Install.Series("A", new double[14]));
+            SeriesItemCollection items = list.SeriesCollection[0].items;
+            for (int i = 0; i < 14; i++) items[i].XDateTimeValue = items[i].YDateTimeValue = new DateTime(2023, 3, 15).AddMonths(i);
+            foreach (Axis axis in new[] { list.AxisFactor.XAxis, list.AxisFactor.YAxis })
+            {
+                axis.DataType = AxisDataType.DateTime;
+                axis.DateTimeLabelType = DateTimeLabelType.Month;
+                axis.Markers.Add(new AxisMarker("", new DateTime(2024, 3, 15)) { Line = new Line { LineColor = Color.Magenta } });
+                axis.Areas.Add(new AxisArea("", new DateTime(2023, 12, 15), new DateTime(2024, 3, 1)) { BackColor = Color.Orange });
+            }
+            list.AxisFactor.YAxis.Areas[0].BackColor = Color.Red;
+
+            chart.DrawChart(list);
+
+            PointF feb = items[11].FigurePoint, mar = items[12].FigurePoint;
+            Assert.True(Across(chart, list, Color.Magenta, x: mar.X) > 100);
+            Assert.True(Across(chart, list, Color.Magenta, y: mar.Y) > 100);
+            Assert.True(Across(chart, list, Color.Orange, x: feb.X) > 100);
+            Assert.True(Across(chart, list, Color.Red, y: feb.Y) > 100);
         }
     }
 }
