@@ -2697,7 +2697,7 @@ namespace Drarevex
                                     DateTime tmp = marker.DateTimeValue;
                                     thirdy = ChartUtility.CheckDateTimeDataValidation(tmp.ToString());
                                     TimeSpan ts = DateTime.Parse(thirdy) - axis.MinUnitDateTimeValue;
-                                    if (factor.YAxis.DateType == DateType.Day)
+                                    if (axis.DateType == DateType.Day)
                                     {
                                         diffr = factor.FlagDirectionRight  * (ts.Days * (float)(axis.UnitPixel / axis.Interval));
                                     }
@@ -3079,7 +3079,7 @@ namespace Drarevex
                         }
                         float thirdx1 = this.chartgraphic.MeasureString(area.Label.Text, area.Label.Font).Height;
                         // In horizontal charts both ends are measured again along the value axis
-                        // with the Right flag. The date-time case uses the main Y axis's DateType.
+                        // with the Right flag. The date-time case uses the axis's own DateType.
                         if (cooDirection == CoordinativeDirection.Horizontal)
                         {
                             //计算水平柱状图的高度。
@@ -3094,7 +3094,7 @@ namespace Drarevex
                                 thirdx = ChartUtility.CheckDateTimeDataValidation(tmp.ToString());
                                 TimeSpan ts1 = DateTime.Parse(thirdy) - axis.MinUnitDateTimeValue;
                                 TimeSpan ts2 = DateTime.Parse(thirdx) - axis.MinUnitDateTimeValue;
-                                if (factor.YAxis.DateType == DateType.Day)
+                                if (axis.DateType == DateType.Day)
                                 {
                                     diffr = factor.FlagDirectionRight * (ts1.Days * (float)(axis.UnitPixel / axis.Interval));
                                     diffr1 = factor.FlagDirectionRight * (ts2.Days * (float)(axis.UnitPixel / axis.Interval));

@@ -71,5 +71,23 @@ namespace Drarevex.Tests
             Assert.True(Across(chart, list, Color.Orange, x: feb.X) > 100);
             Assert.True(Across(chart, list, Color.Red, y: feb.Y) > 100);
         }
+
+        [Fact]
+        public void BarChartMarkersAndAreasOnAnAddedTimeAxisAreMeasuredInMinutes()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Bar, Install.Series("A", 10, 30, 20, 40));
+            DateTime start = new DateTime(2024, 1, 1);
+            Axis added = new Axis(AxisType.Ytype) { DataType = AxisDataType.DateTime, DateType = DateType.Time };
+            added.SetAxisStep(start, start.AddMinutes(180), 60);
+            added.Markers.Add(new AxisMarker("", start.AddMinutes(120)) { Line = new Line { LineColor = Color.Magenta } });
+            added.Areas.Add(new AxisArea("", start.AddMinutes(60), start.AddMinutes(90)) { BackColor = Color.Orange });
+            list.AxisFactor.AxisItems.Add(added);
+
+            chart.DrawChart(list);
+
+            Assert.True(Across(chart, list, Color.Magenta, x: added.Zero.X + 2 * (float)added.UnitPixel) > 100);
+            Assert.True(Across(chart, list, Color.Orange, x: added.Zero.X + 1.25f * (float)added.UnitPixel) > 100);
+        }
     }
 }
