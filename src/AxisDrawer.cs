@@ -870,6 +870,7 @@ namespace Drarevex
             // End-pass markers: without 3D only those with BringToFront true qualify; in 3D none
             // do, since they were all drawn in the start pass.
             DrawMarker(factor.YAxis, true, "end", seriesList.AxisFactor.YAxis.DataType);
+            DrawMarkerXAxis(factor.XAxis.Markers, true, "end", seriesList.AxisFactor.XAxis.DataType);
             foreach (Axis axis in factor.AxisItems)
             {
                 DrawMarker(axis, true, "end", axis.DataType);
@@ -2806,9 +2807,10 @@ namespace Drarevex
             }
         }
         /// <summary>
-        /// Reference lines on the category axis, called only in the start pass with adBringToFront
-        /// false. The line runs up the back wall at Zero.X plus the offset, with a 3D connector to
-        /// the front floor. Its label box is one text height wide, to the right of the line.
+        /// Reference lines on the category axis. adBringToFront picks the markers of this pass, as
+        /// in DrawMarker; in 3D all of them are drawn in the "start" pass. The line runs up the back
+        /// wall at Zero.X plus the offset, with a 3D connector to the front floor. Its label box is
+        /// one text height wide, to the right of the line.
         /// </summary>
         private void DrawMarkerXAxis(AxisMarkerCollection markers, bool adBringToFront, string flag, AxisDataType datatype)
         {

@@ -89,5 +89,19 @@ namespace Drarevex.Tests
             Assert.True(Across(chart, list, Color.Magenta, x: added.Zero.X + 2 * (float)added.UnitPixel) > 100);
             Assert.True(Across(chart, list, Color.Orange, x: added.Zero.X + 1.25f * (float)added.UnitPixel) > 100);
         }
+
+        [Fact]
+        public void AnXMarkerBroughtToFrontIsDrawnOnItsPoint()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Scatter, Install.Series("A", 10, 30, 20, 40));
+            for (int i = 0; i < 4; i++) list.SeriesCollection[0].items[i].XValue = i * 10;
+            list.AxisFactor.XAxis.DataType = AxisDataType.Number;
+            list.AxisFactor.XAxis.Markers.Add(new AxisMarker("", 10) { BringToFront = true, Line = new Line { LineColor = Color.Magenta } });
+
+            chart.DrawChart(list);
+
+            Assert.True(Across(chart, list, Color.Magenta, x: list.SeriesCollection[0].items[1].FigurePoint.X) > 100);
+        }
     }
 }
