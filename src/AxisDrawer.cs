@@ -2413,7 +2413,7 @@ namespace Drarevex
                 // header width. The top/bottom stair count is then the rows of the first box
                 // divided by that count, rounded up. Example: 7 rows with 3 per row give 7 / 3 + 1
                 // = 3 stairs, and 6 rows give exactly 2.
-                int width = (int)(InnerLegend.Width / titlewidth);
+                int width = Math.Max(1, (int)(InnerLegend.Width / titlewidth));
                 if (InnerLegend.Location == LegendLocation.Top || InnerLegend.Location == LegendLocation.Bottom)
                 {
                     if (InnerLegend.LegendBoxItems[0].Rows.Count % width != 0) { MaxLegendStair = InnerLegend.LegendBoxItems[0].Rows.Count / width + 1;  }

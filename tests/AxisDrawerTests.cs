@@ -103,5 +103,20 @@ namespace Drarevex.Tests
 
             Assert.True(Across(chart, list, Color.Magenta, x: list.SeriesCollection[0].items[1].FigurePoint.X) > 100);
         }
+
+        [Fact]
+        public void AListLegendBelowAPlotNarrowerThanItsHeaderIsDrawn()
+        {
+            hElvoLio chart = Install.Chart(200, 300);
+            SeriesList list = Install.List(ChartType.Column, Install.Series("A", 10, 30, 20, 40));
+            list.Legend.Visible = true;
+            list.Legend.Location = LegendLocation.Bottom;
+            list.Legend.LegendFormat = LegendFormat.Value_Percent_Icon_Name;
+            list.Legend.Header.NameLabel.Text = "Series name";
+
+            chart.DrawChart(list);
+
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, Color.RoyalBlue) > 1000);
+        }
     }
 }
