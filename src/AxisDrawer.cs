@@ -3758,7 +3758,7 @@ namespace Drarevex
             {
                 if (factor.XAxis.MinUnitValue != 0)
                 {
-                    thirdy4 = factor.XMinus.X - (float)(factor.XAxis.UnitPixel * (factor.XAxis.MinUnitValue / factor.XAxis.Interval));
+                    thirdy4 = factor.XMinus.X - (float)(factor.XAxis.UnitPixel * (factor.XAxis.MinUnitValue / factor.XAxis.Interval)) * factor.FlagDirectionRight;
                 }
                 else
                 {
@@ -3901,7 +3901,7 @@ namespace Drarevex
             {
                 if (factor.XAxis.MinUnitValue != 0)
                 {
-                    thirdy4 = factor.XMinus.X - (float)(factor.XAxis.UnitPixel * (factor.XAxis.MinUnitValue / factor.XAxis.Interval));
+                    thirdy4 = factor.XMinus.X - (float)(factor.XAxis.UnitPixel * (factor.XAxis.MinUnitValue / factor.XAxis.Interval)) * factor.FlagDirectionRight;
                 }
                 else
                 {

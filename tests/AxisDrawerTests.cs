@@ -118,5 +118,22 @@ namespace Drarevex.Tests
 
             Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, Color.RoyalBlue) > 1000);
         }
+
+        [Fact]
+        public void AnInvertedNumberXAxisBelowZeroKeepsPointsAndMarkersOnThePlot()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Line, Install.Series("A", 10, 30, 20, 40));
+            SeriesItemCollection items = list.SeriesCollection[0].items;
+            for (int i = 0; i < 4; i++) items[i].XValue = -50 + i * 25;
+            list.AxisFactor.XAxis.DataType = AxisDataType.Number;
+            list.AxisFactor.XAxis.IsInverseAxis = true;
+            list.AxisFactor.XAxis.Markers.Add(new AxisMarker("", 0) { Line = new Line { LineColor = Color.Magenta } });
+
+            chart.DrawChart(list);
+
+            Assert.InRange(items[0].FigurePoint.X, items[3].FigurePoint.X, list.GraphArea.GraphRectangle.Right);
+            Assert.True(Across(chart, list, Color.Magenta, x: items[2].FigurePoint.X) > 100);
+        }
     }
 }
