@@ -128,7 +128,7 @@ namespace Drarevex.Tests
             for (int i = 0; i < 4; i++) items[i].XValue = -50 + i * 25;
             list.AxisFactor.XAxis.DataType = AxisDataType.Number;
             list.AxisFactor.XAxis.IsInverseAxis = true;
-            list.AxisFactor.XAxis.Markers.Add(new AxisMarker("", 0) { Line = new Line { LineColor = Color.Magenta } });
+            list.AxisFactor.XAxis.Markers.Add(Marker(0, Color.Magenta));
 
             chart.DrawChart(list);
 
