@@ -870,6 +870,7 @@ namespace Drarevex
             // End-pass markers: without 3D only those with BringToFront true qualify; in 3D none
             // do, since they were all drawn in the start pass.
             DrawMarker(factor.YAxis, true, "end", seriesList.AxisFactor.YAxis.DataType);
+            DrawMarkerXAxis(factor.XAxis.Markers, true, "end", seriesList.AxisFactor.XAxis.DataType);
             foreach (Axis axis in factor.AxisItems)
             {
                 DrawMarker(axis, true, "end", axis.DataType);
@@ -2412,7 +2413,7 @@ namespace Drarevex
                 // header width. The top/bottom stair count is then the rows of the first box
                 // divided by that count, rounded up. Example: 7 rows with 3 per row give 7 / 3 + 1
                 // = 3 stairs, and 6 rows give exactly 2.
-                int width = (int)(InnerLegend.Width / titlewidth);
+                int width = Math.Max(1, (int)(InnerLegend.Width / titlewidth));
                 if (InnerLegend.Location == LegendLocation.Top || InnerLegend.Location == LegendLocation.Bottom)
                 {
                     if (InnerLegend.LegendBoxItems[0].Rows.Count % width != 0) { MaxLegendStair = InnerLegend.LegendBoxItems[0].Rows.Count / width + 1;  }
@@ -2574,14 +2575,14 @@ namespace Drarevex
                         {
                             if (marker.DateTimeValue > axis.MaxUnitDateTimeValue)
                             {
-                                break;
+                                continue;
                             }
                         }
                         else
                         {
                             if (marker.Value > axis.MaxUnitValue)
                             {
-                                break;
+                                continue;
                             }
                         }
                         if ((IsUse3D && flag == "start") || (!IsUse3D && marker.BringToFront == adBringToFront))
@@ -2624,13 +2625,13 @@ namespace Drarevex
                                     DateTime tsC = tsM.AddMonths(1);
                                     DateTime tsE = tsC.AddDays(-1);
                                     diffr = 0;
-                                    // The loop compares months only, not years. t advances one
+                                    // The loop compares month and year. t advances one
                                     // calendar month per pass until it reaches the last day of the
                                     // marker's month, so the pass that lands in that month adds
                                     // the fraction and the loop ends.
                                     for (DateTime t = axis.MinUnitDateTimeValue; t < tsE; t = t.AddMonths(1))
                                     {
-                                        if (t.Month != tsE.Month)
+                                        if (t.Month != tsE.Month || t.Year != tsE.Year)
                                         {
                                             diffr = diffr + factor.FlagDirectionTop * (float)(axis.UnitPixel);
                                         }
@@ -2697,7 +2698,7 @@ namespace Drarevex
                                     DateTime tmp = marker.DateTimeValue;
                                     thirdy = ChartUtility.CheckDateTimeDataValidation(tmp.ToString());
                                     TimeSpan ts = DateTime.Parse(thirdy) - axis.MinUnitDateTimeValue;
-                                    if (factor.YAxis.DateType == DateType.Day)
+                                    if (axis.DateType == DateType.Day)
                                     {
                                         diffr = factor.FlagDirectionRight  * (ts.Days * (float)(axis.UnitPixel / axis.Interval));
                                     }
@@ -2806,9 +2807,10 @@ namespace Drarevex
             }
         }
         /// <summary>
-        /// Reference lines on the category axis, called only in the start pass with adBringToFront
-        /// false. The line runs up the back wall at Zero.X plus the offset, with a 3D connector to
-        /// the front floor. Its label box is one text height wide, to the right of the line.
+        /// Reference lines on the category axis. adBringToFront picks the markers of this pass, as
+        /// in DrawMarker; in 3D all of them are drawn in the "start" pass. The line runs up the back
+        /// wall at Zero.X plus the offset, with a 3D connector to the front floor. Its label box is
+        /// one text height wide, to the right of the line.
         /// </summary>
         private void DrawMarkerXAxis(AxisMarkerCollection markers, bool adBringToFront, string flag, AxisDataType datatype)
         {
@@ -2824,14 +2826,14 @@ namespace Drarevex
                         {
                             if (marker.DateTimeValue > factor.XAxis.MaxUnitDateTimeValue)
                             {
-                                return;
+                                continue;
                             }
                         }
                         else
                         {
                             if (marker.Value > factor.XAxis.MaxUnitValue)
                             {
-                                return;
+                                continue;
                             }
                         }
                         if ((IsUse3D && flag == "start") || (!IsUse3D && marker.BringToFront == adBringToFront))
@@ -2870,7 +2872,7 @@ namespace Drarevex
                                     diffr = 0;
                                     for (DateTime t = factor.XAxis.MinUnitDateTimeValue; t < tsE; t = t.AddMonths(1))
                                     {
-                                        if (t.Month != tsE.Month)
+                                        if (t.Month != tsE.Month || t.Year != tsE.Year)
                                         {
                                             diffr = diffr + factor.FlagDirectionRight * (float)(factor.XAxis.UnitPixel);
                                         }
@@ -2939,7 +2941,7 @@ namespace Drarevex
                     {
                         if (area.StartDateTimeValue > axis.MaxUnitDateTimeValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.EndDateTimeValue > axis.MaxUnitDateTimeValue)
                         {
@@ -2947,7 +2949,7 @@ namespace Drarevex
                         }
                         if (area.EndDateTimeValue < axis.MinUnitDateTimeValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.StartDateTimeValue < axis.MinUnitDateTimeValue)
                         {
@@ -2963,7 +2965,7 @@ namespace Drarevex
                         {
                             if (area.StartValue > axis.MaxUnitValue)
                             {
-                                return;
+                                continue;
                             }
                             if (area.EndValue > axis.MaxUnitValue)
                             {
@@ -2974,7 +2976,7 @@ namespace Drarevex
                         {
                             if (area.EndValue < axis.MinUnitValue)
                             {
-                                return;
+                                continue;
                             }
                             if (area.StartValue < axis.MinUnitValue)
                             {
@@ -3034,7 +3036,7 @@ namespace Drarevex
                                 diffr1 = 0;
                                 for (DateTime t = axis.MinUnitDateTimeValue; t < startEnd; t = t.AddMonths(1))
                                 {
-                                    if (t.Month != startEnd.Month)
+                                    if (t.Month != startEnd.Month || t.Year != startEnd.Year)
                                     {
                                         diffr = diffr + factor.FlagDirectionTop * (float)(axis.UnitPixel);
                                     }
@@ -3048,7 +3050,7 @@ namespace Drarevex
                                 }
                                 for (DateTime t = axis.MinUnitDateTimeValue; t < endEnd; t = t.AddMonths(1))
                                 {
-                                    if (t.Month != endEnd.Month)
+                                    if (t.Month != endEnd.Month || t.Year != endEnd.Year)
                                     {
                                         diffr1 = diffr1 + factor.FlagDirectionTop * (float)(axis.UnitPixel);
                                     }
@@ -3079,7 +3081,7 @@ namespace Drarevex
                         }
                         float thirdx1 = this.chartgraphic.MeasureString(area.Label.Text, area.Label.Font).Height;
                         // In horizontal charts both ends are measured again along the value axis
-                        // with the Right flag. The date-time case uses the main Y axis's DateType.
+                        // with the Right flag. The date-time case uses the axis's own DateType.
                         if (cooDirection == CoordinativeDirection.Horizontal)
                         {
                             //计算水平柱状图的高度。
@@ -3094,7 +3096,7 @@ namespace Drarevex
                                 thirdx = ChartUtility.CheckDateTimeDataValidation(tmp.ToString());
                                 TimeSpan ts1 = DateTime.Parse(thirdy) - axis.MinUnitDateTimeValue;
                                 TimeSpan ts2 = DateTime.Parse(thirdx) - axis.MinUnitDateTimeValue;
-                                if (factor.YAxis.DateType == DateType.Day)
+                                if (axis.DateType == DateType.Day)
                                 {
                                     diffr = factor.FlagDirectionRight * (ts1.Days * (float)(axis.UnitPixel / axis.Interval));
                                     diffr1 = factor.FlagDirectionRight * (ts2.Days * (float)(axis.UnitPixel / axis.Interval));
@@ -3230,7 +3232,7 @@ namespace Drarevex
                     {
                         if (area.StartValue > factor.XAxis.MaxUnitValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.EndValue >= factor.XAxis.MaxUnitValue)
                         {
@@ -3242,7 +3244,7 @@ namespace Drarevex
                     {
                         if (area.EndValue < factor.XAxis.MinUnitValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.StartValue <= factor.XAxis.MinUnitValue)
                         {
@@ -3253,7 +3255,7 @@ namespace Drarevex
                     {
                         if (area.StartDateTimeValue > factor.XAxis.MaxUnitDateTimeValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.EndDateTimeValue >= factor.XAxis.MaxUnitDateTimeValue)
                         {
@@ -3261,7 +3263,7 @@ namespace Drarevex
                         }
                         if (area.EndDateTimeValue < factor.XAxis.MinUnitDateTimeValue)
                         {
-                            return;
+                            continue;
                         }
                         if (area.StartDateTimeValue <= factor.XAxis.MinUnitDateTimeValue)
                         {
@@ -3315,7 +3317,7 @@ namespace Drarevex
                                 diffr1 = 0;
                                 for (DateTime t = factor.XAxis.MinUnitDateTimeValue; t < startEnd; t = t.AddMonths(1))
                                 {
-                                    if (t.Month != startEnd.Month)
+                                    if (t.Month != startEnd.Month || t.Year != startEnd.Year)
                                     {
                                         diffr = diffr + factor.FlagDirectionRight * (float)(factor.XAxis.UnitPixel);
                                     }
@@ -3329,7 +3331,7 @@ namespace Drarevex
                                 }
                                 for (DateTime t = factor.XAxis.MinUnitDateTimeValue; t < endEnd; t = t.AddMonths(1))
                                 {
-                                    if (t.Month != endEnd.Month)
+                                    if (t.Month != endEnd.Month || t.Year != endEnd.Year)
                                     {
                                         diffr1 = diffr1 + factor.FlagDirectionRight * (float)(factor.XAxis.UnitPixel);
                                     }
@@ -3404,7 +3406,7 @@ namespace Drarevex
                     lineRectIfy = new RectangleF();
                     if (item.Value > axis.MaxUnitValue)
                     {
-                        return;
+                        continue;
                     }
                     PenAnalysis = new Pen(item.Line.LineColor);
                     PenAnalysis.DashCap = item.Line.DashCap;
@@ -3756,7 +3758,7 @@ namespace Drarevex
             {
                 if (factor.XAxis.MinUnitValue != 0)
                 {
-                    thirdy4 = factor.XMinus.X - (float)(factor.XAxis.UnitPixel * (factor.XAxis.MinUnitValue / factor.XAxis.Interval));
+                    thirdy4 = factor.XMinus.X - (float)(factor.XAxis.UnitPixel * (factor.XAxis.MinUnitValue / factor.XAxis.Interval)) * factor.FlagDirectionRight;
                 }
                 else
                 {
@@ -3899,7 +3901,7 @@ namespace Drarevex
             {
                 if (factor.XAxis.MinUnitValue != 0)
                 {
-                    thirdy4 = factor.XMinus.X - (float)(factor.XAxis.UnitPixel * (factor.XAxis.MinUnitValue / factor.XAxis.Interval));
+                    thirdy4 = factor.XMinus.X - (float)(factor.XAxis.UnitPixel * (factor.XAxis.MinUnitValue / factor.XAxis.Interval)) * factor.FlagDirectionRight;
                 }
                 else
                 {
