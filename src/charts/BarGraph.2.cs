@@ -158,7 +158,7 @@ namespace Drarevex.charts
 					{
 						strDateTimeValue=ChartUtility.CheckDateTimeDataValidation(item.YDateTimeValue.ToString());
 						TimeSpan ts=(DateTime.Parse(strDateTimeValue)-mainYAxis.MinUnitDateTimeValue);
-						if(_seriesList.AxisFactor.YAxis.DateType==DateType.Day)
+						if(mainYAxis.DateType==DateType.Day)
 						{
 							value=tempFactor.FlagDirectionRight * (ts.Days * (float)(mainYAxis.UnitPixel / mainYAxis.Interval));
 						}

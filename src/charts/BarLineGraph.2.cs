@@ -148,7 +148,7 @@ namespace Drarevex.charts
                         {
                             TempDataTimeValue = ChartUtility.CheckDateTimeDataValidation(TempItem.YDateTimeValue.ToString());
                             TimeSpan tsp = DateTime.Parse(TempDataTimeValue) - tempAxis.MinUnitDateTimeValue;
-                            if (_seriesList.AxisFactor.YAxis.DateType == DateType.Day)
+                            if (tempAxis.DateType == DateType.Day)
                                 XFactor = tempFactor.FlagDirectionRight * (tsp.Days * (float)(tempAxis.UnitPixel / tempAxis.Interval));
                             else
                                 XFactor = tempFactor.FlagDirectionRight * ((tsp.Days * 24 * 60 + tsp.Hours * 60 + tsp.Minutes) * (float)(tempAxis.UnitPixel / tempAxis.Interval));

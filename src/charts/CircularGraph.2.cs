@@ -146,7 +146,7 @@ namespace Drarevex.charts
 						// Day scale counts whole days from the axis minimum. Otherwise it counts
 						// whole minutes, so 1 day 2 h 5 min gives 1440+120+5=1565 and seconds are
 						// dropped.
-						if(_seriesList.AxisFactor.YAxis.DateType==DateType.Day)
+						if(tempAxis.DateType==DateType.Day)
 						{
 							YPoint=	tempFactor.FlagDirectionTop*(t.Days*(float)(tempAxis.UnitPixel/tempAxis.Interval));
 						}

@@ -170,7 +170,7 @@ namespace Drarevex.charts
 					string tempys = "";
 
 					// On a date axis the height is recomputed from the time elapsed since
-					// MinUnitDateTimeValue. It counts whole days when the primary Y axis DateType
+					// MinUnitDateTimeValue. It counts whole days when the series' Y axis DateType
 					// is Day, else minutes, so 1 day 2 h 30 min counts 1440 + 120 + 30 = 1590
 					// units.
 					if (tempaxis.DataType == AxisDataType.DateTime)
@@ -178,7 +178,7 @@ namespace Drarevex.charts
 						tempys = ChartUtility.CheckDateTimeDataValidation(tempsi.YDateTimeValue.ToString());
 						TimeSpan ttt = DateTime.Parse(tempys) - tempaxis.MinUnitDateTimeValue;
 
-						if (this._seriesList.AxisFactor.YAxis.DateType == DateType.Day)
+						if (tempaxis.DateType == DateType.Day)
 						{
 							h = (float)(this.tempFactor.FlagDirectionTop * (ttt.Days * (tempaxis.UnitPixel / tempaxis.Interval)));
 						}

@@ -87,7 +87,7 @@ namespace Drarevex.charts
                     {
                         string yDateText = ChartUtility.CheckDateTimeDataValidation(item.YDateTimeValue.ToString());
                         TimeSpan span = DateTime.Parse(yDateText) - yAxis.MinUnitDateTimeValue;
-                        if (_seriesList.AxisFactor.YAxis.DateType == DateType.Day)
+                        if (yAxis.DateType == DateType.Day)
                             yOffset = tempFactor.FlagDirectionTop * (span.Days * (float)(yAxis.UnitPixel / yAxis.Interval));
                         else
                             yOffset = tempFactor.FlagDirectionTop * ((span.Days * 24 * 60 + span.Hours * 60 + span.Minutes) * (float)(yAxis.UnitPixel / yAxis.Interval));

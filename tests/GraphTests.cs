@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+using System.IO;
+using Drarevex.WindowsForm4;
+using Xunit;
+
+namespace Drarevex.Tests
+{
+    /// <summary>Positions and colours that single graphs draw for added date axes, scale breaks, balloons, gradients, item colours, slots and list palettes.</summary>
+    public class GraphTests
+    {
+        static readonly Palette Default = new Palette();
+
+        [Theory]
+        [InlineData(ChartType.Spline, false)]
+        [InlineData(ChartType.Bar, true)]
+        [InlineData(ChartType.BarLine, true)]
+        [InlineData(ChartType.Circular, false)]
+        [InlineData(ChartType.Cone, false)]
+        public void DateOnAnAddedTimeAxisIsMeasuredInMinutes(ChartType type, bool horizontal)
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(type, Install.Series("A", 10, 20, 30), Install.Series("B", 1, 1, 1));
+            DateTime min = new DateTime(2024, 1, 1);
+            Axis added = new Axis(AxisType.Ytype);
+            added.DataType = AxisDataType.DateTime;
+            added.DateType = DateType.Time;
+            added.SetAxisStep(min, min.AddMinutes(3000), 500);
+            list.AxisFactor.AxisItems.Add(added);
+            SeriesItemCollection items = list.SeriesCollection[1].items;
+            list.SeriesCollection[1].AxisIndex = 1;
+            items[0].YDateTimeValue = min;
+            items[1].YDateTimeValue = min.AddMinutes(500);
+            items[2].YDateTimeValue = min.AddDays(1).AddHours(2).AddMinutes(30);
+
+            chart.DrawChart(list);
+
+            // 1 day 2 h 30 min is 1590 minutes, 3.18 times the 500 of the second item.
+            Func<int, float> at = i => horizontal ? items[i].FigurePoint.X : items[i].FigurePoint.Y;
+            Assert.Equal(1590 / 500.0, (at(2) - at(0)) / (at(1) - at(0)), 1);
+        }
+    }
+}
