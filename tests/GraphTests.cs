@@ -39,5 +39,23 @@ namespace Drarevex.Tests
             Func<int, float> at = i => horizontal ? items[i].FigurePoint.X : items[i].FigurePoint.Y;
             Assert.Equal(1590 / 500.0, (at(2) - at(0)) / (at(1) - at(0)), 1);
         }
+
+        [Fact]
+        public void CandleAboveThreeScaleBreaksTakesOutEachOfThem()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.CandleStick, Install.Series("A", 50, 75, 550));
+            list.AxisFactor.YAxis.SetAxisStep(0, 600, 25);
+            list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(100, 150));
+            list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(200, 300));
+            list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(400, 500));
+
+            chart.DrawChart(list);
+
+            // 550 lies above ranges of 50, 100 and 100, so its body top is drawn 300 units up.
+            SeriesItemCollection items = list.SeriesCollection[0].items;
+            float unit = (items[0].FigurePoint.Y - items[1].FigurePoint.Y) / 25;
+            Assert.Equal(250, (items[0].FigurePoint.Y - items[2].FigurePoint.Y) / unit, 1);
+        }
     }
 }

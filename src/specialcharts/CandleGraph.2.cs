@@ -181,6 +181,7 @@ namespace Drarevex.specialcharts
 								else
 								{
 									val = val + ((float)scaleRange.RangeStart - beforeendvalue);
+									beforeendvalue = (float)scaleRange.RangeEnd;
 								}
 								if(item.YValue >= scaleRange.RangeStart && item.YValue <= scaleRange.RangeEnd)
 								{
