@@ -57,5 +57,44 @@ namespace Drarevex.Tests
             float unit = (items[0].FigurePoint.Y - items[1].FigurePoint.Y) / 25;
             Assert.Equal(250, (items[0].FigurePoint.Y - items[2].FigurePoint.Y) / unit, 1);
         }
+
+        [Fact]
+        public void StackedBarBalloonsStayOnTheirOwnBars()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.StackedBar, Install.Series("A", 10, 30, 20), Install.Series("B", 25, 15, 35));
+            foreach (Series s in list.SeriesCollection)
+                foreach (SeriesItem i in s.items) i.Balloon = new Balloon();
+
+            chart.DrawChart(list);
+
+            foreach (Series s in list.SeriesCollection)
+                foreach (SeriesItem i in s.items)
+                {
+                    Assert.Equal(i.FigurePoint.Y, i.Balloon.Y);
+                    Assert.True(i.Balloon.X > i.FigurePoint.X);
+                }
+        }
+
+        [Fact]
+        public void StackedBarUnderAScaleBreakStacksOnTheValueSideFromTheStackTop()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.StackedBar, Install.Series("A", 450), Install.Series("B", 80));
+            list.AxisFactor.YAxis.IsInverseAxis = true;
+            list.AxisFactor.YAxis.SetAxisStep(0, 600, 50);
+            list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(100, 500));
+
+            chart.DrawChart(list);
+
+            // The inverse axis runs right to left. A is drawn 100 units up to the break, and B on
+            // top of 450 reaches 530, 30 units past it.
+            RectangleF plot = list.GraphArea.GraphRectangle;
+            Assert.True(list.SeriesCollection[1].items[0].FigurePoint.X < list.SeriesCollection[0].items[0].FigurePoint.X);
+            Assert.True(list.SeriesCollection[0].items[0].FigurePoint.X < list.AxisFactor.Zero.X);
+            int a = ChartTypeTests.Count(chart.ChartImage, plot, Default.DefaultColor1);
+            int b = ChartTypeTests.Count(chart.ChartImage, plot, Default.DefaultColor2);
+            Assert.InRange(b, a * 0.2, a * 0.4);
+        }
     }
 }

@@ -254,7 +254,7 @@ namespace Drarevex.charts
 									{
 	
 										yStringValue = ChartUtility.CheckDataValidation((PointBreak - value).ToString());
-										height = tempFactor.FlagDirectionTop * (float.Parse(yStringValue) * (float)(tempFactor.YAxis.UnitPixel / tempFactor.YAxis.Interval));
+										height = tempFactor.FlagDirectionRight * (float.Parse(yStringValue) * (float)(tempFactor.YAxis.UnitPixel / tempFactor.YAxis.Interval));
 										
 										if(value >= axistemp.RangeStart && value <= axistemp.RangeEnd)
 										{
@@ -265,11 +265,12 @@ namespace Drarevex.charts
 									{
 	
 										yStringValue = ChartUtility.CheckDataValidation(System.Convert.ToString(value2 - axistemp.RangeEnd));
-										height = tempFactor.FlagDirectionTop * (float.Parse(yStringValue) * (float)(tempFactor.YAxis.UnitPixel / tempFactor.YAxis.Interval));
+										height = tempFactor.FlagDirectionRight * (float.Parse(yStringValue) * (float)(tempFactor.YAxis.UnitPixel / tempFactor.YAxis.Interval));
 									}
 									cnt++;
 								}
 							}
+							if(i == d-1) PreStackarrSB[count] += item.YValue;
 
 							int direction = 1;
 							if (height < 0) 
@@ -524,7 +525,7 @@ namespace Drarevex.charts
 							IEnumerator en = s.items.GetEnumerator();
 							for(int temp = 0; temp<s.items.Count;temp++)
 							{
-								if(en.MoveNext())
+								if(en.MoveNext() && temp == count)
 								{
 									SeriesItem item = (SeriesItem) en.Current;
 									if(item.Balloon != null)
