@@ -96,5 +96,21 @@ namespace Drarevex.Tests
             int b = ChartTypeTests.Count(chart.ChartImage, plot, Default.DefaultColor2);
             Assert.InRange(b, a * 0.2, a * 0.4);
         }
+
+        [Fact]
+        public void LineGradientAreaTakesElevenColours()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Line, Install.Series("A", 10, 30, 20, 40));
+            Series s = list.SeriesCollection[0];
+            s.AreaType = AreaType.LineArea;
+            s.Line.AreaDesignType = AreaDesignType.Gradation;
+            s.Line.LineAreaColors = new Color[11];
+            for (int i = 0; i < 11; i++) s.Line.LineAreaColors[i] = Color.Green;
+
+            chart.DrawChart(list);
+
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, Color.Green) > 1000);
+        }
     }
 }

@@ -870,11 +870,9 @@ namespace Drarevex.charts
 										ColorBlend cB = new ColorBlend();
 										
 										cB.Positions = new float[tempseries.Line.LineAreaColors.Length];
-										int iLoop = 0;
-										for(float fLoop=0;fLoop<=1.0;fLoop=fLoop + (1F/(tempseries.Line.LineAreaColors.Length-1)))
+										for(int iLoop=0;iLoop<cB.Positions.Length;iLoop++)
 										{
-											cB.Positions[iLoop] = fLoop;
-											iLoop ++;
+											cB.Positions[iLoop] = (float)iLoop/(cB.Positions.Length-1);
 										}
 										cB.Colors = tempseries.Line.LineAreaColors;
 
