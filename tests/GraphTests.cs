@@ -112,5 +112,18 @@ namespace Drarevex.Tests
 
             Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, Color.Green) > 1000);
         }
+
+        [Fact]
+        public void ScatterItemColourFillsItsMarker()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Scatter, Install.Series("A", 10, 30, 20, 40));
+            list.SeriesCollection[0].Points.Width = 12;
+            list.SeriesCollection[0].items[2].ItemColor = Color.Lime;
+
+            chart.DrawChart(list);
+
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, Color.Lime) > 20);
+        }
     }
 }

@@ -293,17 +293,18 @@ namespace Drarevex.charts
                     // The marker is a Points.Width square centred on the point, so width 8 spans 4
                     // px on each side.
                     RectangleF myrect = new RectangleF(tempFigurePonit[thisIndex].X - item.Points.Width / 2, tempFigurePonit[thisIndex].Y - item.Points.Width / 2, item.Points.Width, item.Points.Width);
-                    // Without a point color the outline takes the shadow color, while the fill
-                    // always uses the series main color.
+                    // Without a point color the outline takes the shadow color. The fill uses the
+                    // item's own color when set, else the series main color.
+                    Colors = new GraphColor(item.ItemColor == Color.Empty ? tempseries.SeriesColor : item.ItemColor, tempseries.Transparency, ColumnIndex, _seriesList.PaletteType);
                     if (item.Points.Color == System.Drawing.Color.Empty)
                     {
-                        PenPoint = new Pen(tempShadowPen.Color);
-                        SolPoint = new SolidBrush(tempSol.Color);
+                        PenPoint = new Pen(Colors.GraphColorItems.ShadowColor);
+                        SolPoint = new SolidBrush(Colors.GraphColorItems.MainColor);
                     }
                     else
                     {
                         PenPoint = new Pen(item.Points.Color);
-                        SolPoint = new SolidBrush(tempSol.Color);
+                        SolPoint = new SolidBrush(Colors.GraphColorItems.MainColor);
                     }
 
                     // NaN or hidden items draw nothing but still advance thisIndex, which keeps
