@@ -125,5 +125,32 @@ namespace Drarevex.Tests
 
             Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, Color.Lime) > 20);
         }
+
+        [Fact]
+        public void ImageBarBesidePylamidColumnTakesTheNextSlot()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Column, Install.Series("A", 10, 30, 20), Install.Series("B", 25, 15, 35));
+            list.SeriesCollection[0].ChartType = ChartType.PylamidColumn;
+            list.SeriesCollection[1].ChartType = ChartType.ImageBar;
+            string path = Path.Combine(Install.Store, "green.png");
+            using (Bitmap b = new Bitmap(8, 8))
+            {
+                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Green);
+                b.Save(path);
+            }
+            list.SeriesCollection[1].Column.ImagesBarPath = path;
+
+            chart.DrawChart(list);
+
+            // Each takes half a slot: the image bar is as wide as the pyramid and starts where it ends.
+            for (int i = 0; i < 3; i++)
+            {
+                SeriesItem pylamid = list.SeriesCollection[0].items[i];
+                SeriesItem bar = list.SeriesCollection[1].items[i];
+                Assert.Equal(pylamid.Column.Width, bar.Column.Width);
+                Assert.Equal(pylamid.FigurePoint.X + pylamid.Column.Width, bar.FigurePoint.X, 1);
+            }
+        }
     }
 }

@@ -49,17 +49,28 @@ namespace Drarevex.charts
             RectangleF[] RectanglesF = new RectangleF[tempseries.items.Count];
             int ColumnNumber = 0;
             float ColumnWidth = 0;
-            // Only these five chart types take a slot. The count is used to share the 2D slot
-            // width between them.
+            bool isStackExists = false;
+            // These six chart types take a slot each, and the stacked series one between them
+            // when there are added axes. The count is used to share the 2D slot width between
+            // them.
             foreach (Series st in _seriesList.SeriesCollection)
             {
                 if (st.ChartType == ChartType.Circular ||
                     st.ChartType == ChartType.Column ||
                     st.ChartType == ChartType.Cone ||
                     st.ChartType == ChartType.ImageBar ||
-                    st.ChartType == ChartType.ErrorBar)
+                    st.ChartType == ChartType.ErrorBar ||
+                    st.ChartType == ChartType.PylamidColumn)
                 {
                     ColumnNumber++;
+                }
+                else if ((st.ChartType == ChartType.StackedColumn ||
+                    st.ChartType == ChartType.StackedCircular)
+                    && _seriesList.AxisFactor.AxisItems.Count > 0)
+                {
+                    if (!isStackExists)
+                        ColumnNumber++;
+                    isStackExists = true;
                 }
             }
 
