@@ -152,5 +152,23 @@ namespace Drarevex.Tests
                 Assert.Equal(pylamid.FigurePoint.X + pylamid.Column.Width, bar.FigurePoint.X, 1);
             }
         }
+
+        [Fact]
+        public void CandleStickTakesItsListsPalette()
+        {
+            hElvoLio chart = Install.Chart();
+            Series s = Install.Series("A", 20, 10, 30);
+            s.items[0].YStartValue = 5;
+            s.items[1].YStartValue = 30;
+            s.SeriesPlusCandleColor = s.SeriesMinusCandleColor = s.SeriesDojiCandleColor = Color.Empty;
+            SeriesList list = Install.List(ChartType.CandleStick, s);
+            list.PaletteType = PaletteType.Dark;
+
+            chart.DrawChart(list);
+
+            RectangleF plot = list.GraphArea.GraphRectangle;
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, plot, new Palette9().DefaultColor1, 10) > 1000);
+            Assert.Equal(0, ChartTypeTests.Count(chart.ChartImage, plot, Default.DefaultColor1, 10));
+        }
     }
 }

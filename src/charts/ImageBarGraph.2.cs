@@ -96,12 +96,12 @@ namespace Drarevex.charts
                     if (item.ItemColor == System.Drawing.Color.Empty)
                     {
                         Colors = new GraphColor(tempseries.SeriesColor, tempseries.Transparency, ColumnIndex,
-                            palettetype);
+                            _seriesList.PaletteType);
                     }
                     else
                     {
                         Colors = new GraphColor(item.ItemColor, tempseries.Transparency, ColumnIndex,
-                            palettetype);
+                            _seriesList.PaletteType);
                     }
 
                     // A label with no color of its own takes the outline color of the item's

@@ -70,12 +70,12 @@ namespace Drarevex.specialcharts
 						if(item.ItemColor == Color.Empty)
 						{
 							Colors = new GraphColor(tempseries.SeriesColor, tempseries.Transparency, ColumnIndex,
-								this.palettetype);	
+								this._seriesList.PaletteType);	
 						}
 						else
 						{
 							Colors = new GraphColor(item.ItemColor, tempseries.Transparency, ColumnIndex,
-								this.palettetype);	
+								this._seriesList.PaletteType);	
 						}
 
 						//레이블칼라가 등록안되면 등록되게..
@@ -249,7 +249,7 @@ namespace Drarevex.specialcharts
 						}
 
 						Colors = new GraphColor(tempseries.SeriesColor, tempseries.Transparency, ColumnIndex,
-							this.palettetype);
+							this._seriesList.PaletteType);
 						// These brushes and pens are fields, and Dispose releases them: the last candle's
 						// here, and this one's after the draw.
 						Dispose();
