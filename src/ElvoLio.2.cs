@@ -480,9 +480,9 @@ namespace Drarevex
                             }
                         }
                         // Number of group columns that fit side by side, e.g. a 500 px legend with
-                        // 120 px groups holds 4 columns. A group wider than the legend gives 0 and
-                        // skips the row computation below.
-                        int legenditemsetcount = (int)(this.LegendBox.Width / Headerwidth);
+                        // 120 px groups holds 4 columns. A group wider than the legend still gets
+                        // one column.
+                        int legenditemsetcount = Math.Max(1, (int)(this.LegendBox.Width / Headerwidth));
 
                         // Rows per group, with one slot per list counted above.
                         int[] SeriesListMaxArray = new int[headeritemcount];

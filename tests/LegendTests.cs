@@ -1,0 +1,39 @@
+using System.Drawing;
+using Drarevex.WindowsForm4;
+using Xunit;
+
+namespace Drarevex.Tests
+{
+    /// <summary>The chart's legend drawn through the control: its rows, columns and icon colours.</summary>
+    public class LegendTests
+    {
+        static readonly Palette Default = new Palette();
+
+        static SeriesList TwoSeries(ChartType type)
+        {
+            return Install.List(type, Install.Series("A", 10, 30, 20, 40), Install.Series("B", 25, 15, 35, 5));
+        }
+
+        static hElvoLio Chart(int width, int height, LegendLocation location)
+        {
+            hElvoLio chart = Install.Chart(width, height);
+            chart.LegendBox.Visible = true;
+            chart.LegendBox.Location = location;
+            return chart;
+        }
+
+        [Fact]
+        public void BottomLegendWhoseHeaderIsWiderThanTheChartIsDrawn()
+        {
+            hElvoLio chart = Chart(200, 300, LegendLocation.Bottom);
+            chart.LegendBox.LegendFormat = LegendFormat.Value_Percent_Icon_Name;
+            chart.LegendBox.Header.NameLabel.Text = "Name of each series";
+            SeriesList list = TwoSeries(ChartType.Column);
+
+            chart.DrawChart(list);
+
+            foreach (Color c in new[] { Default.DefaultColor1, Default.DefaultColor2 })
+                Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, c) > 100);
+        }
+    }
+}
