@@ -497,6 +497,7 @@ namespace Drarevex
                         // per data item of each legend-visible series.
                         foreach (SeriesList seriesList in this.SeriesListDictionary)
                         {
+                            int liststairs = totalstairs;
                             ICoordinatable coordinate = (new GraphFactory()).GetGraphInstance(seriesList.ChartType);
                             // ChartType None has no graph; the list is left for CheckValidation.
                             if (coordinate != null) seriesList.CoorcinateType = coordinate.GetCoordinateType();
@@ -553,10 +554,9 @@ namespace Drarevex
                                 }
                             }
 
-                            // totalstairs adds up over all lists. Once any list has produced a
-                            // row, every later list moves GroupID on, including lists that add
-                            // none.
-                            if (totalstairs > 0)
+                            // totalstairs adds up over all lists. Only a list that added rows
+                            // moves GroupID on, so each slot holds one list counted above.
+                            if (totalstairs > liststairs)
                             {
                                 GroupID++;
                             }

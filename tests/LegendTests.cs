@@ -35,5 +35,21 @@ namespace Drarevex.Tests
             foreach (Color c in new[] { Default.DefaultColor1, Default.DefaultColor2 })
                 Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, c) > 100);
         }
+
+        [Fact]
+        public void BottomLegendOverListsWhereAMiddleListHidesItsSeriesIsDrawn()
+        {
+            hElvoLio chart = Chart(600, 400, LegendLocation.Bottom);
+            SeriesListDictionary lists = new SeriesListDictionary();
+            for (int i = 0; i < 3; i++) lists.Add(Install.List(ChartType.Line, Install.Series("S" + i, 10, 30, 20, 40)));
+            lists[1].SeriesCollection[0].LegendVisible = false;
+
+            chart.DrawChart(lists);
+
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, lists[2].GraphArea.GraphRectangle, Default.DefaultColor1) > 100);
+            RectangleF last = chart.LegendBox.LegendBoxItems[2].Rows[0].ItemRectangle;
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, last, Default.DefaultColor1) > 0);
+        }
     }
 }
+
