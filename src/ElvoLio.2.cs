@@ -574,9 +574,9 @@ namespace Drarevex
 
                                 // numberarray holds the rows stacked in each column, and MaxID
                                 // tracks the tallest. Example with two columns and groups of 3, 2
-                                // and 4 rows: MaxID becomes 4, stays 4, then becomes 7 when the
+                                // and 4 rows: MaxID becomes 4, stays 4, then becomes 8 when the
                                 // third group starts a new row of columns. Adding 1 for the second
-                                // row of groups and subtracting 1 gives 7 stairs.
+                                // row of groups and subtracting 1 gives 8 stairs.
                                 int i = 1;
                                 for (; i < headeritemcount + 1; i++)
                                 {
@@ -584,11 +584,11 @@ namespace Drarevex
 
                                     if (legenditemsetcount == 1)
                                     {
-                                        MaxID = numberarray[(i - 1) % legenditemsetcount];
+                                        MaxID = numberarray[(i - 1) % legenditemsetcount] + 1;
                                     }
                                     else if ((i > legenditemsetcount) && (i % legenditemsetcount == 1))
                                     {
-                                        MaxID = numberarray[(i - 1) % legenditemsetcount];
+                                        MaxID = numberarray[(i - 1) % legenditemsetcount] + 1;
 
                                     }
                                     else

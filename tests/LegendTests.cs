@@ -50,6 +50,27 @@ namespace Drarevex.Tests
             RectangleF last = chart.LegendBox.LegendBoxItems[2].Rows[0].ItemRectangle;
             Assert.True(ChartTypeTests.Count(chart.ChartImage, last, Default.DefaultColor1) > 0);
         }
+
+        [Theory]
+        [InlineData(600, new[] { 3, 2, 4 })]
+        [InlineData(300, new[] { 3, 2 })]
+        public void BottomLegendWithGroupsInColumnsShowsTheLastRow(int width, int[] sizes)
+        {
+            hElvoLio chart = Chart(width, 400, LegendLocation.Bottom);
+            chart.LegendBox.LegendFormat = LegendFormat.Value_Percent_Icon_Name;
+            chart.LegendBox.Header.NameLabel.Text = "Name of each series";
+            SeriesListDictionary lists = new SeriesListDictionary();
+            foreach (int size in sizes)
+            {
+                SeriesList list = Install.List(ChartType.Line);
+                for (int i = 0; i < size; i++) list.SeriesCollection.Add(Install.Series("S" + i, 10, 30, 20, 40));
+                lists.Add(list);
+            }
+
+            chart.DrawChart(lists);
+
+            LegendRow last = chart.LegendBox.LegendBoxItems[sizes.Length - 1].Rows[sizes[sizes.Length - 1] - 1];
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, last.ItemRectangle, last.Item.IconColor) > 0);
+        }
     }
 }
-
