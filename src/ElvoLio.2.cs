@@ -2960,8 +2960,8 @@ namespace Drarevex
 
                                     LegendRow lgr = new LegendRow(LegendBox.LegendFormat);
                                     lgr.Item = new LegendItem();
-                                    // The icon color comes from the series color, its legend
-                                    // position and the list palette. It is written back to the
+                                    // The icon color comes from the series color, its place
+                                    // in the list and the list palette. It is written back to the
                                     // series line, so the series is recolored before DrawCoreChart
                                     // draws its graph.
                                     lgr.Item.IconColor = new GraphColor(series.SeriesColor, legendindex, SeriesListItem.PaletteType).GraphColorItems.MainColor;
@@ -3020,8 +3020,8 @@ namespace Drarevex
                                     lbi.Rows.Add(lgr);
 
                                     lbiLT.Rows.Add(lgr);
-                                    legendindex++;
                                 }
+                                legendindex++;
                             }
                             foreach (AxisMarker am in SeriesListItem.AxisFactor.YAxis.Markers)
                             {

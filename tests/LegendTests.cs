@@ -72,5 +72,19 @@ namespace Drarevex.Tests
             LegendRow last = chart.LegendBox.LegendBoxItems[sizes.Length - 1].Rows[sizes[sizes.Length - 1] - 1];
             Assert.True(ChartTypeTests.Count(chart.ChartImage, last.ItemRectangle, last.Item.IconColor) > 0);
         }
+
+        [Fact]
+        public void LegendIconOfASeriesAfterOneHiddenFromTheLegendHasItsGraphColour()
+        {
+            hElvoLio chart = Chart(600, 400, LegendLocation.Default);
+            SeriesList list = TwoSeries(ChartType.Column);
+            list.SeriesCollection[0].LegendVisible = false;
+
+            chart.DrawChart(list);
+
+            RectangleF row = chart.LegendBox.LegendBoxItems[0].Rows[0].ItemRectangle;
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, row, Default.DefaultColor2, 100) > 20);
+            Assert.Equal(0, ChartTypeTests.Count(chart.ChartImage, row, Default.DefaultColor1, 100));
+        }
     }
 }
