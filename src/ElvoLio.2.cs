@@ -3433,7 +3433,7 @@ namespace Drarevex
                                                         lgr.ItemRectangle = new RectangleF();
                                                         // Item percent of its series total, e.g. 30 of 120
                                                         // gives 25. The icon color comes from the item color
-                                                        // and the chart palette, not the list palette.
+                                                        // and the list palette.
                                                         tempy4 = 100 * (sitem.YValue / tempy1);
                                                         if (series.AxisIndex == 0)
                                                         {
@@ -3446,7 +3446,7 @@ namespace Drarevex
                                                              
                                                         lgr.Item = new LegendItem();
                                                         lgr.Item.SeriesNumber = SeriesListIndex.ToString();
-                                                        lgr.Item.IconColor = new GraphColor(sitem.ItemColor, seriesItemIndex, this.PaletteType).GraphColorItems.MainColor;
+                                                        lgr.Item.IconColor = new GraphColor(sitem.ItemColor, seriesItemIndex, SeriesListItem.PaletteType).GraphColorItems.MainColor;
                                                         lgr.Item.Label.Text = sitem.Name;
                                                         lgr.Item.Label.ForeColor = series.ForeColor;
                                                         lgr.Item.Line = series.Line;

@@ -86,5 +86,27 @@ namespace Drarevex.Tests
             Assert.True(ChartTypeTests.Count(chart.ChartImage, row, Default.DefaultColor2, 100) > 20);
             Assert.Equal(0, ChartTypeTests.Count(chart.ChartImage, row, Default.DefaultColor1, 100));
         }
+
+        [Fact]
+        public void ListPaletteColoursThePieLegendAndTheBoxPlotBoxes()
+        {
+            hElvoLio chart = Chart(600, 400, LegendLocation.Default);
+            SeriesList pie = TwoSeries(ChartType.Pie);
+            pie.PaletteType = PaletteType.Sky;
+
+            chart.DrawChart(pie);
+
+            RectangleF row = chart.LegendBox.LegendBoxItems[0].Rows[0].ItemRectangle;
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, row, new Palette2().DefaultColor1) > 20);
+
+            Series a = new Series { Name = "A" };
+            foreach (int v in new[] { 10, 14, 18, 22, 26 }) a.items.Add(new SeriesItem { Name = "G", GroupName = "G", YValue = v });
+            SeriesList box = Install.List(ChartType.BoxPlot, a);
+            box.PaletteType = PaletteType.Dark;
+
+            chart.DrawChart(box);
+
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, box.GraphArea.GraphRectangle, new Palette9().DefaultColor1, 10) > 1000);
+        }
     }
 }

@@ -252,7 +252,7 @@ namespace Drarevex.charts {
                 for (; i < angleCount; i++) {
 
                     Colors = new GraphColor(tempseries.items[i].ItemColor, tempseries.Transparency,
-                                            i, palettetype);
+                                            i, _seriesList.PaletteType);
                     Color LabelForeColor = tempseries.items[i].Label.ForeColor;
                     if (LabelForeColor == Color.Empty) {
                         LabelForeColor = Colors.GraphColorItems.OutLineColor;

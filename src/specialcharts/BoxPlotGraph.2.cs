@@ -87,12 +87,12 @@ namespace Drarevex.specialcharts
                          // An empty box color falls back to the series color.
                          if (pitem.BoxColor == Color.Empty)
                          {
-                             Colors = new GraphColor(tempseries.SeriesColor, tempseries.Transparency, ColumnIndex, palettetype);
+                             Colors = new GraphColor(tempseries.SeriesColor, tempseries.Transparency, ColumnIndex, _seriesList.PaletteType);
 
                          }
                          else
                          {
-                             Colors = new GraphColor(pitem.BoxColor, tempseries.Transparency, ColumnIndex, palettetype);
+                             Colors = new GraphColor(pitem.BoxColor, tempseries.Transparency, ColumnIndex, _seriesList.PaletteType);
                          }
                          // This writes into the series. Once the first item fills the label color,
                          // later items keep that outline color instead of their own.
