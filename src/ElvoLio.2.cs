@@ -2222,15 +2222,15 @@ namespace Drarevex
                                                                 }
                                                                 else if (seriesItem.FigureTextLocation == FigureTextLocation.Center)
                                                                 {
-                                                                    // Centre moves single columns left by half the
-                                                                    // column width and right by half the text width,
-                                                                    // e.g. a 20 px column with 30 px text gives +5.
-                                                                    // Stacked columns move the other way and one text
+                                                                    // Centre moves single columns right by half the
+                                                                    // column width and left by half the text width,
+                                                                    // e.g. a 20 px column with 30 px text gives -5.
+                                                                    // Stacked columns move the same way and one text
                                                                     // height down.
                                                                     if (seriesItem.ChartType == ChartType.Column || seriesItem.ChartType == ChartType.PylamidColumn
                                                                         || seriesItem.ChartType == ChartType.ImageBar || seriesItem.ChartType == ChartType.Cone || seriesItem.ChartType == ChartType.Circular)
                                                                     {
-                                                                        tl = new PointF(tl.X - (width / 2) + (stringwidth / 2),
+                                                                        tl = new PointF(tl.X + (width / 2) - (stringwidth / 2),
                                                                         tl.Y);
                                                                     }
                                                                     else if (seriesItem.ChartType == ChartType.StackedCircular || seriesItem.ChartType == ChartType.StackedColumn)

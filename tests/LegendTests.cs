@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Drarevex.Tests
 {
-    /// <summary>The chart's legend drawn through the control: its rows, columns and icon colours.</summary>
+    /// <summary>Legend rows and icon colours, list palettes and centred figure texts, drawn through the control.</summary>
     public class LegendTests
     {
         static readonly Palette Default = new Palette();
@@ -107,6 +107,31 @@ namespace Drarevex.Tests
             chart.DrawChart(box);
 
             Assert.True(ChartTypeTests.Count(chart.ChartImage, box.GraphArea.GraphRectangle, new Palette9().DefaultColor1, 10) > 1000);
+        }
+
+        [Fact]
+        public void CentredFigureTextSitsOverTheMiddleOfItsColumn()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Column, Install.Series("A", 10, 30, 20, 40));
+            Series a = list.SeriesCollection[0];
+            a.FigureTextLocation = FigureTextLocation.Center;
+            foreach (SeriesItem item in a.items)
+            {
+                item.IsShowFigureText = true;
+                item.Label.ForeColor = Color.Red;
+                item.Label.Font = new Font(FontFamily.GenericSansSerif, 14, FontStyle.Bold);
+            }
+
+            chart.DrawChart(list);
+
+            foreach (SeriesItem item in a.items)
+            {
+                float half = item.Column.Width / 2;
+                PointF p = item.FigurePoint;
+                Assert.True(ChartTypeTests.Count(chart.ChartImage, new RectangleF(p.X, p.Y - 20, half, 20), Color.Red) > 10);
+                Assert.True(ChartTypeTests.Count(chart.ChartImage, new RectangleF(p.X + half, p.Y - 20, half, 20), Color.Red) > 10);
+            }
         }
     }
 }
