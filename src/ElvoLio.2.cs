@@ -480,9 +480,9 @@ namespace Drarevex
                             }
                         }
                         // Number of group columns that fit side by side, e.g. a 500 px legend with
-                        // 120 px groups holds 4 columns. A group wider than the legend gives 0 and
-                        // skips the row computation below.
-                        int legenditemsetcount = (int)(this.LegendBox.Width / Headerwidth);
+                        // 120 px groups holds 4 columns. A group wider than the legend still gets
+                        // one column.
+                        int legenditemsetcount = Math.Max(1, (int)(this.LegendBox.Width / Headerwidth));
 
                         // Rows per group, with one slot per list counted above.
                         int[] SeriesListMaxArray = new int[headeritemcount];
@@ -497,6 +497,7 @@ namespace Drarevex
                         // per data item of each legend-visible series.
                         foreach (SeriesList seriesList in this.SeriesListDictionary)
                         {
+                            int liststairs = totalstairs;
                             ICoordinatable coordinate = (new GraphFactory()).GetGraphInstance(seriesList.ChartType);
                             // ChartType None has no graph; the list is left for CheckValidation.
                             if (coordinate != null) seriesList.CoorcinateType = coordinate.GetCoordinateType();
@@ -553,10 +554,9 @@ namespace Drarevex
                                 }
                             }
 
-                            // totalstairs adds up over all lists. Once any list has produced a
-                            // row, every later list moves GroupID on, including lists that add
-                            // none.
-                            if (totalstairs > 0)
+                            // totalstairs adds up over all lists. Only a list that added rows
+                            // moves GroupID on, so each slot holds one list counted above.
+                            if (totalstairs > liststairs)
                             {
                                 GroupID++;
                             }
@@ -574,9 +574,9 @@ namespace Drarevex
 
                                 // numberarray holds the rows stacked in each column, and MaxID
                                 // tracks the tallest. Example with two columns and groups of 3, 2
-                                // and 4 rows: MaxID becomes 4, stays 4, then becomes 7 when the
+                                // and 4 rows: MaxID becomes 4, stays 4, then becomes 8 when the
                                 // third group starts a new row of columns. Adding 1 for the second
-                                // row of groups and subtracting 1 gives 7 stairs.
+                                // row of groups and subtracting 1 gives 8 stairs.
                                 int i = 1;
                                 for (; i < headeritemcount + 1; i++)
                                 {
@@ -584,11 +584,11 @@ namespace Drarevex
 
                                     if (legenditemsetcount == 1)
                                     {
-                                        MaxID = numberarray[(i - 1) % legenditemsetcount];
+                                        MaxID = numberarray[(i - 1) % legenditemsetcount] + 1;
                                     }
                                     else if ((i > legenditemsetcount) && (i % legenditemsetcount == 1))
                                     {
-                                        MaxID = numberarray[(i - 1) % legenditemsetcount];
+                                        MaxID = numberarray[(i - 1) % legenditemsetcount] + 1;
 
                                     }
                                     else
@@ -2222,15 +2222,15 @@ namespace Drarevex
                                                                 }
                                                                 else if (seriesItem.FigureTextLocation == FigureTextLocation.Center)
                                                                 {
-                                                                    // Centre moves single columns left by half the
-                                                                    // column width and right by half the text width,
-                                                                    // e.g. a 20 px column with 30 px text gives +5.
-                                                                    // Stacked columns move the other way and one text
+                                                                    // Centre moves single columns right by half the
+                                                                    // column width and left by half the text width,
+                                                                    // e.g. a 20 px column with 30 px text gives -5.
+                                                                    // Stacked columns move the same way and one text
                                                                     // height down.
                                                                     if (seriesItem.ChartType == ChartType.Column || seriesItem.ChartType == ChartType.PylamidColumn
                                                                         || seriesItem.ChartType == ChartType.ImageBar || seriesItem.ChartType == ChartType.Cone || seriesItem.ChartType == ChartType.Circular)
                                                                     {
-                                                                        tl = new PointF(tl.X - (width / 2) + (stringwidth / 2),
+                                                                        tl = new PointF(tl.X + (width / 2) - (stringwidth / 2),
                                                                         tl.Y);
                                                                     }
                                                                     else if (seriesItem.ChartType == ChartType.StackedCircular || seriesItem.ChartType == ChartType.StackedColumn)
@@ -2960,8 +2960,8 @@ namespace Drarevex
 
                                     LegendRow lgr = new LegendRow(LegendBox.LegendFormat);
                                     lgr.Item = new LegendItem();
-                                    // The icon color comes from the series color, its legend
-                                    // position and the list palette. It is written back to the
+                                    // The icon color comes from the series color, its place
+                                    // in the list and the list palette. It is written back to the
                                     // series line, so the series is recolored before DrawCoreChart
                                     // draws its graph.
                                     lgr.Item.IconColor = new GraphColor(series.SeriesColor, legendindex, SeriesListItem.PaletteType).GraphColorItems.MainColor;
@@ -3020,8 +3020,8 @@ namespace Drarevex
                                     lbi.Rows.Add(lgr);
 
                                     lbiLT.Rows.Add(lgr);
-                                    legendindex++;
                                 }
+                                legendindex++;
                             }
                             foreach (AxisMarker am in SeriesListItem.AxisFactor.YAxis.Markers)
                             {
@@ -3433,7 +3433,7 @@ namespace Drarevex
                                                         lgr.ItemRectangle = new RectangleF();
                                                         // Item percent of its series total, e.g. 30 of 120
                                                         // gives 25. The icon color comes from the item color
-                                                        // and the chart palette, not the list palette.
+                                                        // and the list palette.
                                                         tempy4 = 100 * (sitem.YValue / tempy1);
                                                         if (series.AxisIndex == 0)
                                                         {
@@ -3446,7 +3446,7 @@ namespace Drarevex
                                                              
                                                         lgr.Item = new LegendItem();
                                                         lgr.Item.SeriesNumber = SeriesListIndex.ToString();
-                                                        lgr.Item.IconColor = new GraphColor(sitem.ItemColor, seriesItemIndex, this.PaletteType).GraphColorItems.MainColor;
+                                                        lgr.Item.IconColor = new GraphColor(sitem.ItemColor, seriesItemIndex, SeriesListItem.PaletteType).GraphColorItems.MainColor;
                                                         lgr.Item.Label.Text = sitem.Name;
                                                         lgr.Item.Label.ForeColor = series.ForeColor;
                                                         lgr.Item.Line = series.Line;
