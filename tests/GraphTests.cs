@@ -52,7 +52,7 @@ namespace Drarevex.Tests
 
             chart.DrawChart(list);
 
-            // 550 lies above ranges of 50, 100 and 100, so its body top is drawn 300 units up.
+            // 550 lies above ranges of 50, 100 and 100, so its body top is drawn 300 units up, 250 above the candle at 50.
             SeriesItemCollection items = list.SeriesCollection[0].items;
             float unit = (items[0].FigurePoint.Y - items[1].FigurePoint.Y) / 25;
             Assert.Equal(250, (items[0].FigurePoint.Y - items[2].FigurePoint.Y) / unit, 1);
