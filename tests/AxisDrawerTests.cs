@@ -13,6 +13,15 @@ namespace Drarevex.Tests
             return new AxisMarker("", value) { Line = new Line { LineColor = color, LineWidth = 3 } };
         }
 
+        /// <summary>A scatter list on a number X axis, its points at X 0, 10, 20 and 30.</summary>
+        static SeriesList NumberScatter()
+        {
+            SeriesList list = Install.List(ChartType.Scatter, Install.Series("A", 10, 30, 20, 40));
+            for (int i = 0; i < 4; i++) list.SeriesCollection[0].items[i].XValue = i * 10;
+            list.AxisFactor.XAxis.DataType = AxisDataType.Number;
+            return list;
+        }
+
         /// <summary>Pixels of the colour in the 5 px wide strip across the plot through x (or through y).</summary>
         static int Across(hElvoLio chart, SeriesList list, Color color, float x = float.NaN, float y = float.NaN)
         {
@@ -25,9 +34,7 @@ namespace Drarevex.Tests
         public void AnItemPastTheAxisMaximumLeavesTheLaterItemsDrawn()
         {
             hElvoLio chart = Install.Chart();
-            SeriesList list = Install.List(ChartType.Scatter, Install.Series("A", 10, 30, 20, 40));
-            for (int i = 0; i < 4; i++) list.SeriesCollection[0].items[i].XValue = i * 10;
-            list.AxisFactor.XAxis.DataType = AxisDataType.Number;
+            SeriesList list = NumberScatter();
             foreach (Axis axis in new[] { list.AxisFactor.YAxis, list.AxisFactor.XAxis })
             {
                 axis.Markers.Add(new AxisMarker("far", 1000));
@@ -94,10 +101,10 @@ namespace Drarevex.Tests
         public void AnXMarkerBroughtToFrontIsDrawnOnItsPoint()
         {
             hElvoLio chart = Install.Chart();
-            SeriesList list = Install.List(ChartType.Scatter, Install.Series("A", 10, 30, 20, 40));
-            for (int i = 0; i < 4; i++) list.SeriesCollection[0].items[i].XValue = i * 10;
-            list.AxisFactor.XAxis.DataType = AxisDataType.Number;
-            list.AxisFactor.XAxis.Markers.Add(new AxisMarker("", 10) { BringToFront = true, Line = new Line { LineColor = Color.Magenta } });
+            SeriesList list = NumberScatter();
+            AxisMarker marker = Marker(10, Color.Magenta);
+            marker.BringToFront = true;
+            list.AxisFactor.XAxis.Markers.Add(marker);
 
             chart.DrawChart(list);
 
