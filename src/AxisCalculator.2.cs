@@ -883,9 +883,9 @@ namespace Drarevex
                 }
                 else
                 {
-                    // Groups are built only when BoxPlotList is empty. A filled list is kept as it
-                    // is, so a later call does not rebuild it even if the items changed.
-                    series.BoxPlotList.Clear();
+                    // Groups are built only when BoxPlotList is missing or empty. A filled list is kept
+                    // as it is, so a later call does not rebuild it even if the items changed.
+                    series.BoxPlotList = new BoxPlotList();
                     string proc = "";
                     foreach (SeriesItem si in series.items)
                     {

@@ -989,7 +989,7 @@ namespace Drarevex
 				// keep their earlier statistics.
 				if(series.BoxPlotList == null || series.BoxPlotList.Count <= 0) 
 				{
-					series.BoxPlotList.Clear();
+					series.BoxPlotList = new BoxPlotList();
 					foreach(SeriesItem seriesItem in series.items) 
 					{
 						// Groups are added in first-seen order. The seen test looks for the whole

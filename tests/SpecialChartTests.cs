@@ -156,6 +156,7 @@ namespace Drarevex.Tests
                         i.YValue = 10 + g * 15 + (j * 7) % 12;
                         s.items.Add(i);
                     }
+            list.SeriesCollection[1].BoxPlotList = null;
             Bitmap graph = Draw(list);
             Assert.True(Install.Share(graph, Blue) > 0.02);
             Assert.True(Install.Share(graph, Orange) > 0.02);
