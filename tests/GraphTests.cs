@@ -44,7 +44,8 @@ namespace Drarevex.Tests
         public void CandleAboveThreeScaleBreaksTakesOutEachOfThem()
         {
             hElvoLio chart = Install.Chart();
-            SeriesList list = Install.List(ChartType.CandleStick, Install.Series("A", 50, 75, 550));
+            SeriesList list = Install.List(ChartType.CandleStick, Install.Series("A", 50, 75, 550, 550));
+            list.SeriesCollection[0].items[3].YStartValue = 580;
             list.AxisFactor.YAxis.SetAxisStep(0, 600, 25);
             list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(100, 150));
             list.AxisFactor.YAxis.AxisScaleRanges.Add(new AxisScaleRange(200, 300));
@@ -56,6 +57,8 @@ namespace Drarevex.Tests
             SeriesItemCollection items = list.SeriesCollection[0].items;
             float unit = (items[0].FigurePoint.Y - items[1].FigurePoint.Y) / 25;
             Assert.Equal(250, (items[0].FigurePoint.Y - items[2].FigurePoint.Y) / unit, 1);
+            // An open of 580 is taken out of the same ranges: its body top is 330 units up.
+            Assert.Equal(280, (items[0].FigurePoint.Y - items[3].FigurePoint.Y) / unit, 1);
         }
 
         [Fact]
@@ -111,6 +114,29 @@ namespace Drarevex.Tests
             chart.DrawChart(list);
 
             Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, Color.Green) > 1000);
+
+            // Item colours fill the area segment by segment.
+            foreach (SeriesItem i in s.items) i.ItemColor = Color.Green;
+            chart.DrawChart(list);
+            Assert.True(ChartTypeTests.Count(chart.ChartImage, list.GraphArea.GraphRectangle, Color.Green) > 1000);
+        }
+
+        [Fact]
+        public void ColumnOnANumberXAxisStandsAtItsXValue()
+        {
+            hElvoLio chart = Install.Chart();
+            SeriesList list = Install.List(ChartType.Column, Install.Series("A", 10, 30, 20));
+            SeriesItemCollection items = list.SeriesCollection[0].items;
+            double[] x = { 12, 15, 19 };
+            for (int i = 0; i < 3; i++) items[i].XValue = x[i];
+            list.AxisFactor.XAxis.DataType = AxisDataType.Number;
+            list.AxisFactor.XAxis.SetAxisStep(10, 20, 2);
+
+            chart.DrawChart(list);
+
+            float unit = (items[1].FigurePoint.X - items[0].FigurePoint.X) / 3;
+            Assert.Equal(4, (items[2].FigurePoint.X - items[1].FigurePoint.X) / unit, 1);
+            Assert.Equal(2, (items[0].FigurePoint.X + items[0].Column.Width / 2 - list.AxisFactor.XMinus.X) / unit, 1);
         }
 
         [Fact]

@@ -203,7 +203,8 @@ namespace Drarevex.charts
                                 _y = tempFactor.FlagDirectionTop * ((xTempSpan.Days * 24 * 60 + xTempSpan.Hours * 60 + xTempSpan.Minutes) * (float)(tempAxis.UnitPixel / tempAxis.Interval));
                             }
                         }
-                        float _x = 0;
+                        // A number X axis measures XValue from the axis minimum; date axes overwrite it below.
+                        float _x = tempFactor.FlagDirectionRight * ((float)(tempSeriesItem.XValue - tempFactor.XAxis.MinUnitValue) * (float)(tempFactor.XAxis.UnitPixel / tempFactor.XAxis.Interval));
                         String _tempXVal = "";
                         if (tempFactor.XAxis.DataType == AxisDataType.DateTime)
                         {

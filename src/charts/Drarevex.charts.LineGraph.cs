@@ -517,8 +517,9 @@ namespace Drarevex.charts
                                                 // The gradient rectangle spans the first to the last
                                                 // point. A zero width or height is replaced by 100
                                                 // because LinearGradientBrush rejects an empty
-                                                // rectangle. Seven positions step by 1/6 from 0 to
-                                                // 1.
+                                                // rectangle. As for the whole series, the gradient
+                                                // runs MainColor to ShadowColor, or through
+                                                // LineAreaColors when two or more are set.
                                                 if (tempseries.Line.AreaDesignType == AreaDesignType.Gradation)
                                                 {
                                                     float MaxWidth = Math.Abs((tempPoint[0].X - tempPoint[tempPoint.Length - 1].X));
@@ -532,20 +533,22 @@ namespace Drarevex.charts
 
                                                     using (LinearGradientBrush tempILSB = new LinearGradientBrush(
                                                         new RectangleF(tempPoint[0].X, tempPoint[0].Y, MaxWidth, MaxHeight),
-                                                        Color.Black,
-                                                        Color.Black,
+                                                        Colors.GraphColorItems.MainColor,
+                                                        Colors.GraphColorItems.ShadowColor,
                                                         270,
                                                         false))
                                                     {
-                                                        ColorBlend cB = new ColorBlend();
-                                                        cB.Positions = new float[7];
-
-                                                        int iLoop = 0;
-                                                        for (float fLoop = 0; fLoop <= 1.0; fLoop = fLoop + (1F / 6))
+                                                        if (tempseries.Line.LineAreaColors != null && tempseries.Line.LineAreaColors.Length > 1)
                                                         {
-                                                            cB.Positions[iLoop++] = fLoop;
+                                                            ColorBlend cB = new ColorBlend();
+                                                            cB.Positions = new float[tempseries.Line.LineAreaColors.Length];
+                                                            for (int iLoop = 0; iLoop < cB.Positions.Length; iLoop++)
+                                                            {
+                                                                cB.Positions[iLoop] = (float)iLoop / (cB.Positions.Length - 1);
+                                                            }
+                                                            cB.Colors = tempseries.Line.LineAreaColors;
+                                                            tempILSB.InterpolationColors = cB;
                                                         }
-                                                        tempILSB.InterpolationColors = cB;
                                                         if (m == DepthNumber - 1)
                                                         {
                                                             g.FillPolygon(tempILSB, tempPoint1, FillMode.Alternate);

@@ -500,17 +500,20 @@ namespace Drarevex.charts
 												wideness= 100;
 											if(tallness == 0)
 												tallness = 100;
-											using (LinearGradientBrush br = new LinearGradientBrush(new RectangleF(temp_fArr[0].X,temp_fArr[0].Y,wideness,tallness),Color.Black, Color.Black, 270,false))
+											// As for the whole series: MainColor to ShadowColor, or through LineAreaColors.
+											using (LinearGradientBrush br = new LinearGradientBrush(new RectangleF(temp_fArr[0].X,temp_fArr[0].Y,wideness,tallness),this.Colors.GraphColorItems.MainColor, this.Colors.GraphColorItems.ShadowColor, 270,false))
 											{
-												ColorBlend cblend = new ColorBlend();
-												cblend.Positions = new float[7];
-												int layer=0;
-												for (float s = 0; s <= 1f; s+= 1f/6f)
+												if(this.tempseries.Line.LineAreaColors != null && this.tempseries.Line.LineAreaColors.Length>1)
 												{
-													cblend.Positions[layer++] = s;
+													ColorBlend cblend = new ColorBlend();
+													cblend.Positions = new float[this.tempseries.Line.LineAreaColors.Length];
+													for (int layer=0; layer < cblend.Positions.Length; layer++)
+													{
+														cblend.Positions[layer] = (float)layer/(cblend.Positions.Length-1);
+													}
+													cblend.Colors = this.tempseries.Line.LineAreaColors;
+													br.InterpolationColors = cblend;
 												}
-
-												br.InterpolationColors = cblend;
 												if(ia == Height - 1)
 													g.FillPolygon(br,tempxyPoint,FillMode.Alternate);
 											}

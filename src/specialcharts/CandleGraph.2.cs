@@ -163,8 +163,8 @@ namespace Drarevex.specialcharts
 						
 
 
-						// With a scale break only ypos1 (the YValue end) is remapped. The open,
-						// high and low ends keep their unbroken positions.
+						// With a scale break the YValue end and the open, high and low ends are
+						// remapped.
 						if(_seriesList.AxisFactor.IsScaleBreak)
 						{
 							float val = 0;
@@ -195,6 +195,14 @@ namespace Drarevex.specialcharts
 									ypos1 = this.tempFactor.FlagDirectionTop *
 										(Single.Parse(ystr) * (float)( axis.UnitPixel / axis.Interval));
 								}
+								// The open, high and low ends are remapped the same way.
+								float unit = (float)( axis.UnitPixel / axis.Interval);
+								if(item.YStartValue >= scaleRange.RangeStart && item.YStartValue <= scaleRange.RangeEnd) ypos2 = this.tempFactor.FlagDirectionTop * val * unit;
+								else if(item.YStartValue > scaleRange.RangeEnd) ypos2 = this.tempFactor.FlagDirectionTop * (val + (float)(item.YStartValue - scaleRange.RangeEnd)) * unit;
+								if(item.HighValue >= scaleRange.RangeStart && item.HighValue <= scaleRange.RangeEnd) ypos3 = this.tempFactor.FlagDirectionTop * val * unit;
+								else if(item.HighValue > scaleRange.RangeEnd) ypos3 = this.tempFactor.FlagDirectionTop * (val + (float)(item.HighValue - scaleRange.RangeEnd)) * unit;
+								if(item.LowValue >= scaleRange.RangeStart && item.LowValue <= scaleRange.RangeEnd) ypos4 = this.tempFactor.FlagDirectionTop * val * unit;
+								else if(item.LowValue > scaleRange.RangeEnd) ypos4 = this.tempFactor.FlagDirectionTop * (val + (float)(item.LowValue - scaleRange.RangeEnd)) * unit;
 								
 								countBreakRange ++;
 							}
