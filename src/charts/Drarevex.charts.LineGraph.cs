@@ -538,17 +538,7 @@ namespace Drarevex.charts
                                                         270,
                                                         false))
                                                     {
-                                                        if (tempseries.Line.LineAreaColors != null && tempseries.Line.LineAreaColors.Length > 1)
-                                                        {
-                                                            ColorBlend cB = new ColorBlend();
-                                                            cB.Positions = new float[tempseries.Line.LineAreaColors.Length];
-                                                            for (int iLoop = 0; iLoop < cB.Positions.Length; iLoop++)
-                                                            {
-                                                                cB.Positions[iLoop] = (float)iLoop / (cB.Positions.Length - 1);
-                                                            }
-                                                            cB.Colors = tempseries.Line.LineAreaColors;
-                                                            tempILSB.InterpolationColors = cB;
-                                                        }
+                                                        SetAreaColors(tempILSB, tempseries.Line.LineAreaColors);
                                                         if (m == DepthNumber - 1)
                                                         {
                                                             g.FillPolygon(tempILSB, tempPoint1, FillMode.Alternate);
@@ -868,19 +858,7 @@ namespace Drarevex.charts
 									180,
 									false))
 								{
-									if(tempseries.Line.LineAreaColors != null && tempseries.Line.LineAreaColors.Length > 1)
-									{
-										ColorBlend cB = new ColorBlend();
-										
-										cB.Positions = new float[tempseries.Line.LineAreaColors.Length];
-										for(int iLoop=0;iLoop<cB.Positions.Length;iLoop++)
-										{
-											cB.Positions[iLoop] = (float)iLoop/(cB.Positions.Length-1);
-										}
-										cB.Colors = tempseries.Line.LineAreaColors;
-
-										tempILSB.InterpolationColors = cB;
-									}
+									SetAreaColors(tempILSB, tempseries.Line.LineAreaColors);
 
 									if(m == DepthNumber - 1)
 									{
@@ -1093,6 +1071,25 @@ namespace Drarevex.charts
 			if(tempShadowSol!=null)tempShadowSol.Dispose();
 			if(WhiteSol!=null)WhiteSol.Dispose();
 			if(PointImage!=null)PointImage.Dispose();
+		}
+
+		/// <summary>
+		/// With two or more area colours the brush runs through them, stop k at k/(n-1); otherwise
+		/// it keeps its own two colours.
+		/// </summary>
+		private static void SetAreaColors(LinearGradientBrush brush, Color[] areaColors)
+		{
+			if(areaColors != null && areaColors.Length > 1)
+			{
+				ColorBlend cB = new ColorBlend();
+				cB.Positions = new float[areaColors.Length];
+				for(int iLoop=0;iLoop<cB.Positions.Length;iLoop++)
+				{
+					cB.Positions[iLoop] = (float)iLoop/(cB.Positions.Length-1);
+				}
+				cB.Colors = areaColors;
+				brush.InterpolationColors = cB;
+			}
 		}
 
 		/// <summary>

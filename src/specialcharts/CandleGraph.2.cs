@@ -195,14 +195,16 @@ namespace Drarevex.specialcharts
 									ypos1 = this.tempFactor.FlagDirectionTop *
 										(Single.Parse(ystr) * (float)( axis.UnitPixel / axis.Interval));
 								}
-								// The open, high and low ends are remapped the same way.
-								float unit = (float)( axis.UnitPixel / axis.Interval);
-								if(item.YStartValue >= scaleRange.RangeStart && item.YStartValue <= scaleRange.RangeEnd) ypos2 = this.tempFactor.FlagDirectionTop * val * unit;
-								else if(item.YStartValue > scaleRange.RangeEnd) ypos2 = this.tempFactor.FlagDirectionTop * (val + (float)(item.YStartValue - scaleRange.RangeEnd)) * unit;
-								if(item.HighValue >= scaleRange.RangeStart && item.HighValue <= scaleRange.RangeEnd) ypos3 = this.tempFactor.FlagDirectionTop * val * unit;
-								else if(item.HighValue > scaleRange.RangeEnd) ypos3 = this.tempFactor.FlagDirectionTop * (val + (float)(item.HighValue - scaleRange.RangeEnd)) * unit;
-								if(item.LowValue >= scaleRange.RangeStart && item.LowValue <= scaleRange.RangeEnd) ypos4 = this.tempFactor.FlagDirectionTop * val * unit;
-								else if(item.LowValue > scaleRange.RangeEnd) ypos4 = this.tempFactor.FlagDirectionTop * (val + (float)(item.LowValue - scaleRange.RangeEnd)) * unit;
+								// The open, high and low ends are remapped the same way; an end below this range keeps its position.
+								float Remap(double end, float pos)
+								{
+									if(end >= scaleRange.RangeStart && end <= scaleRange.RangeEnd) return this.tempFactor.FlagDirectionTop * val * (float)( axis.UnitPixel / axis.Interval);
+									if(end > scaleRange.RangeEnd) return this.tempFactor.FlagDirectionTop * (val + (float)(end - scaleRange.RangeEnd)) * (float)( axis.UnitPixel / axis.Interval);
+									return pos;
+								}
+								ypos2 = Remap(item.YStartValue, ypos2);
+								ypos3 = Remap(item.HighValue, ypos3);
+								ypos4 = Remap(item.LowValue, ypos4);
 								
 								countBreakRange ++;
 							}
